@@ -8,31 +8,9 @@ using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 
-public class CardShuffle : MonoBehaviour
+public partial class CardShuffle : MonoBehaviour
 {
     public delegate void AdCallBackDelegate();
-
-    public GameObject Store;
-    public Sprite Soundon;
-    public Sprite Soundof;
-    public Button SoundButton;
-    public Image[] Star;
-    int previousno;
-    public GameObject WatchRewardedAdsBtn;
-    public Button DisableRewardedVideoAdsBtn;
-    public bool rewardedPanel_Flag;
-    public GameObject HUD_panel;
-
-    public GameObject RewardedVideoAdsPanel;
-    public Text RewardeVideoAvailableText;
-    GoogleMobileAdsDemoScript Ads;
-
-
-    [HideInInspector]
-    private int n;
-    [HideInInspector]
-    public int Check;
-    public int totalPlayear;
 
     [System.Serializable]
     public struct Player
@@ -45,9 +23,6 @@ public class CardShuffle : MonoBehaviour
         public bool Kapat;
     }
 
-
-    public Player[] Playears;
-
     [System.Serializable]
     public struct AllColors
     {
@@ -59,16 +34,6 @@ public class CardShuffle : MonoBehaviour
     {
         public Sprite[] Table_Name;
     }
-
-    public Image SoundSwitch;
-    public AudioSource ButtonClick;
-    public int currentmoreapps;
-    public bool StarAnimation_Flaf;
-
-    private string shareText;
-    private string url;
-    public string BackBtnEvent;
-    public int Sound;
 
     /// <summary>
     /// Returns the Kapat flag of the next player (CheckCount 1) or the one after that (CheckCount

@@ -85,12 +85,41 @@ namespace UnityEngine
 
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
+    /// <summary>Pixels in memory (RGBA); image bytes are decoded and encoded with StbImageSharp and StbImageWriteSharp.</summary>
     public class Texture2D : Texture
     {
+        byte[] pixels;
         public Texture2D() : this(2, 2) { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new byte[width * height * 4]; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public void Apply() { }
+
+        /// <summary>Decodes PNG or JPG bytes into the texture, which takes the image's size.</summary>
+        public bool LoadImage(byte[] data)
+        {
+            try
+            {
+                var image = StbImageSharp.ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+                width = image.Width; height = image.Height; pixels = image.Data;
+                return true;
+            }
+            catch (Exception)
+            {
+                width = 8; height = 8; pixels = new byte[8 * 8 * 4];
+                return false;
+            }
+        }
+
+        public byte[] EncodeToPNG() => Encode((w, s) => w.WritePng(pixels, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, s));
+        public byte[] EncodeToJPG() => EncodeToJPG(75);
+        public byte[] EncodeToJPG(int quality) => Encode((w, s) => w.WriteJpg(pixels, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, s, quality));
+
+        static byte[] Encode(Action<StbImageWriteSharp.ImageWriter, System.IO.Stream> write)
+        {
+            var stream = new System.IO.MemoryStream();
+            write(new StbImageWriteSharp.ImageWriter(), stream);
+            return stream.ToArray();
+        }
     }
 
     public class Sprite : Object

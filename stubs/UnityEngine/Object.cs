@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -130,14 +131,11 @@ namespace UnityEngine
                     return copy;
             }
             var t = value.GetType();
-            if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null)
-            {
-                var copy = Activator.CreateInstance(t);
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (PlayerLoop.IsSerialized(f) && !f.IsInitOnly) f.SetValue(copy, CopyValue(f.GetValue(value), map, engine));
-                return copy;
-            }
-            return value;
+            if (!SerializedFields.IsSerializableCompound(t)) return value;
+            var compound = t.IsValueType ? RuntimeHelpers.GetObjectValue(value) : Activator.CreateInstance(t, true);
+            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (PlayerLoop.IsSerialized(f) && !f.IsInitOnly) f.SetValue(compound, CopyValue(f.GetValue(value), map, engine));
+            return compound;
         }
     }
 

@@ -32,6 +32,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
         /// <summary>Exceptions thrown by scripts, logged and counted as Unity's console would show them.</summary>
         public static int ErrorCount { get; private set; }
+        /// <summary>Counts the resets, so that the SDK stand-ins' singletons start afresh with a new phone.</summary>
+        public static int Generation { get; private set; }
 
         public static void RegisterScene(int index, string name, Action build) => scenes[index] = (name, build);
         public static int SceneIndex(string name) => scenes.First(s => s.Value.name == name).Key;
@@ -43,7 +45,7 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear();
             destroyQueue.Clear(); kept.Clear(); nextFrame.Clear();
             pendingAwake = null; pendingScene = null; pendingOperation = null;
-            ActiveSceneIndex = -1; QuitRequested = false; ErrorCount = 0;
+            ActiveSceneIndex = -1; QuitRequested = false; ErrorCount = 0; Generation++;
             Time.Reset();
             Input.EndFrame();
             PlayerPrefs.Reload();
@@ -251,6 +253,7 @@ namespace UnityEngine
         {
             Time.Advance(deltaTime);
             foreach (var action in nextFrame.ToList()) { nextFrame.Remove(action); action(); }
+            DestroyDue();
             foreach (var mb in behaviours.ToList())
                 if (!mb.destroyed && !mb.started && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy)
                 {
@@ -270,11 +273,7 @@ namespace UnityEngine
             }
             foreach (var mb in behaviours.ToList())
                 if (!mb.destroyed && mb.started && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
-            foreach (var d in destroyQueue.Where(d => d.at <= Time.time).ToList())
-            {
-                destroyQueue.Remove(d);
-                DestroyNow(d.target);
-            }
+            DestroyDue();
             Input.EndFrame();
             if (pendingScene.HasValue)
             {
@@ -283,6 +282,16 @@ namespace UnityEngine
                 pendingScene = null;
                 LoadScene(index);
                 if (op != null) op.Complete();
+            }
+        }
+
+        // What was destroyed since the last frame ended (in Awake, say) is gone before any Start runs.
+        static void DestroyDue()
+        {
+            foreach (var d in destroyQueue.Where(d => d.at <= Time.time).ToList())
+            {
+                destroyQueue.Remove(d);
+                DestroyNow(d.target);
             }
         }
 

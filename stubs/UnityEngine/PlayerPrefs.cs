@@ -42,6 +42,7 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        internal static IEnumerable<string> Keys => Values.Keys.ToList();
         public static bool HasKey(string key) => Values.ContainsKey(key);
 
         public static void SetInt(string key, int value) => Set(key, value);

@@ -23,7 +23,7 @@ namespace UnityEngine
             if (f.IsInitOnly || !PlayerLoop.IsSerialized(f)) return;
             var value = f.GetValue(owner);
             var filled = FillValue(f.FieldType, value, f.Name, holder, depth);
-            if (!ReferenceEquals(filled, value)) f.SetValue(owner, filled);
+            if (!ReferenceEquals(filled, value) || f.FieldType.IsValueType) f.SetValue(owner, filled);
         }
 
         static object FillValue(Type type, object value, string name, GameObject holder, int depth)
@@ -47,7 +47,7 @@ namespace UnityEngine
                     list[i] = FillValue(element, list[i], name + "[" + i + "]", holder, depth);
                 return list;
             }
-            if (type.IsClass && depth < 7 && IsSerializableClass(type))
+            if (depth < 7 && IsSerializableCompound(type))
             {
                 value ??= Activator.CreateInstance(type, true);
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -76,8 +76,11 @@ namespace UnityEngine
         }
 
         static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-        static bool IsSerializableClass(Type t) =>
-            t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+        /// <summary>A [Serializable] class or struct of the project's, whose fields Unity serializes in turn.</summary>
+        public static bool IsSerializableCompound(Type t) =>
+            !t.IsPrimitive && !t.IsEnum && !PlayerLoop.IsEngineType(t) && t.IsDefined(typeof(SerializableAttribute), false)
+            && !typeof(Delegate).IsAssignableFrom(t) && !t.IsGenericType
+            && (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
 
         /// <summary>Whether Unity would serialize a field of this type.</summary>
         public static bool IsSerializable(Type t)
@@ -85,8 +88,7 @@ namespace UnityEngine
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && IsSerializable(t.GetElementType());
             if (IsList(t)) return IsSerializable(t.GetGenericArguments()[0]);
-            if (t.IsValueType) return PlayerLoop.IsEngineType(t) || t.IsDefined(typeof(SerializableAttribute), false);
-            return IsSerializableClass(t) && !t.IsGenericType;
+            return (t.IsValueType && PlayerLoop.IsEngineType(t)) || IsSerializableCompound(t);
         }
     }
 }
