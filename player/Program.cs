@@ -73,6 +73,7 @@ public class Settings
     public string Address = "127.0.0.1";
     public int Port = 7777;
     public bool Fast;
+    public string[] Installed = new string[0];
 
     public static Settings Parse(string[] args)
     {
@@ -89,13 +90,14 @@ public class Settings
                     case "--address": s.Address = Next(); break;
                     case "--port": s.Port = int.Parse(Next()); break;
                     case "--fast": s.Fast = true; break;
+                    case "--installed": s.Installed = Next().Split(','); break;
                     default: throw new ArgumentException("unknown option " + args[i]);
                 }
             }
             catch (Exception e) when (e is ArgumentException || e is FormatException)
             {
                 Console.Error.WriteLine(e.Message);
-                Console.Error.WriteLine("usage: Player [--data DIR] [--web DIR] [--address A] [--port P] [--fast]");
+                Console.Error.WriteLine("usage: Player [--data DIR] [--web DIR] [--address A] [--port P] [--installed PKG,...] [--fast]");
                 return null;
             }
         }
@@ -105,5 +107,7 @@ public class Settings
     public void Apply()
     {
         Application.persistentDataPath = Data;
+        WWW.WebRoot = Web;
+        AndroidJavaObject.InstalledPackages.UnionWith(Installed);
     }
 }

@@ -25,8 +25,4 @@ public static partial class Scenes
     {
         Make("SplashScreen").AddComponent<SplashScreen>();
     }
-
-    static void BuildMainCanvas() { }
-    static void BuildSinglePlayer() { }
-    static void BuildWifiMultiplayer() { }
 }

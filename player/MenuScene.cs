@@ -1,0 +1,9 @@
+// Scene 1, the main menu (MainCanvas).
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void BuildMainCanvas()
+    {
+    }
+}
