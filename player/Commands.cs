@@ -77,9 +77,9 @@ public class Commands
                 case Text t when t.enabled && t.text != "": parts.Add("\"" + t.text.Replace("\n", " / ") + "\""); break;
                 case InputField f: parts.Add("[input \"" + f.text + "\"]"); break;
                 case Image i when i.enabled && i.sprite != null: parts.Add("image=" + i.sprite.name + Tint(i.color)); break;
-                case SpriteRenderer r when r.enabled && r.sprite != null: parts.Add("sprite=" + r.sprite.name + Tint(r.color)); break;
+                case SpriteRenderer r when r.enabled && r.sprite != null: parts.Add("sprite=" + r.sprite.name + Tint(r.color) + " at " + Place(go.transform.position)); break;
                 case Animator a when a.CurrentState != "": parts.Add("anim=" + a.CurrentState + (a.enabled ? "" : "(off)")); break;
-                case Button b: parts.Add(b.interactable ? "[button]" : "[button off]"); break;
+                case Button b: parts.Add(b.interactable && b.enabled ? "[button]" : "[button off]"); break;
                 case Collider2D col when col.enabled: parts.Add("[tap]"); break;
             }
         if (go.tag != "Untagged") parts.Add("tag=" + go.tag);
@@ -87,6 +87,7 @@ public class Commands
     }
 
     static string Tint(Color c) => c == Color.white ? "" : "(" + ((Color32)c).ToString() + ")";
+    static string Place(Vector3 p) => "(" + p.x.ToString("0.#", CultureInfo.InvariantCulture) + "," + p.y.ToString("0.#", CultureInfo.InvariantCulture) + ")";
 
     // ---- touches ----
 

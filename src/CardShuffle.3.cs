@@ -69,6 +69,7 @@ public partial class CardShuffle : MonoBehaviour
 
 			// To Getting The Card Shuffle Status...
 			checkShuffle = 0;
+			TotalUttar = 1;
 			Compair = null;
 			Hakam = null;
 			TimeForHakam = false;
@@ -164,7 +165,7 @@ public partial class CardShuffle : MonoBehaviour
 					// This restores full opaque white, which clears any tint applied to the card
 					// during the last round.
 					Dock1Cards[y].GetComponent<SpriteRenderer>().color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
-					Dock1Cards[y].GetComponent<BoxCollider2D>().enabled = true;
+					Dock1Cards[y].GetComponent<BoxCollider2D>().enabled = false;
 				}
 			}
 			// We Are Repositioning All Cards In The Dock2 
@@ -177,7 +178,7 @@ public partial class CardShuffle : MonoBehaviour
 					Dock2Cards[i].transform.position = new Vector3(0f, 10f, 0f);
 					Dock2Cards[i].transform.rotation = (Quaternion.Euler(0f, 0f, 0f));
 					Dock2Cards[i].GetComponent<SpriteRenderer>().color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
-					Dock2Cards[i].GetComponent<BoxCollider2D>().enabled = true;
+					Dock2Cards[i].GetComponent<BoxCollider2D>().enabled = false;
 				}
 			}
 			else
@@ -189,7 +190,7 @@ public partial class CardShuffle : MonoBehaviour
 					Dock3Cards[z].transform.position = new Vector3(0f, 10f, 0f);
 					Dock3Cards[z].transform.rotation = (Quaternion.Euler(0f, 0f, 0f));
 					Dock3Cards[z].GetComponent<SpriteRenderer>().color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
-					Dock3Cards[z].GetComponent<BoxCollider2D>().enabled = true;
+					Dock3Cards[z].GetComponent<BoxCollider2D>().enabled = false;
 				}
 			}
 			for (int zi = 0; zi < Back.Length; zi++)
@@ -198,7 +199,7 @@ public partial class CardShuffle : MonoBehaviour
 				Back[zi].GetComponent<Animator>().enabled = false;
 				Back[zi].transform.position = new Vector3(0f, 10f, 0f);
 				Back[zi].transform.rotation = (Quaternion.Euler(0f, 0f, 0f));
-				Back[zi].GetComponent<BoxCollider2D>().enabled = true;
+				Back[zi].GetComponent<BoxCollider2D>().enabled = false;
 				Back[zi].GetComponent<SpriteRenderer>().color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
 				// Every back card shows the back sprite again, whatever face it was showing at the
 				// end of the round.

@@ -130,7 +130,7 @@ public partial class CardShuffle : MonoBehaviour
 	public float x = -6f;
 	[HideInInspector]
 	public float y = -3.5f;
-	public int count = 1;
+	public int count = 0;
 	public int UttarCount = 1;
 	[HideInInspector]
 	public int ZIndex = 3;
