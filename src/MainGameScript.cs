@@ -574,7 +574,7 @@ public class MainGameScript : MonoBehaviour {
         DailyRewardPannel.GetComponent<Animator>().enabled = true;
         DailyRewardPannel.GetComponent<Animator>().Play("SettingPannelDisable", -1, 0f);
         // The daily bonus adds 1000 coins, which are saved and shown at once.
-        coin += 1000;
+        coin = PlayerPrefs.GetInt("Coins", 5000) + 1000;
         PlayerPrefs.SetInt("Coins", coin);
         ShowCoinText.text = coin.ToString();
         GoogleMobileAdsDemoScript.instance.SetDailyNotification();
