@@ -559,8 +559,6 @@ public class MainGameScript : MonoBehaviour {
                 BackBtnEvent = "ExitScreenOpen";
                 adImage.gameObject.SetActive(false);
             } else if (BackBtnEvent == "HidethemoreappsScreen") {
-                // Closing the more-apps panel sets the state to "ExitScreenClose", so the next
-                // back press does not open the exit dialog.
                 DissabletheMoreGamesPannel();
             } else if (BackBtnEvent == "HideAlreadyInstall") {
                 DissabletheInstallAppDialog();
@@ -898,7 +896,7 @@ public class MainGameScript : MonoBehaviour {
     public void DissabletheMoreGamesPannel() {
         MoreGamesPannel.SetActive(false);
         DissableMoreAppsPannel.gameObject.SetActive(false);
-        BackBtnEvent = "ExitScreenClose";
+        BackBtnEvent = "ExitScreenOpen";
     }
     IEnumerator DelayMethod(string s) {
         yield return new WaitForSeconds(0.104f);
