@@ -29,7 +29,6 @@ namespace UnityEngine
             {
                 case "android.content.Intent.setAction": fields["action"] = args[0]; return this;
                 case "android.content.Intent.setType": fields["type"] = args[0]; return this;
-                case "android.content.Intent.setData": fields["data"] = args[0]; return this;
                 case "android.content.Intent.putExtra": fields[(string)args[0]] = args[1]; return this;
                 case "android.app.Activity.startActivity":
                     var intent = (AndroidJavaObject)args[0];
@@ -47,7 +46,6 @@ namespace UnityEngine
             switch (className + "." + field)
             {
                 case "android.content.Intent.ACTION_SEND": return "android.intent.action.SEND";
-                case "android.content.Intent.ACTION_VIEW": return "android.intent.action.VIEW";
                 case "android.content.Intent.EXTRA_SUBJECT": return "android.intent.extra.SUBJECT";
                 case "android.content.Intent.EXTRA_TEXT": return "android.intent.extra.TEXT";
                 case "com.unity3d.player.UnityPlayer.currentActivity": return new AndroidJavaObject("android.app.Activity");

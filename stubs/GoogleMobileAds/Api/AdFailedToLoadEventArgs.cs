@@ -1,3 +1,4 @@
+// The Google Mobile Ads SDK's own event data for a failed load (moved here from src/: it is part of the SDK stand-in).
 using System;
 
 namespace GoogleMobileAds.Api

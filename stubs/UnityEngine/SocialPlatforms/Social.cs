@@ -8,14 +8,12 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         string id { get; }
-        string userName { get; }
         bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 
     public interface IScore
     {
-        string leaderboardID { get; }
         long value { get; }
     }
 
@@ -44,7 +42,6 @@ namespace UnityEngine.SocialPlatforms
 
         internal class Score : IScore
         {
-            public string leaderboardID { get; set; }
             public long value { get; set; }
         }
 
@@ -55,7 +52,7 @@ namespace UnityEngine.SocialPlatforms
             public void SetUserFilter(string[] userIDs) { }
             public void LoadScores(Action<bool> callback)
             {
-                localUserScore = new Score { leaderboardID = id, value = Stored(id) };
+                localUserScore = new Score { value = Stored(id) };
                 callback?.Invoke(localUser.authenticated);
             }
         }
@@ -87,7 +84,7 @@ namespace UnityEngine.SocialPlatforms
             Debug.Log("Leaderboard:");
             foreach (var key in PlayerPrefs.Keys)
                 if (key.StartsWith("leaderboard "))
-                    Debug.Log("  " + key.Substring(12) + ": " + localUser.userName + " " + Stored(key.Substring(12)));
+                    Debug.Log("  " + key.Substring(12) + ": " + ((LocalUser)localUser).userName + " " + Stored(key.Substring(12)));
         }
     }
 }
