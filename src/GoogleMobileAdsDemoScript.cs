@@ -755,6 +755,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             {
                 MGS.ShowCoinText.text = Coins.ToString();
             }
+            else if (CardShuffle.instance != null)
+            {
+                CardShuffle.instance.PlayerCoin = Coins;
+                CardShuffle.instance.EnableTheTableButton();
+            }
             flag = false;
         }
     }
