@@ -146,6 +146,8 @@ public static partial class Scenes
         cs.GameModePannel = Panel("GameModePannel", ui, "PanelDissableAnimation").gameObject;
         cs.KatteMode = Btn("KatteMode", cs.GameModePannel.transform, "ClickonKatteMode");
         cs.HideMode = Btn("HideMode", cs.GameModePannel.transform, "ClickonHideMode");
+        Label("Text", cs.KatteMode.transform, "Katte: the first who cannot follow suit names the trump");
+        Label("Text", cs.HideMode.transform, "Hide: the first player hides the trump");
 
         cs.tablePrice = new[] { 100, 500, 1000, 2500, 5000, 10000 };
         cs.TablePannelDissable = Btn("TablePannelDissable", ui, "ClickOnDissableTablePannel", null, false);
