@@ -1,7 +1,8 @@
 // The stand-in's fill of serialized fields after a scene is built, as a scene file would have held
 // them: a null string is "", a null array or List<> is empty, a [Serializable] class is new, and an
 // engine object reference is a fresh placeholder named after the field (a child object of the
-// script's object). A project script is never made up: such a field stays null.
+// script's object), unless the field is hidden from the inspector. A project script is never made
+// up: such a field stays null.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +22,8 @@ namespace UnityEngine
         static void FillField(object owner, FieldInfo f, GameObject holder, int depth)
         {
             if (f.IsInitOnly || !PlayerLoop.IsSerialized(f)) return;
+            // A reference hidden from the inspector could not be set in the editor: the scene holds none.
+            if (f.IsDefined(typeof(HideInInspector), false) && typeof(Object).IsAssignableFrom(f.FieldType)) return;
             var value = f.GetValue(owner);
             var filled = FillValue(f.FieldType, value, f.Name, holder, depth);
             if (!ReferenceEquals(filled, value) || f.FieldType.IsValueType) f.SetValue(owner, filled);
