@@ -109,5 +109,7 @@ public class Settings
         Application.persistentDataPath = Data;
         WWW.WebRoot = Web;
         AndroidJavaObject.InstalledPackages.UnionWith(Installed);
+        UnityEngine.Networking.NetworkLoop.Address = Address;
+        UnityEngine.Networking.NetworkLoop.Port = Port;
     }
 }

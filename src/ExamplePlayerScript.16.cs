@@ -246,6 +246,63 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     }
 
     /// <summary>
+    /// Hash ids for the commands, RPCs and sync lists, assigned and registered by the static
+    /// constructor below.
+    /// </summary>
+    private static int kCmdCmdSetPatnerImg;
+    private static int kCmdCmdClickOnClose;
+    private static int kCmdCmdRollDie;
+    private static int kCmdCmdPlayAgain;
+    private static int kCmdCmdSetProfileImg;
+    private static int kCmdCmdAddHakamUtter;
+    private static int kCmdCmdSetHideHakam;
+    private static int kCmdCmdSendCard;
+    private static int kCmdCmdSetImageForCurrentUtter;
+    private static int kCmdCmdsetResult;
+    private static int kCmdCmdShowTaj;
+    private static int kCmdCmdSetHighest_Index_cmd;
+    private static int kCmdCmdHide_RunningCard_cmd;
+    private static int kCmdCmdSet_Hakam;
+    private static int kCmdCmdAllowToHakam;
+    private static int kCmdCmdSetTotalUtter;
+    private static int kCmdCmdMyTurn_Flag;
+    private static int kCmdCmdHideBackCardFromAllPlayer;
+    private static int kCmdCmdSetPLayerCoin;
+    private static int kRpcRpcSetPatnerImg;
+    private static int kRpcRpcClickOnClose;
+    private static int kRpcRpcTakeBackUp;
+    private static int kRpcRpcSetPartnerIndexes;
+    private static int kRpcRpcClearAllCheckBox;
+    private static int kRpcRpcSetProfileImg;
+    private static int kRpcRpcSetHideHakam;
+    private static int kRpcRpccardFromAiplayer;
+    private static int kRpcRpcSendCard;
+    private static int kRpcRpcSetImageForCurrentUtter;
+    private static int kRpcRpcSetResultForWinningScreen;
+    private static int kRpcRpcShowWinningScreen;
+    private static int kRpcRpcsetMyTeamResultText;
+    private static int kRpcRpcsetEnmyResultText;
+    private static int kRpcRpcShowTaj;
+    private static int kRpcRpcSetHighest_Index_rpc;
+    private static int kRpcRpcHide_RunningCard_rpc;
+    private static int kRpcRpcSet_Hakam;
+    private static int kRpcRpcAllowToHakam;
+    private static int kRpcRpcSetTotalUtter;
+    private static int kRpcRpcHideBackCardFromAllPlayer;
+    private static int kRpcRpcOnStartedGame;
+    private static int kRpcRpcOnplayAgain;
+    private static int kRpcRpcSetPostionEnterAIplayer;
+    private static int kListPartnerIndex;
+    private static int kListDecideHighest;
+    private static int kListLocalPlayerDeck;
+    private static int kListFali;
+    private static int kListKali;
+    private static int kListChatti;
+    private static int kListLali;
+    private static int kListHakamUttar;
+    private static int kListBackCards;
+
+    /// <summary>
     /// Runs once per type, before any instance exists. It fills in every command, RPC and sync-list
     /// id and registers the dispatcher for each one.
     /// </summary>

@@ -380,7 +380,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// Plays one card for a computer seat after a 2-second delay. Myturn_flag is cleared before the
     /// pick, so a second run of this coroutine for the same turn does nothing.
     /// </summary>
-    IEnumerator HundleTheCardsPlayOfAIPlayear(int Player_Id)
+    public IEnumerator HundleTheCardsPlayOfAIPlayear(int Player_Id)
     {
         print("HundleTheCardsPlayOfAIPlayear.......................................................44444444444444444..." + playerIndex + "...localplayer..." + PlayerName);
 
@@ -657,12 +657,6 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
     }
 
-
-    [Serializable]
-    public struct TableName
-    {
-        public Sprite[] Table_Name;
-    }
 
     [Serializable]
     public struct Team

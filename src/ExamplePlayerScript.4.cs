@@ -284,7 +284,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 if (ExampleGameSession.instance.gameState == GameState.GameOver)
                 {
                     GameResultPannel.transform.GetChild(3).gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
-                    GameResultPannel.transform.GetChild(3).gameObject.GetComponent<Button>().onClick.AddListener(CmdPlayAgain);
+                    GameResultPannel.transform.GetChild(3).gameObject.GetComponent<Button>().onClick.AddListener(CallCmdPlayAgain);
                 }
             }
         }
@@ -413,11 +413,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
             if (isServer)
             {
-                RpcSetImageForCurrentUtter(player.gameObject);
+                CallRpcSetImageForCurrentUtter(player.gameObject);
             }
             else
             {
-                CmdSetImageForCurrentUtter(player.gameObject);
+                CallCmdSetImageForCurrentUtter(player.gameObject);
             }
 
             if (gameObject.name != "ExampleAIPlayer(Clone)")

@@ -23,11 +23,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 {                 
                     if (isServer)
                     {
-                        RpcShowTaj(this.gameObject);                    
+                        CallRpcShowTaj(this.gameObject);                    
                     }
                     else
                     {
-                        CmdShowTaj(this.gameObject);
+                        CallCmdShowTaj(this.gameObject);
                     }                    
                     AddMindi += 1;
                     switch (ExampleGameSession.instance.CardInRunningUtter[i][0])
@@ -147,11 +147,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     {
                         if (isServer)
                         {
-                            RpcShowTaj(this.gameObject);
+                            CallRpcShowTaj(this.gameObject);
                         }
                         else
                         {
-                            CmdShowTaj(this.gameObject);
+                            CallCmdShowTaj(this.gameObject);
                         }                       
                     }
                 }
@@ -286,7 +286,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     [Command]
     public void CmdShowTaj(GameObject obj)
     {
-        RpcShowTaj(obj);
+        CallRpcShowTaj(obj);
     }
 
     [ClientRpc]
@@ -423,7 +423,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     [Command]
     public void CmdSetHighest_Index_cmd(int i)
     {
-        RpcSetHighest_Index_rpc(i);
+        CallRpcSetHighest_Index_rpc(i);
     }
 
     [ClientRpc]
@@ -441,7 +441,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     [Command]
     public void CmdHide_RunningCard_cmd(string i)
     {
-        RpcHide_RunningCard_rpc(i);
+        CallRpcHide_RunningCard_rpc(i);
     }
 
     [ClientRpc]
@@ -459,7 +459,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     [Command]
     public void CmdSet_Hakam(string obj)
     {
-        RpcSet_Hakam(obj);
+        CallRpcSet_Hakam(obj);
     }
 
     [ClientRpc]
@@ -548,6 +548,6 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     [Command]
     public void CmdAllowToHakam(GameObject GO)
     {
-        RpcAllowToHakam(GO);
+        CallRpcAllowToHakam(GO);
     }
 }

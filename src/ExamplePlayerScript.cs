@@ -561,20 +561,6 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 
 
 
-	[Command]
-	public void CmdSetProfileImg(){
-		CallRpcSetProfileImg ();
-	}
-
-	[ClientRpc]
-	public void RpcSetProfileImg(){
-		foreach (Transform child in GameObject.Find("PlayerTable").transform.GetChild (0).GetChild (1).GetChild (0).GetChild (0)) {
-			if (child.GetChild (5).tag == "0") {
-				PartnerIndex.Add ((int)0);
-				child.GetChild (4).GetComponent<Image> ().sprite = OurPartner;
-			}
-		}
-	}
 	public override void OnClientReady(bool readyState)
 	{
 
