@@ -303,7 +303,7 @@ public class WIFIMUltiplayerHandle : MonoBehaviour {
 
 				// The player list sits four levels deep under PlayerTablePanel. Its entries are
 				// destroyed so a reopened lobby starts empty.
-				GameObject DiableGameobj = PlayerTablePanel.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).gameObject;
+				GameObject DiableGameobj = PlayerTablePanel.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(0).gameObject;
 				foreach(Transform items in DiableGameobj.transform){
 					Destroy(items.gameObject);
 				}
@@ -578,6 +578,38 @@ public class WIFIMUltiplayerHandle : MonoBehaviour {
 		CM_Network.networkManager.SetMaxPlayers(TotalPlayer);
 		CM_Network.networkManager.maxPlayers = TotalPlayer;
 		CM_Network.StartHosting();
+	}
+
+	/// <summary>
+	/// The host's add-computer-player button. Below maxAIplayerCapacity it seats a computer player in
+	/// the next free lobby slot with a portrait and name not yet used, as
+	/// ExampleGameSession.DestroyThis seats one; at capacity, or with no free slot, it says so.
+	/// </summary>
+	public void ClickOnAddAIPlayer()
+	{
+		BtnSound();
+		int index = Array.IndexOf(CM_Network.networkManager.lobbySlots, null);
+		if (CM_Network.SelectedPLayerNum.Count >= maxAIplayerCapacity || index < 0) {
+			BackBtnEvent = "MaxAiPlayerAddPanel";
+			DisableMaxAIplayerAddedPanelBtn.gameObject.SetActive(true);
+			MaxAIplayerAddedPanel.gameObject.GetComponent<Animator>().enabled = true;
+			MaxAIplayerAddedPanel.gameObject.GetComponent<Animator>().Play("SettingPannelEnable", -1, 0);
+			return;
+		}
+		int Randomnum;
+		do {
+			Randomnum = Random.Range(0, 20);
+		} while (CM_Network.SelectedPLayerNum.Contains(Randomnum));
+		CM_Network.SelectedPLayerNum.Add(Randomnum);
+		CaptainsMessPlayer captainsMessPlayer = Instantiate(CM_Network.AIPlayerPrefab.gameObject).GetComponent<CaptainsMessPlayer>();
+		captainsMessPlayer.NetworkPlayer_img_string = Convert.ToBase64String(CM_Network.AIPlayerImage[Randomnum].texture.EncodeToJPG());
+		captainsMessPlayer.NetworkPlayerName = CM_Network.AIPlayerName[Randomnum];
+		captainsMessPlayer.Networkready = true;
+		captainsMessPlayer.Networkslot = (byte)index;
+		captainsMessPlayer.NetworkplayerIndex = index;
+		captainsMessPlayer.Networkversion = 1;
+		CM_Network.networkManager.lobbySlots[index] = captainsMessPlayer;
+		NetworkServer.Spawn(captainsMessPlayer.gameObject);
 	}
 
 	public void ClickonHideMode(){
