@@ -142,7 +142,6 @@ static class WifiParts
         h.ExitPanel.GetComponent<Animator>().Play("PopScreenDisable");
         h.SelectTablePannel.GetComponent<Animator>().Play("PopScreenDisable");
         h.InforMationScreen.GetComponent<Animator>().Play("InfoScreenDisable");
-        h.WifiHelpPannel.GetComponent<Animator>().Play("InfoScreenDisable");
         h.GameModePannel.GetComponent<Animator>().Play("PanelDissableAnimation");
 
         Network();

@@ -828,8 +828,9 @@ public class ExampleGameSession : NetworkBehaviour
 	/// <summary>
 	/// Server handler for a player who leaves. During a game, the player's connection objects are
 	/// destroyed and an AI player takes the same seat with a copy of the leaver's hand and state.
-	/// In the lobby, discovery broadcasting restarts so someone can fill the slot. In both cases
-	/// the leaver's object is unspawned and destroyed at the end.
+	/// In the lobby, discovery broadcasting restarts so someone can fill the slot, and the leaver is
+	/// unspawned before his row is removed, so every phone counts the players without him. In both
+	/// cases the leaver's object is destroyed at the end.
 	/// </summary>
 	[Server]
 	public void DestroyThis(NetworkInstanceId netId)
@@ -998,6 +999,7 @@ public class ExampleGameSession : NetworkBehaviour
 		{
 			print("DestroyThis.......................................................game Se 222222222222222" + netId);
 			networkListener.mess.networkManager.discoveryServer.RestartBroadcast();
+			NetworkServer.UnSpawn(theObject);
 			// Block identifies the lobby entry that each client removes.
 			CallRpcDestroyobject(theObject.GetComponent<ExamplePlayerScript>().Block);
 		}

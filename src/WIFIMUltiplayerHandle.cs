@@ -183,7 +183,7 @@ public class WIFIMUltiplayerHandle : MonoBehaviour {
 	public void WatchRewardedAds()
     {
 		BtnSound();
-		BackBtnEvent = "ExitScreenOpen";
+		BackBtnEvent = "GoToMainScreenOpen";
 		Ads.ShowRewardBasedVideo();
 		DisableRewardedVideoAdsBtn.gameObject.SetActive(false);
 		RewardedVideoAdsPanel.GetComponent<Animator>().Play("SettingPannelDisable", -1, 0);

@@ -65,7 +65,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
     bool started, counting;
     internal float countdownLeft;
     float retryAt;
-    string refusal;
+    string refusal, turnedAway;
 
     public int NumPlayers() => lobbySlots.Count(p => p != null);
     public bool HasGameStarted() => started;
@@ -129,6 +129,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
         if (!NetworkServer.Listen(NetworkLoop.Address, NetworkLoop.Port)) return;
         role = Role.Host;
         started = counting = false;
+        turnedAway = null;
         discoveryServer.broadcasting = true;
         NetworkClient.StartLocalClient();
         var local = NetworkServer.AddLocalConnection();
@@ -159,7 +160,8 @@ public class CaptainsMessNetworkManager : MonoBehaviour
             {
                 string why = started ? "the game has started" : "the table is full";
                 NetworkServer.Send(conn, Link.Lobby, Message(Refused, w => w.Write(why)));
-                Debug.Log("CaptainsMess: " + playerName + " turned away: " + why);
+                if (turnedAway != playerName + why) Debug.Log("CaptainsMess: " + playerName + " turned away: " + why);
+                turnedAway = playerName + why;
                 return;
             }
             NetworkServer.Send(conn, Link.Lobby, Message(Welcome, w => w.Write(maxPlayers)));
