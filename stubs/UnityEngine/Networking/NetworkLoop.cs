@@ -23,14 +23,14 @@ namespace UnityEngine.Networking
         internal static GameObject Prefab(string name) => prefabs.TryGetValue(name, out var p) && p != null ? p : null;
 
         /// <summary>One frame of networking: the server's connections, then the client's.</summary>
-        public static void Poll()
+        internal static void Poll()
         {
             NetworkServer.Poll();
             NetworkClient.Poll();
         }
 
         /// <summary>Ends hosting and joining and forgets every spawned object.</summary>
-        public static void Shutdown()
+        internal static void Shutdown()
         {
             NetworkServer.Shutdown();
             NetworkClient.Shutdown();

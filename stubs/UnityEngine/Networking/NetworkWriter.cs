@@ -53,7 +53,7 @@ namespace UnityEngine.Networking
 
         internal NetworkReader(byte[] bytes) { binary = new BinaryReader(new MemoryStream(bytes)); }
 
-        public short ReadInt16() => binary.ReadInt16();
+        internal short ReadInt16() => binary.ReadInt16();
         public int ReadInt32() => binary.ReadInt32();
         public bool ReadBoolean() => binary.ReadBoolean();
         internal byte ReadByte() => binary.ReadByte();

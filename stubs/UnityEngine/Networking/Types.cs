@@ -18,8 +18,7 @@ namespace UnityEngine.Networking
     {
         readonly uint value;
         internal NetworkInstanceId(uint value) { this.value = value; }
-        public uint Value => value;
-        public bool IsEmpty() => value == 0;
+        internal uint Value => value;
         public bool Equals(NetworkInstanceId other) => value == other.value;
         public override bool Equals(object obj) => obj is NetworkInstanceId id && Equals(id);
         public override int GetHashCode() => (int)value;
@@ -32,7 +31,7 @@ namespace UnityEngine.Networking
     public class NetworkConnection
     {
         static int nextId;
-        public readonly int connectionId = nextId++;
+        readonly int connectionId = nextId++;
         internal Link link;
         internal bool isReady;
         public override string ToString() => "connection " + connectionId + (link == null ? " (local)" : "");
