@@ -439,6 +439,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 				}
 			}
 		}
+		StartCoroutine(DistributeCardToPlayers(obj));
 	}
 	[Command]
     public void CmdSetImageForCurrentUtter(GameObject obj){

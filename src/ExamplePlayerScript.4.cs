@@ -382,6 +382,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             index = index + RunningPlayearId;
             if (index > ExampleGameSession.instance.TotalPlayer - 1)
                 index = index - ExampleGameSession.instance.TotalPlayer;
+            for (int i = 0; i < ExampleGameSession.instance.TotalPlayer; i++)
+                (networkManager.lobbySlots[i] as ExamplePlayerScript).NetworkRunningPlayearId = index;
             StartCoroutine(DelayForEnableCollider(index));
         }
         else
