@@ -279,8 +279,27 @@ static class WifiParts
         var list = new List<GameObject>();
         foreach (var suit in Suits)
             for (int rank = lowestRank; rank <= 13; rank++)
-                list.Add(Card(suit + rank.ToString("00") + " d" + deck, rank.ToString(), suit + rank.ToString("00")));
+            {
+                var card = Card(suit + rank.ToString("00") + " d" + deck, rank.ToString(), suit + rank.ToString("00"));
+                card.transform.position = new Vector3(0, 10, 0);
+                card.GetComponent<Animator>().runtimeAnimatorController = CardClips;
+                list.Add(card);
+            }
         return list.ToArray();
+    }
+
+    /// <summary>Where the cards' clips end: "cardN" in the hand's slot N (the row at y -3.5), a seat's
+    /// pick clip at that seat's place on the table (the default seat's clip is the right one's).</summary>
+    static readonly RuntimeAnimatorController CardClips = MakeCardClips();
+
+    static RuntimeAnimatorController MakeCardClips()
+    {
+        var clips = new RuntimeAnimatorController { name = "CardClips" };
+        for (int n = 1; n <= 13; n++) clips.lastFrames["card" + n] = new Vector3((n - 7) * 0.4f, -3.5f, -n * 0.01f);
+        foreach (var (state, x, y) in new[] { ("LeftPickCardAnimation", -1.5f, 0f), ("UpPickCardAnimation", 0f, 1.5f), ("RightPickCardAnimation", 1.5f, 0f),
+                     ("6playerleftcarduttar", -1.5f, -0.5f), ("6PlayerLeftUpcarduttar", -1f, 1f), ("6PlayerRightUpcarduttar", 1f, 1f), ("6PlayerRightCarduttar", 1.5f, -0.5f) })
+            clips.lastFrames[state] = new Vector3(x, y, -1f);
+        return clips;
     }
 
     static GameObject Card(string name, string tag, string sprite)
@@ -364,14 +383,15 @@ static class WifiParts
         p.HighestAnimationDissableName6_Normal = p.HighestAnimationDissableName6_Mitab = seats6.Select(x => x + "HighestCardDisable").ToArray();
         p.Playershuffle4 = seats4.Skip(1).Select(x => x + "Shuffle").ToArray();
         p.Playershuffle6 = seats6.Skip(1).Select(x => x + "Shuffle").ToArray();
-        p.HideHakamCardAnimation = seats6.Select(x => x + "HideTrump").ToArray();
+        p.HideHakamCardAnimation = seats6.Skip(1).Append("Me").Select(x => x + "HideTrump").ToArray();
         p.OurSocketCardAnimation = Suits.Select(x => "OurSocket" + x).ToArray();
         p.EnemySocketCardAnimation = Suits.Select(x => "EnemySocket" + x).ToArray();
         Prefab(go);
         return p;
     }
 
-    /// <summary>0 the 4-player layout (portraits in 2-5), 1 the 6-player layout (3-8), 2 exit, 3 play again, 4-5 tens by suit, 6-7 totals.</summary>
+    /// <summary>0 the 4-player layout (winners' portraits in 2-3, losers' in 4-5), 1 the 6-player layout (3-5, 6-8), 2 exit,
+    /// 3 play again, 4-5 the winners' and the losers' tens by suit, 6-7 their totals.</summary>
     static GameObject WinningScreen()
     {
         var screen = Scenes.Make("WinningScreen");
@@ -380,22 +400,22 @@ static class WifiParts
         var four = Scenes.Make("FourPlayers", t).transform;
         Img("Result", four);
         Label("Title", four);
-        for (int i = 0; i < 4; i++) Img("Avatar", Scenes.Make("Seat" + i, four).transform);
+        for (int i = 0; i < 4; i++) Img("Avatar", Scenes.Make((i < 2 ? "Winner" : "Loser") + i % 2, four).transform);
         var six = Scenes.Make("SixPlayers", t).transform;
         Img("Result", six);
         Label("Title", six);
         Scenes.Make("Frame", six);
-        for (int i = 0; i < 6; i++) Img("Avatar", Scenes.Make("Seat" + i, six).transform);
+        for (int i = 0; i < 6; i++) Img("Avatar", Scenes.Make((i < 3 ? "Winner" : "Loser") + i % 3, six).transform);
         Btn("Exit", t, null);
         Btn("PlayAgain", t, null, false);
-        foreach (var team in new[] { "OurTens", "TheirTens" })
+        foreach (var team in new[] { "WinnersTens", "LosersTens" })
         {
             var tens = Scenes.Make(team, t).transform;
             foreach (var suit in new[] { "Chatti", "Kali", "Fali", "Lali" })
                 Label("Count", Scenes.Make("Value", Scenes.Make(suit, tens).transform).transform).text = "0";
         }
-        Label("OurTotal", t);
-        Label("TheirTotal", t);
+        Label("WinnersTotal", t);
+        Label("LosersTotal", t);
         screen.GetComponent<Animator>().Play("WinningScreenDisableAnimation");
         return screen;
     }

@@ -1,8 +1,10 @@
 // Stand-in for Unity's built-in components that have no visible effect here: Animator records the
-// state it was told to play (clips and their events are art and are not played), AudioSource
+// state it was told to play (clips and their events are art and are not played; a state whose last
+// frame the scene gives puts the object there), AudioSource
 // writes one log line when it plays, renderers and colliders keep their settings, and Camera /
 // Physics2D answer a tap with the object the player's command touched.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -14,9 +16,18 @@ namespace UnityEngine
         /// <summary>The state last played (the stand-in's own, for show).</summary>
         public string CurrentState => state;
 
-        public void Play(string stateName) => state = stateName;
-        public void Play(string stateName, int layer) => state = stateName;
-        public void Play(string stateName, int layer, float normalizedTime) => state = stateName;
+        public void Play(string stateName) => Enter(stateName);
+        public void Play(string stateName, int layer) => Enter(stateName);
+        public void Play(string stateName, int layer, float normalizedTime) => Enter(stateName);
+
+        // The clips are art and are not played; where the scene gives a state's last frame, the
+        // object takes that place at once, as it would stand when the clip ends.
+        void Enter(string stateName)
+        {
+            state = stateName;
+            if (enabled && runtimeAnimatorController != null && runtimeAnimatorController.lastFrames.TryGetValue(stateName, out var at))
+                transform.localPosition = at;
+        }
         public void SetTrigger(string name) { }
         public void ResetTrigger(string name) { }
         public void SetBool(string name, bool value) { }
@@ -26,7 +37,11 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
     }
 
-    public class RuntimeAnimatorController : Object { }
+    public class RuntimeAnimatorController : Object
+    {
+        /// <summary>The stand-in's own: the local position each state's clip leaves the object at (from the scene's art).</summary>
+        public readonly Dictionary<string, Vector3> lastFrames = new Dictionary<string, Vector3>();
+    }
 
     public struct AnimatorStateInfo
     {
