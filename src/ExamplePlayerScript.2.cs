@@ -200,8 +200,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 									CallRpcSet_Hakam (hit.collider.name);
 									HakamUttar.Add (ExampleGameSession.instance.CardInRunningUtter [0] [0].ToString ());
 								}
-								ExampleGameSession.instance.CardInRunningUtter.Add (hit.collider.name);
-								CallRpcSendCard (hit.collider.gameObject);
+								CallCmdSendCard (hit.collider.name, gameObject);
 							} else {
 								PickCard = hit.collider.name;
 								if (ExampleGameSession.instance.TimeForHakam == true) {
