@@ -197,7 +197,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			if ((e.gameObject.name == "ExampleAIPlayer(Clone)")&&(ExampleGameSession.instance.CardInRunningUtter.Count != ExampleGameSession.instance.TotalPlayer))
 			{
 				e.NetworkMyturn_flag = true;
-				StartCoroutine(e.HundleTheCardsPlayOfAIPlayear(newplayerindex));
+				e.StartCoroutine(e.HundleTheCardsPlayOfAIPlayear(newplayerindex));
 			}
 			CallRpcSendCard(GameObject.Find( pickCard));
 		}
