@@ -28,6 +28,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                             ExampleGameSession.instance.PlayerCoin = PlayerPrefs.GetInt("Coins", 5000);
                             ExampleGameSession.instance.PlayerCoin += (ExampleGameSession.instance.TablePrice * 2);
                             PlayerPrefs.SetInt("Coins", ExampleGameSession.instance.PlayerCoin);
+                            CallCmdSetPLayerCoin(ExampleGameSession.instance.PlayerCoin);
                             StartCoroutine(DelayForSocketAnimation(0));
                             GameResultPannel.transform.GetChild(0).GetChild(2).GetChild(0).GetComponent<Image>().sprite = Player_Image;
 
@@ -141,6 +142,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                             ExampleGameSession.instance.PlayerCoin = PlayerPrefs.GetInt("Coins", 5000);
                             ExampleGameSession.instance.PlayerCoin += (ExampleGameSession.instance.TablePrice * 2);
                             PlayerPrefs.SetInt("Coins", ExampleGameSession.instance.PlayerCoin);
+                            CallCmdSetPLayerCoin(ExampleGameSession.instance.PlayerCoin);
 
                             StartCoroutine(DelayForSocketAnimation(0));
                             GameResultPannel.transform.GetChild(1).GetChild(3).GetChild(0).GetComponent<Image>().sprite = Player_Image;
