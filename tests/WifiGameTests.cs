@@ -245,8 +245,8 @@ public class WifiGameTests : IDisposable
             }
             string trump = Trump(host);
             Assert.Equal(trump, Trump(ben));
-            // Katte: the suit of the first card that did not follow; hide: the hidden card, shown once a player could not follow.
-            Assert.True(firstOffSuit != ' ', mode + ": a trump before any card that did not follow\n" + Tail(host));
+            // Katte: the suit of the first card that did not follow. Hide: the hidden card, shown once a player could not
+            // follow with his hand (the hidden card goes back to its hider, who may then follow with it).
             if (mode == "KatteMode") Assert.Equal(firstOffSuit.ToString(), trump);
             // The trump's cards are tinted green in the hand (darker while another suit must be followed).
             foreach (var p in phones)
@@ -292,7 +292,9 @@ public class WifiGameTests : IDisposable
     public void APlayerWhoLeavesIsReplacedByAComputerAndTheGameGoesOnToItsEnd()
     {
         StartTable("KatteMode");
-        PlayUntil(() => Hands(host).Sum() >= 1 && MyTurn(ben), 80, "Ben's turn after a trick");
+        // Ben plays a card that does not end the trick and leaves at once, before the next seat's turn.
+        PlayUntil(() => Hands(host).Sum() >= 1 && MyTurn(ben) && Cards(ben).Any(c => c.InHand && c.Tap) && Cards(host).Count(c => c.OnTable) < 3, 120, "Ben's turn after a trick");
+        Assert.NotNull(PlayIfMyTurn(ben));
         ben.Run("key escape", "wait 0.2", "click ExitPanel/Exit");
         Until(() => ben.Output.Contains("Scene loaded: 1"), 5, "Ben back in the menu");
         phones = new[] { host };
