@@ -255,13 +255,13 @@ namespace UnityEngine
             foreach (var action in nextFrame.ToList()) { nextFrame.Remove(action); action(); }
             DestroyDue();
             foreach (var mb in behaviours.ToList())
-                if (!mb.destroyed && !mb.started && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy)
+                if (!mb.destroyed && !mb.startCalled && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy)
                 {
-                    mb.started = true;
+                    mb.startCalled = true;
                     if (Call(mb, "Start") is IEnumerator routine) StartCoroutine(mb, routine);
                 }
             foreach (var mb in behaviours.ToList())
-                if (!mb.destroyed && mb.started && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "Update");
+                if (!mb.destroyed && mb.startCalled && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "Update");
             foreach (var c in coroutines.ToList())
                 if (!c.done && c.Ready()) Advance(c);
             coroutines.RemoveAll(c => c.done);
@@ -272,7 +272,7 @@ namespace UnityEngine
                 if (!inv.owner.destroyed) Call(inv.owner, inv.method);
             }
             foreach (var mb in behaviours.ToList())
-                if (!mb.destroyed && mb.started && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
+                if (!mb.destroyed && mb.startCalled && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
             DestroyDue();
             Input.EndFrame();
             if (pendingScene.HasValue)
@@ -412,7 +412,7 @@ namespace UnityEngine
             && t.Namespace != null && t.Namespace.StartsWith("UnityEngine") && t.Namespace != "UnityEngine.Networking";
 
         internal static bool IsSerialized(FieldInfo f) =>
-            !f.IsStatic && !f.IsLiteral && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
+            !f.IsStatic && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
             && SerializedFields.IsSerializable(f.FieldType);
     }
 
