@@ -26,20 +26,13 @@ public class MenuTests : IDisposable
     /// <summary>Scene 1 on a phone with the web folder (online) or without any host (offline); prefs set before the Starts.</summary>
     void Menu(bool online = true, bool samePhone = false, float seconds = 0.5f, params (string key, object value)[] prefs)
     {
-        WWW.WebRoot = online ? WebFolder() : Directory.CreateTempSubdirectory("noweb").FullName;
+        WWW.WebRoot = online ? TestGame.WebFolder() : Directory.CreateTempSubdirectory("noweb").FullName;
         foreach (var f in new[] { "m_StoreController", "m_StoreExtensionProvider" })
             typeof(Purchaser).GetField(f, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         data = TestGame.Start(1, samePhone ? data : null);
         foreach (var (key, value) in prefs)
             if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
         PlayerLoop.Step(seconds);
-    }
-
-    static string WebFolder()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "web"))) dir = dir.Parent;
-        return Path.Combine(dir.FullName, "stubs", "web");
     }
 
     static MainGameScript M => MainGameScript.instance;
@@ -263,7 +256,7 @@ public class MenuTests : IDisposable
         Click("MoreGames");
         PlayerLoop.Step(0.1f);
         Assert.True(Active("MoreGamesPannel/NoConnection") && Active("MoreGamesPannel/TryAgain"));
-        WWW.WebRoot = WebFolder();
+        WWW.WebRoot = TestGame.WebFolder();
         Click("MoreGamesPannel/TryAgain");
         PlayerLoop.Step(0.5f);
         Assert.Equal(2, M.MoreContent.transform.childCount);

@@ -23,7 +23,7 @@ using Xunit;
 public class WifiGameTests : IDisposable
 {
     const string Lobby = "Canvas/PlayerTable/PlayerTable_Inner";
-    readonly int port = FreePort();
+    readonly int port = TestGame.FreePort();
     readonly System.Random random = new System.Random(7);
     GamePhone host, ben;
     GamePhone[] phones = new GamePhone[0];
@@ -31,15 +31,6 @@ public class WifiGameTests : IDisposable
     public void Dispose()
     {
         foreach (var phone in new[] { host, ben }) phone?.Dispose();
-    }
-
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int p = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return p;
     }
 
     // ---- the table and the bot ----
@@ -313,7 +304,7 @@ public class WifiGameTests : IDisposable
     static ExamplePlayerScript HostAtATable()
     {
         TestGame.Start(1);
-        NetworkLoop.Port = FreePort();
+        NetworkLoop.Port = TestGame.FreePort();
         PlayerLoop.Step(0.5f);
         foreach (var b in new[] { "Canvas/PlayWithWifi", "CreateTable" }) GameObject.Find(b).GetComponent<Button>().onClick.Invoke();
         PlayerLoop.Step(0.5f);
@@ -411,7 +402,7 @@ sealed class GamePhone : IDisposable
     {
         if (coins > 0) File.WriteAllText(Path.Combine(Data, "PlayerPrefs.txt"), "i Coins = " + coins + "\ni IsFirstTime = 1\ni date = " + DateTime.Now.Day + "\n");
         var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", Web(), "--port", port.ToString(), "--fast" })
+        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", TestGame.WebFolder(), "--port", port.ToString(), "--fast" })
             start.ArgumentList.Add(arg);
         process = Process.Start(start);
         process.OutputDataReceived += Received;
@@ -427,13 +418,6 @@ sealed class GamePhone : IDisposable
             output.Append(e.Data).Append('\n');
             Monitor.PulseAll(gate);
         }
-    }
-
-    static string Web()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "web"))) dir = dir.Parent;
-        return Path.Combine(dir.FullName, "stubs", "web");
     }
 
     public string Output { get { lock (gate) return output.ToString(); } }

@@ -20,20 +20,11 @@ using Xunit;
 public class WifiTests : IDisposable
 {
     readonly List<Phone> phones = new List<Phone>();
-    readonly int port = FreePort();
+    readonly int port = TestGame.FreePort();
 
     public void Dispose()
     {
         foreach (var phone in phones) phone.Dispose();
-    }
-
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int p = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return p;
     }
 
     /// <summary>A phone past the splash, named in the menu's profile, that opened the Wi-Fi table as host or joiner.</summary>
@@ -251,7 +242,7 @@ public class WifiTests : IDisposable
     static void WifiScene(int coins)
     {
         TestGame.Start(1);
-        NetworkLoop.Port = FreePort();
+        NetworkLoop.Port = TestGame.FreePort();
         PlayerPrefs.SetInt("Coins", coins);
         PlayerLoop.Step(0.5f);
         GameObject.Find("Canvas/PlayWithWifi").GetComponent<Button>().onClick.Invoke();
@@ -314,20 +305,13 @@ sealed class Phone : IDisposable
     public Phone(int port)
     {
         var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", Web(), "--port", port.ToString() })
+        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", TestGame.WebFolder(), "--port", port.ToString() })
             start.ArgumentList.Add(arg);
         process = Process.Start(start);
         process.OutputDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
         process.ErrorDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
         process.BeginOutputReadLine();
         process.BeginErrorReadLine();
-    }
-
-    static string Web()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "web"))) dir = dir.Parent;
-        return Path.Combine(dir.FullName, "stubs", "web");
     }
 
     public string Output { get { lock (output) return output.ToString(); } }
