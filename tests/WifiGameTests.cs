@@ -40,7 +40,7 @@ public class WifiGameTests : IDisposable
     {
         for (int i = 0; i < n; i++)
         {
-            var marks = phones.Select(p => p.Send("wait 0.1")).ToList();
+            var marks = phones.Select(p => p.Post("wait 0.1")).ToList();
             for (int j = 0; j < phones.Length; j++) phones[j].WaitFor(marks[j]);
         }
     }
@@ -390,45 +390,21 @@ public class WifiGameTests : IDisposable
 /// a wait), its own data folder, commands in and output read; Run returns once the phone has done
 /// the commands (a marker `show @n` answers "no active object @n" after them).
 /// </summary>
-sealed class GamePhone : IDisposable
+sealed class GamePhone : Phone
 {
-    readonly Process process;
-    readonly StringBuilder output = new StringBuilder();
-    readonly object gate = new object();
     int marks;
-    public readonly string Data = Directory.CreateTempSubdirectory("wifi-game").FullName;
 
     public GamePhone(int port, int coins = 0)
-    {
-        if (coins > 0) File.WriteAllText(Path.Combine(Data, "PlayerPrefs.txt"), "i Coins = " + coins + "\ni IsFirstTime = 1\ni date = " + DateTime.Now.Day + "\n");
-        var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", TestGame.WebFolder(), "--port", port.ToString(), "--fast" })
-            start.ArgumentList.Add(arg);
-        process = Process.Start(start);
-        process.OutputDataReceived += Received;
-        process.ErrorDataReceived += Received;
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
-    }
+        : base(port, true, coins > 0 ? "i Coins = " + coins + "\ni IsFirstTime = 1\ni date = " + DateTime.Now.Day + "\n" : null) { }
 
-    void Received(object sender, DataReceivedEventArgs e)
-    {
-        lock (gate)
-        {
-            output.Append(e.Data).Append('\n');
-            Monitor.PulseAll(gate);
-        }
-    }
-
-    public string Output { get { lock (gate) return output.ToString(); } }
     public string Prefs => File.ReadAllText(Path.Combine(Data, "PlayerPrefs.txt"));
 
     /// <summary>Sends the commands and a marker; returns the marker's answer to wait for and where the output stood.</summary>
-    public (string end, int from) Send(params string[] lines)
+    public (string end, int from) Post(params string[] lines)
     {
         string mark = "@" + ++marks;
         int from;
-        lock (gate) from = output.Length;
+        lock (output) from = output.Length;
         foreach (var line in lines) process.StandardInput.WriteLine(line);
         process.StandardInput.WriteLine("show " + mark);
         process.StandardInput.Flush();
@@ -438,30 +414,18 @@ sealed class GamePhone : IDisposable
     /// <summary>Waits until the phone has done what was sent; returns what it printed meanwhile.</summary>
     public string WaitFor((string end, int from) sent)
     {
-        lock (gate)
+        lock (output)
         {
             var until = DateTime.Now.AddSeconds(30);
             while (true)
             {
                 string seen = output.ToString(sent.from, output.Length - sent.from);
                 if (seen.Contains(sent.end)) return seen;
-                if (DateTime.Now > until || process.HasExited) throw new TimeoutException("no answer to " + sent.end + output.ToString(sent.from, output.Length - sent.from));
-                Monitor.Wait(gate, 100);
+                if (DateTime.Now > until || process.HasExited) throw new TimeoutException("no answer to " + sent.end + seen);
+                Monitor.Wait(output, 100);
             }
         }
     }
 
-    public string Run(params string[] lines) => WaitFor(Send(lines));
-
-    public void Dispose()
-    {
-        try
-        {
-            if (process.HasExited) return;
-            process.StandardInput.WriteLine("quit");
-            process.StandardInput.Flush();
-            if (!process.WaitForExit(3000)) process.Kill(true);
-        }
-        catch (Exception) { }
-    }
+    public string Run(params string[] lines) => WaitFor(Post(lines));
 }

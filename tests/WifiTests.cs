@@ -294,24 +294,35 @@ public class WifiTests : IDisposable
     }
 }
 
-/// <summary>One phone: the player run as a process with its own data folder, fed commands, its output read.</summary>
-sealed class Phone : IDisposable
+/// <summary>One phone: the player run as a process with its own data folder (with the prefs given, if any), fed commands, its output read.</summary>
+class Phone : IDisposable
 {
-    readonly Process process;
-    readonly StringBuilder output = new StringBuilder();
+    protected readonly Process process;
+    protected readonly StringBuilder output = new StringBuilder();
     int mark;
     public readonly string Data = Directory.CreateTempSubdirectory("wifi-phone").FullName;
 
-    public Phone(int port)
+    public Phone(int port, bool fast = false, string prefs = null)
     {
+        if (prefs != null) File.WriteAllText(Path.Combine(Data, "PlayerPrefs.txt"), prefs);
         var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
         foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--data", Data, "--web", TestGame.WebFolder(), "--port", port.ToString() })
             start.ArgumentList.Add(arg);
+        if (fast) start.ArgumentList.Add("--fast");
         process = Process.Start(start);
-        process.OutputDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
-        process.ErrorDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
+        process.OutputDataReceived += Received;
+        process.ErrorDataReceived += Received;
         process.BeginOutputReadLine();
         process.BeginErrorReadLine();
+    }
+
+    void Received(object sender, DataReceivedEventArgs e)
+    {
+        lock (output)
+        {
+            output.Append(e.Data).Append('\n');
+            Monitor.PulseAll(output);
+        }
     }
 
     public string Output { get { lock (output) return output.ToString(); } }
@@ -353,7 +364,9 @@ sealed class Phone : IDisposable
     {
         try
         {
-            Send("quit");
+            if (process.HasExited) return;
+            process.StandardInput.WriteLine("quit");
+            process.StandardInput.Flush();
             if (!process.WaitForExit(3000)) process.Kill(true);
         }
         catch (Exception) { }

@@ -133,7 +133,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
         discoveryServer.broadcasting = true;
         NetworkClient.StartLocalClient();
         var local = NetworkServer.AddLocalConnection();
-        NetworkServer.Guard(() => Listener?.OnServerCreated());
+        PlayerLoop.Guard(() => Listener?.OnServerCreated());
         Seat(local, LocalName(), "");
     }
 
@@ -186,7 +186,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
     {
         if (player.ready == value) return;
         player.Networkready = value;
-        NetworkServer.Guard(() => player.OnClientReady(value));
+        PlayerLoop.Guard(() => player.OnClientReady(value));
     }
 
     void CheckReady()
@@ -212,7 +212,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
             discoveryServer.broadcasting = false;
             Broadcast(Started, true);
             var players = lobbySlots.Where(p => p != null).ToList();
-            NetworkServer.Guard(() => Listener?.OnStartGame(players));
+            PlayerLoop.Guard(() => Listener?.OnStartGame(players));
         }
     }
 
@@ -225,7 +225,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
     void Announce(byte type, bool value)
     {
         Debug.Log("CaptainsMess: " + (type == Started ? "the game starts" : value ? "countdown started" : "countdown cancelled"));
-        if (type == Countdown) NetworkServer.Guard(() => { if (value) Listener?.OnCountdownStarted(); else Listener?.OnCountdownCancelled(); });
+        if (type == Countdown) PlayerLoop.Guard(() => { if (value) Listener?.OnCountdownStarted(); else Listener?.OnCountdownCancelled(); });
     }
 
     void ServerDisconnected(NetworkConnection conn)
@@ -233,7 +233,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
         Debug.Log("CaptainsMess: " + conn + " went away");
         if (!started) discoveryServer.broadcasting = true;
         else if (lobbySlots.Count(p => p != null && p.connectionToClient != conn) < mess.minPlayers)
-            NetworkServer.Guard(() => Listener?.OnAbortGame());
+            PlayerLoop.Guard(() => Listener?.OnAbortGame());
     }
 
     // ---- joiner ----
@@ -279,7 +279,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
         if (role == Role.Searching) { retryAt = Time.time + 1f; return; }
         if (role != Role.Joined) return;
         Debug.Log("CaptainsMess: the host went away");
-        NetworkServer.Guard(() => Listener?.OnLeftLobby());
+        PlayerLoop.Guard(() => Listener?.OnLeftLobby());
         Cancel();
     }
 

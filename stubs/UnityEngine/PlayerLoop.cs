@@ -336,6 +336,13 @@ namespace UnityEngine
             return methodCache[(type, name, argCount)] = found;
         }
 
+        /// <summary>Runs script code for a stand-in; what it throws is logged, and the loop goes on.</summary>
+        internal static void Guard(Action action)
+        {
+            try { action(); }
+            catch (Exception e) { LogException(e); }
+        }
+
         public static void LogException(Exception e)
         {
             ErrorCount++;

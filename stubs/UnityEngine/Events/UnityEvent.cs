@@ -50,11 +50,7 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             InvokePersistent(null, false);
-            foreach (var l in listeners.ToList()) Run(() => l());
-        }
-        internal static void Run(Action a)
-        {
-            try { a(); } catch (Exception e) { PlayerLoop.LogException(e); }
+            foreach (var l in listeners.ToList()) PlayerLoop.Guard(() => l());
         }
     }
 
@@ -67,7 +63,7 @@ namespace UnityEngine.Events
         public void Invoke(T0 arg0)
         {
             InvokePersistent(arg0, true);
-            foreach (var l in listeners.ToList()) UnityEvent.Run(() => l(arg0));
+            foreach (var l in listeners.ToList()) PlayerLoop.Guard(() => l(arg0));
         }
     }
 }

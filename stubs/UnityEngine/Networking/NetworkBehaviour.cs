@@ -3,6 +3,7 @@
 // registration of the woven Invoke* handlers by id, OnSerialize/OnDeserialize and the start calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Networking
 {
@@ -55,6 +56,24 @@ namespace UnityEngine.Networking
                 return;
             }
             NetworkServer.SendToClients(writer.ToArray(), true);
+        }
+
+        /// <summary>Reads a woven message's header (a length placeholder, its type, the member's id, the netId); the arguments follow.</summary>
+        internal static NetworkReader ReadHeader(byte[] raw, out short type, out int hash, out NetworkIdentity identity)
+        {
+            var reader = new NetworkReader(raw);
+            reader.ReadInt16();
+            type = reader.ReadInt16();
+            hash = (int)reader.ReadPackedUInt32();
+            identity = NetworkIdentity.Find(reader.ReadNetworkId());
+            return reader;
+        }
+
+        /// <summary>Runs a registered handler on the object's script of the type that registered it.</summary>
+        internal static void Invoke(NetworkIdentity identity, (Type type, CmdDelegate handler) entry, NetworkReader reader)
+        {
+            var script = identity.Behaviours().FirstOrDefault(b => entry.type.IsInstanceOfType(b));
+            if (script != null) PlayerLoop.Guard(() => entry.handler(script, reader));
         }
 
         protected static void RegisterCommandDelegate(Type invokeClass, int cmdHash, CmdDelegate func) => commands[cmdHash] = (invokeClass, func);

@@ -67,8 +67,8 @@ namespace UnityEngine.Networking
             {
                 bool ok = connecting.Status == TaskStatus.RanToCompletion && pending.Connected;
                 connecting = null;
-                if (ok) { link = new Link(pending); active = true; pending = null; NetworkServer.Guard(() => Connected?.Invoke()); }
-                else { pending.Dispose(); pending = null; NetworkServer.Guard(() => Disconnected?.Invoke()); }
+                if (ok) { link = new Link(pending); active = true; pending = null; PlayerLoop.Guard(() => Connected?.Invoke()); }
+                else { pending.Dispose(); pending = null; PlayerLoop.Guard(() => Disconnected?.Invoke()); }
             }
             if (local)
             {
@@ -89,14 +89,14 @@ namespace UnityEngine.Networking
                         break;
                     case Link.State: ApplyState(reader); break;
                     case Link.Script: Run(payload); break;
-                    case Link.Lobby: NetworkServer.Guard(() => LobbyMessage?.Invoke(reader)); break;
+                    case Link.Lobby: PlayerLoop.Guard(() => LobbyMessage?.Invoke(reader)); break;
                 }
             }
             if (link != null && link.Closed)
             {
                 link = null;
                 active = false;
-                NetworkServer.Guard(() => Disconnected?.Invoke());
+                PlayerLoop.Guard(() => Disconnected?.Invoke());
             }
         }
 
@@ -119,7 +119,7 @@ namespace UnityEngine.Networking
             {
                 var script = scripts[i];
                 var state = new NetworkReader(states[i]);
-                NetworkServer.Guard(() => script.OnDeserialize(state, true));
+                PlayerLoop.Guard(() => script.OnDeserialize(state, true));
             }
             StartLocal(identity, own);
         }
@@ -130,7 +130,7 @@ namespace UnityEngine.Networking
             int index = (int)reader.ReadPackedUInt32();
             var state = new NetworkReader(reader.ReadBytes());
             var scripts = identity != null ? identity.Behaviours() : new NetworkBehaviour[0];
-            if (index < scripts.Length) NetworkServer.Guard(() => scripts[index].OnDeserialize(state, false));
+            if (index < scripts.Length) PlayerLoop.Guard(() => scripts[index].OnDeserialize(state, false));
         }
 
         /// <summary>The object starts on this client: OnStartClient, the lobby's entry, OnStartLocalPlayer.</summary>
@@ -138,30 +138,25 @@ namespace UnityEngine.Networking
         {
             identity.onClient = true;
             identity.localPlayer = own;
-            foreach (var script in identity.Behaviours()) NetworkServer.Guard(script.OnStartClient);
-            NetworkServer.Guard(() => Entered?.Invoke(identity));
-            if (own) foreach (var script in identity.Behaviours()) NetworkServer.Guard(script.OnStartLocalPlayer);
+            foreach (var script in identity.Behaviours()) PlayerLoop.Guard(script.OnStartClient);
+            PlayerLoop.Guard(() => Entered?.Invoke(identity));
+            if (own) foreach (var script in identity.Behaviours()) PlayerLoop.Guard(script.OnStartLocalPlayer);
         }
 
         internal static void StopLocal(NetworkIdentity identity)
         {
             if (!identity.onClient) return;
             identity.onClient = false;
-            NetworkServer.Guard(() => Left?.Invoke(identity));
+            PlayerLoop.Guard(() => Left?.Invoke(identity));
         }
 
         /// <summary>Runs a woven RPC or a sync list change through the handler its script registered.</summary>
         static void Run(byte[] raw)
         {
-            var reader = new NetworkReader(raw);
-            reader.ReadInt16();
-            short type = reader.ReadInt16();
-            int hash = (int)reader.ReadPackedUInt32();
-            var identity = NetworkIdentity.Find(reader.ReadNetworkId());
+            var reader = NetworkBehaviour.ReadHeader(raw, out short type, out int hash, out var identity);
             var table = type == MsgType.Rpc ? NetworkBehaviour.rpcs : type == NetworkServer.SyncListMsg ? NetworkBehaviour.syncLists : null;
             if (identity == null || table == null || !table.TryGetValue(hash, out var entry)) return;
-            var script = identity.Behaviours().FirstOrDefault(b => entry.type.IsInstanceOfType(b));
-            if (script != null) NetworkServer.Guard(() => entry.handler(script, reader));
+            NetworkBehaviour.Invoke(identity, entry, reader);
         }
 
         /// <summary>Forgets every object this client made (the link to the host is gone).</summary>

@@ -78,39 +78,28 @@ namespace UnityEngine.Networking
                 {
                     if (!active) return;
                     if (kind == Link.Script) RunCommand(conn, payload);
-                    else if (kind == Link.Lobby) Guard(() => LobbyMessage?.Invoke(conn, new NetworkReader(payload)));
+                    else if (kind == Link.Lobby) PlayerLoop.Guard(() => LobbyMessage?.Invoke(conn, new NetworkReader(payload)));
                 }
                 if (conn.link.Closed && active)
                 {
                     connections.Remove(conn);
-                    Guard(() => Disconnected?.Invoke(conn));
+                    PlayerLoop.Guard(() => Disconnected?.Invoke(conn));
                     DestroyPlayersForConnection(conn);
                 }
             }
             FlushState();
         }
 
-        internal static void Guard(Action action)
-        {
-            try { action(); }
-            catch (Exception e) { PlayerLoop.LogException(e); }
-        }
-
         static void RunCommand(NetworkConnection conn, byte[] raw)
         {
-            var reader = new NetworkReader(raw);
-            reader.ReadInt16();
-            short type = reader.ReadInt16();
-            int hash = (int)reader.ReadPackedUInt32();
-            var identity = NetworkIdentity.Find(reader.ReadNetworkId());
+            var reader = NetworkBehaviour.ReadHeader(raw, out short type, out int hash, out var identity);
             if (type != MsgType.Command || identity == null || !NetworkBehaviour.commands.TryGetValue(hash, out var entry)) return;
             if (identity.owner != conn)
             {
                 Debug.LogWarning("NetworkServer: command for " + identity.name + " from " + conn + ", which does not own it: dropped");
                 return;
             }
-            var script = identity.Behaviours().FirstOrDefault(b => entry.type.IsInstanceOfType(b));
-            if (script != null) Guard(() => entry.handler(script, reader));
+            NetworkBehaviour.Invoke(identity, entry, reader);
         }
 
         // ---- objects ----
@@ -126,7 +115,7 @@ namespace UnityEngine.Networking
             identity.onServer = true;
             identity.owner = owner;
             NetworkIdentity.spawned[identity.id] = identity;
-            foreach (var script in identity.Behaviours()) { script.ClearDirtyBits(); Guard(script.OnStartServer); }
+            foreach (var script in identity.Behaviours()) { script.ClearDirtyBits(); PlayerLoop.Guard(script.OnStartServer); }
             FlushState();
             foreach (var conn in connections.Where(c => c.isReady)) SendSpawn(conn, identity);
             if (localConnection != null) NetworkClient.StartLocal(identity, owner == localConnection);
@@ -173,7 +162,7 @@ namespace UnityEngine.Networking
             var w = new NetworkWriter();
             w.Write(identity.netId);
             SendToReady(Link.Unspawn, w.ToArray());
-            Guard(() => Unspawned?.Invoke(identity));
+            PlayerLoop.Guard(() => Unspawned?.Invoke(identity));
             if (localConnection != null) NetworkClient.StopLocal(identity);
         }
 
