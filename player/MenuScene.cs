@@ -146,6 +146,7 @@ public static partial class Scenes
         m.AppData = PlayerLoop.MakePrefab(app);
 
         m.HUD_panel = Make("HUD_panel", c, false);
+        Make("Spinner", m.HUD_panel.transform).AddComponent<HUD_Rotate>().x = -360;
         m.Loading_Screen = Make("Loading_Screen", c, false);
 
         // The panels' animators start in their closed state.

@@ -265,6 +265,7 @@ public static partial class Scenes
 
         cs.HUD_panel = Make("HUD_panel", ui, false);
         Label("Text", cs.HUD_panel.transform, "Loading...");
+        Make("Spinner", cs.HUD_panel.transform).AddComponent<HUD_Rotate>().x = -360;
         cs.Loading_Screen = Make("Loading_Screen", ui, false);
         Label("Text", cs.Loading_Screen.transform, "Loading...");
     }

@@ -129,6 +129,7 @@ static class WifiParts
         h.InforMationScreen = Scenes.Make("InforMationScreen", c);
         Btn("Close", h.InforMationScreen.transform, "ClickOnDisableHelpScree");
         h.HUD_panel = Scenes.Make("HUD_panel", c, false);
+        Scenes.Make("Spinner", h.HUD_panel.transform).AddComponent<HUD_Rotate>().x = -360;
         h.Loading_Screen = Scenes.Make("Loading_Screen", c, false);
         h.Soundon = new Sprite("Soundon");
         h.Soundof = new Sprite("Soundof");

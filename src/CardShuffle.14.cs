@@ -113,7 +113,7 @@ public partial class CardShuffle : MonoBehaviour
         {
             ButtonClick.Play();
         }
-        BackBtnEvent = "ExitScreenOpen";
+        BackBtnEvent = "GoToMainScreenOpen";
         Ads.ShowRewardBasedVideo();
         DisableRewardedVideoAdsBtn.gameObject.SetActive(false);
         RewardedVideoAdsPanel.GetComponent<Animator>().Play("SettingPannelDisable", -1, 0f);

@@ -70,6 +70,8 @@ public partial class CardShuffle : MonoBehaviour
 			// To Getting The Card Shuffle Status...
 			checkShuffle = 0;
 			TotalUttar = 1;
+			OurHandText.text = string.Empty;
+			EnemyHandText.text = string.Empty;
 			Compair = null;
 			Hakam = null;
 			TimeForHakam = false;

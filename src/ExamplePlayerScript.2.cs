@@ -106,20 +106,25 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			}
 		}
 
-		for (int i = 0; i < networkManager.NumPlayers(); i++) {
-
-			if (networkManager.lobbySlots [i].playerIndex % 2 == 0) {
-				GameObject.Find ("PlayerTable").transform.GetChild (0).GetChild (1).GetChild (0).GetChild (0).GetChild (i).GetChild (4).GetComponent<Image> ().sprite = OurPartner;
-			} else {
-				GameObject.Find ("PlayerTable").transform.GetChild (0).GetChild (1).GetChild (0).GetChild (0).GetChild (i).GetChild (4).GetComponent<Image> ().sprite = Enemypartner;
+		ExamplePlayerScript lastPlayer = null;
+		for (int i = 0; i < networkManager.lobbySlots.Length; i++) {
+			ExamplePlayerScript net = networkManager.lobbySlots [i] as ExamplePlayerScript;
+			if (net == null) {
+				continue;
 			}
 
-			GameObject.Find ("PlayerTable").transform.GetChild (0).GetChild (1).GetChild (0).GetChild (0).GetChild (i).name = i.ToString ();
-			GameObject.Find ("PlayerTable").transform.GetChild (0).GetChild (1).GetChild (0).GetChild (0).GetChild (i).GetChild (5).tag = i.ToString ();
+			if (net.playerIndex % 2 == 0) {
+				net.LobbyPlayer.transform.GetChild (4).GetComponent<Image> ().sprite = OurPartner;
+			} else {
+				net.LobbyPlayer.transform.GetChild (4).GetComponent<Image> ().sprite = Enemypartner;
+			}
+
+			net.LobbyPlayer.name = net.playerIndex.ToString ();
+			net.LobbyPlayer.transform.GetChild (5).tag = net.playerIndex.ToString ();
+			lastPlayer = net;
 		}
 
 
-		ExamplePlayerScript lastPlayer = networkManager.lobbySlots [maxPlayer - 1] as ExamplePlayerScript;
 		lastPlayer.LobbyPlayer.transform.GetChild (3).gameObject.SetActive (false);
 	}
 

@@ -309,7 +309,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		if(flag)
 		{
 			gameObject.transform.localScale = new Vector3(1,1,1);
-			SetPositionsOfLocalPlayer(PLayerPosition4, AnchorMIn4, AnchorMax4);
+			SetPositionsOfLocalPlayer(Application.platform == RuntimePlatform.Android && DeviceDiagonalSizeInInches() > 7.5f ? PLayerPosition6_Mitab : PLayerPosition6, AnchorMIn6, AnchorMax6);
 		}
 		else
 		{
@@ -362,7 +362,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		if(flag)
 		{
 			gameObject.transform.localScale = new Vector3(1,1,1);
-			SetPositionsOfLocalPlayer(PLayerPosition4, AnchorMIn4, AnchorMax4);
+			SetPositionsOfLocalPlayer(Application.platform == RuntimePlatform.Android && DeviceDiagonalSizeInInches() > 7.5f ? PLayerPosition6_Mitab : PLayerPosition6, AnchorMIn6, AnchorMax6);
 		}
 		else
 		{

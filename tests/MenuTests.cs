@@ -195,6 +195,7 @@ public class MenuTests : IDisposable
         Assert.True(M.HUD_panel.activeSelf);
         PlayerLoop.Step(0.1f);
         Assert.False(M.HUD_panel.activeSelf);
+        Assert.NotEqual(0f, M.HUD_panel.GetComponentInChildren<HUD_Rotate>(true).transform.localEulerAngles.z); // the spinner turned meanwhile
         Assert.Equal("Check your internet connection and try again.", M.Message.text);
         Assert.Equal("SettingPannelEnable", Anim(M.Restore_failed_panel));
         Click("Restore_failed_panel/CloseBtn_Restore_Failed_PurChasePanel");

@@ -209,6 +209,7 @@ public class TableTests : IDisposable
         Run("click Canvas/WinningScreen/Continue");
         Assert.Contains("Unity Ads video shown", log.ToString());
         Assert.Equal(won ? 5000 : 4800, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(("", ""), (T.OurHandText.text, T.EnemyHandText.text));
         PlayerLoop.Step(9f);
         Assert.Equal((1, 1, 2), (T.Click, T.TotalUttar, PlayerPrefs.GetInt("TotalGamePlayed")));
         Assert.Equal(52, T.Playears.Sum(p => p.TotalCards.Count) + (T.Hakam != null ? 1 : 0));
@@ -303,7 +304,7 @@ public class TableTests : IDisposable
         PlayerLoop.Step(0.5f);
         Assert.Equal("Watch full Video to get 1000 chips.", T.RewardeVideoAvailableText.text);
         Run("click WatchRewardedAdsBtn");
-        Assert.Equal((6000, 6000), (PlayerPrefs.GetInt("Coins"), T.PlayerCoin));
+        Assert.Equal((6000, 6000, "GoToMainScreenOpen"), (PlayerPrefs.GetInt("Coins"), T.PlayerCoin, T.BackBtnEvent));
         Run("click Dock1");
         Run("click KatteMode");
         Assert.Equal(5900, PlayerPrefs.GetInt("Coins"));

@@ -56,17 +56,17 @@ public class WifiGameTests : IDisposable
 
     static string Tail(GamePhone p) => p == null ? "" : p.Output.Substring(Math.Max(0, p.Output.Length - 3000));
 
-    /// <summary>Host and joiner at a 4-player table with two computer players, everyone ready, the game started.</summary>
-    void StartTable(string mode, int benCoins = 0)
+    /// <summary>Host and joiner at a 4-player table (or the dock's) with two computer players (or as many), everyone ready, the game started.</summary>
+    void StartTable(string mode, int benCoins = 0, string dock = "Dock1", int computers = 2)
     {
         host = new GamePhone(port);
         ben = new GamePhone(port, benCoins);
         phones = new[] { host, ben };
         host.Run("wait 2", "type PLayerProfilePannel/Name Asha", "click Canvas/PlayWithWifi", "click CreateTable", "wait 1",
-            "click Canvas/Dock1", "click " + mode, "click TableInformationPannel/CreateTable", "wait 1");
+            "click Canvas/" + dock, "click " + mode, "click TableInformationPannel/CreateTable", "wait 1");
         ben.Run("wait 2", "type PLayerProfilePannel/Name Ben", "click Canvas/PlayWithWifi", "click JoinTable");
         Until(() => host.Output.Contains("Ben seated in lobby slot 1"), 20, "Ben joins");
-        host.Run("click " + Lobby + "/AddComputerPlayer", "click " + Lobby + "/AddComputerPlayer");
+        host.Run(Enumerable.Repeat("click " + Lobby + "/AddComputerPlayer", computers).ToArray());
         Step(15);
         host.Run("click " + Lobby + "/ReadyBtn");
         Step(3);
@@ -165,6 +165,21 @@ public class WifiGameTests : IDisposable
         // The first player, human or computer, gets the turn: his phone says so, or his card comes to the table.
         Until(() => phones.Any(MyTurn) || Cards(host).Any(c => c.OnTable), 5, "the first lead");
         Assert.False(phones.All(MyTurn));
+        Assert.DoesNotContain("Exception", host.Output + ben.Output);
+    }
+
+    [Fact]
+    public void AtSixPlayersEveryPhoneKeepsTheSixSeatsAfterTheDeal()
+    {
+        StartTable("KatteMode", dock: "Dock3", computers: 4);
+        Until(() => phones.Any(MyTurn) || Cards(host).Any(c => c.OnTable), 40, "the first lead");
+        // Each phone sees the other five seats from its own: left, left-up, up, right-up, right.
+        foreach (var (p, neighbour, tag) in new[] { (host, "Ben", "L"), (ben, "Asha", "R") })
+        {
+            var canvas = p.Run("show Canvas");
+            Assert.Equal(new[] { "L", "LU", "R", "RU", "U" }, Regex.Matches(canvas, @"Player\(Clone\)  tag=(\w+)").Select(m => m.Groups[1].Value).OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Matches("ExamplePlayer\\(Clone\\)  tag=" + tag + "\n(    .*\n)*?    Name  \"" + neighbour + "\"", canvas);
+        }
         Assert.DoesNotContain("Exception", host.Output + ben.Output);
     }
 

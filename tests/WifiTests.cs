@@ -158,27 +158,56 @@ public class WifiTests : IDisposable
     }
 
     [Fact]
-    public void AJoinerLeavingRemovesHisRowAndTheHostLeavingSendsEveryoneToTheMenu()
+    public void AJoinerLeavingRemovesHisRowAlsoAfterASeatIsFilledAgainAndTheHostLeavingSendsEveryoneToTheMenu()
     {
         var host = Host("Asha");
         var ben = Join("Ben", "1");
         var cleo = Join("Cleo", "2");
+        host.Send("click " + Lobby + "/AddComputerPlayer");
         Thread.Sleep(1500);
-        ben.Send("click " + Lobby + "/Close");
-        ben.Expect("Scene loaded: 1");
-        host.Expect("went away");
-        Thread.Sleep(500);
-        foreach (var phone in new[] { host, cleo })
+        void Leave(Phone phone)
         {
-            var lobby = phone.Show(Lobby);
-            Assert.Contains("\"Players : 2/4\"", lobby);
-            Assert.DoesNotContain("\"Ben\"", lobby);
-            Assert.Contains("Name  \"Cleo\"", Row(lobby, "2"));
+            phone.Send("click " + Lobby + "/Close");
+            phone.Expect("Scene loaded: 1");
+            host.Expect("went away");
+            Thread.Sleep(500);
         }
+        void Rejoin(Phone phone, string name, string seat)
+        {
+            phone.Send("wait 0.5", "click Canvas/PlayWithWifi", "click JoinTable");
+            host.Expect(name + " seated in lobby slot " + seat, phone);
+            Thread.Sleep(1500);
+        }
+        void Listed(Phone[] on, string gone, string name, string seat)
+        {
+            foreach (var phone in on)
+            {
+                var lobby = phone.Show(Lobby);
+                Assert.Contains("\"Players : 3/4\"", lobby);
+                Assert.DoesNotContain("\"" + gone + "\"", lobby);
+                Assert.Contains("Name  \"Asha\"", Row(lobby, "0"));
+                Assert.Contains("Name  \"" + name + "\"", Row(lobby, seat));
+                Assert.Contains("Partner  image=" + (seat == "2" ? "OurPartner" : "EnemyPartner"), Row(lobby, seat));
+                // The separator line stands under every row but the last present player's.
+                Assert.Contains("Separator", Row(lobby, seat));
+                Assert.DoesNotContain("Separator", Row(lobby, "3"));
+                Assert.DoesNotContain("Exception", phone.Output);
+            }
+        }
+        Leave(ben);
+        Listed(new[] { host, cleo }, "Ben", "Cleo", "2");
+        // Ben's seat is filled again; then Cleo leaves, and her row goes, not his.
+        Rejoin(ben, "Ben", "1");
+        Leave(cleo);
+        Listed(new[] { host, ben }, "Cleo", "Ben", "1");
+        // Two seats free, the lower one filled again.
+        Leave(ben);
+        Rejoin(ben, "Ben", "1");
+        Listed(new[] { host, ben }, "Cleo", "Ben", "1");
         host.Send("key escape");
         host.Expect("Scene loaded: 1");
-        cleo.Expect("the host went away");
-        cleo.Expect("Scene loaded: 1");
+        ben.Expect("the host went away");
+        ben.Expect("Scene loaded: 1");
     }
 
     [Fact]
