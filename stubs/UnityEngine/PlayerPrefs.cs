@@ -1,5 +1,5 @@
 // Stand-in for Unity's PlayerPrefs: kept in the file PlayerPrefs.txt under
-// Application.persistentDataPath, one "type key = value" line each, written on every change.
+// Application.persistentDataPath, one "type key = value" line each, written whole on every change.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -56,9 +56,11 @@ namespace UnityEngine
         public static void Save()
         {
             Directory.CreateDirectory(Application.persistentDataPath);
-            File.WriteAllLines(FilePath, Values.Select(p =>
+            // Written aside and moved in, so that a reader never finds the file half written.
+            File.WriteAllLines(FilePath + ".new", Values.Select(p =>
                 (p.Value is int ? "i " : p.Value is float ? "f " : "s ") + p.Key + " = " +
                 Escape(p.Value is float f ? f.ToString(CultureInfo.InvariantCulture) : p.Value.ToString())));
+            File.Move(FilePath + ".new", FilePath, true);
         }
 
         static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r");
