@@ -412,8 +412,6 @@ sealed class GamePhone : Phone
     public GamePhone(int port, int coins = 0)
         : base(port, true, coins > 0 ? "i Coins = " + coins + "\ni IsFirstTime = 1\ni date = " + DateTime.Now.Day + "\n" : null) { }
 
-    public string Prefs => File.ReadAllText(Path.Combine(Data, "PlayerPrefs.txt"));
-
     /// <summary>Sends the commands and a marker; returns the marker's answer to wait for and where the output stood.</summary>
     public (string end, int from) Post(params string[] lines)
     {

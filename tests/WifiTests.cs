@@ -147,7 +147,7 @@ public class WifiTests : IDisposable
         Thread.Sleep(2500);
         foreach (var phone in phones)
         {
-            Assert.Contains("i Coins = 4900", File.ReadAllText(Path.Combine(phone.Data, "PlayerPrefs.txt")));
+            Assert.Contains("i Coins = 4900", phone.Prefs);
             Assert.Contains("Pot  \"400\"", phone.Show("Canvas/CoinPanel"));
             var canvas = phone.Show("Canvas");
             Assert.DoesNotContain("PlayerTable", canvas);
@@ -244,7 +244,7 @@ public class WifiTests : IDisposable
         phone.Expect("Application.OpenURL market://details?id=");
         phone.Send("key escape");
         phone.Expect("Scene loaded: 1");
-        var prefs = File.ReadAllText(Path.Combine(phone.Data, "PlayerPrefs.txt"));
+        var prefs = phone.Prefs;
         Assert.Contains("i Coins = 6000", prefs);
         Assert.Contains("i Sound = 1", prefs);
         Assert.Contains("i Vibrate = 0", prefs);
@@ -355,6 +355,9 @@ class Phone : IDisposable
     }
 
     public string Output { get { lock (output) return output.ToString(); } }
+
+    /// <summary>The phone's saved PlayerPrefs file.</summary>
+    public string Prefs => File.ReadAllText(Path.Combine(Data, "PlayerPrefs.txt"));
 
     public void Send(params string[] lines)
     {

@@ -291,7 +291,7 @@ public class CaptainsMessNetworkManager : MonoBehaviour
         if (player == null) return;
         Seat(player);
         player.OnClientEnterLobby();
-        if (identity.GetComponent<CaptainsMessPlayer>().isLocalPlayer) Listener?.OnJoinedLobby();
+        if (player.isLocalPlayer) Listener?.OnJoinedLobby();
     }
 
     /// <summary>Keeps this peer's lobby slots in step with the player's seat.</summary>
