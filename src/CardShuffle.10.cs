@@ -27,8 +27,8 @@ public partial class CardShuffle : MonoBehaviour
                 WinningScreen.transform.GetChild(0).GetChild(3).GetChild(0).GetComponent<Image>().sprite = Players4[2].GetComponent<Image>().sprite;
                 WinningScreen.transform.GetChild(0).GetChild(4).GetChild(0).GetComponent<Image>().sprite = MySprite;
                 WinningScreen.transform.GetChild(0).GetChild(5).GetChild(0).GetComponent<Image>().sprite = Players4[1].GetComponent<Image>().sprite;
-                WinningTamText.text = "Total Hands = " + team[1].TotalHand + "  Total Mindis = " + team[1].TotalMindi;
-                LosingTamText.text = "Total Hands = " + team[0].TotalHand + "  Total Mindis = " + team[0].TotalMindi;
+                WinningTamText.text = "Total Hands = " + team[1].TotalHand + "\nTotal Mindis = " + team[1].TotalMindi;
+                LosingTamText.text = "Total Hands = " + team[0].TotalHand + "\nTotal Mindis = " + team[0].TotalMindi;
                 // Row group 4 always holds the winning team's counts and group 5 the losing
                 // team's, in the order Chatti, Kali, Fali, Lali. This order differs from the one
                 // in ShowMindiCount.
@@ -343,8 +343,8 @@ public partial class CardShuffle : MonoBehaviour
             if (PickedCard == null)
             {
                 // The int overload of Random.Range excludes its upper bound, so the index runs
-                // from 0 to Count-2. With one card it is always 0.
-                PickedCard = (Playears[Player_ID].Chatti.ElementAt(Random.Range(0, Playears[Player_ID].Chatti.Count - 1)));
+                // from 0 to Count-1. With one card it is always 0.
+                PickedCard = (Playears[Player_ID].Chatti.ElementAt(Random.Range(0, Playears[Player_ID].Chatti.Count)));
             }
         }
         else if (c == 'f')
@@ -352,7 +352,7 @@ public partial class CardShuffle : MonoBehaviour
             PickedCard = PickTheHighestValueCard(Playears[Player_ID].Fali);
             if (PickedCard == null)
             {
-                PickedCard = (Playears[Player_ID].Fali.ElementAt(Random.Range(0, Playears[Player_ID].Fali.Count - 1)));
+                PickedCard = (Playears[Player_ID].Fali.ElementAt(Random.Range(0, Playears[Player_ID].Fali.Count)));
             }
         }
         else if (c == 'k')
@@ -360,7 +360,7 @@ public partial class CardShuffle : MonoBehaviour
             PickedCard = PickTheHighestValueCard(Playears[Player_ID].Kali);
             if (PickedCard == null)
             {
-                PickedCard = (Playears[Player_ID].Kali.ElementAt(Random.Range(0, Playears[Player_ID].Kali.Count - 1)));
+                PickedCard = (Playears[Player_ID].Kali.ElementAt(Random.Range(0, Playears[Player_ID].Kali.Count)));
             }
         }
         else
@@ -368,7 +368,7 @@ public partial class CardShuffle : MonoBehaviour
             PickedCard = PickTheHighestValueCard(Playears[Player_ID].Lali);
             if (PickedCard == null)
             {
-                PickedCard = (Playears[Player_ID].Lali.ElementAt(Random.Range(0, Playears[Player_ID].Lali.Count - 1)));
+                PickedCard = (Playears[Player_ID].Lali.ElementAt(Random.Range(0, Playears[Player_ID].Lali.Count)));
             }
         }
         return PickedCard;

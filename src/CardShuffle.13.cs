@@ -829,7 +829,7 @@ public partial class CardShuffle : MonoBehaviour
         {
             Debug.Log("card khali 6.......");
             // This is the last resort when every selector has returned null.
-            Card =Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count-1));
+            Card =Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count));
         }
         return Card;
     }
@@ -928,16 +928,16 @@ public partial class CardShuffle : MonoBehaviour
             }
             Kape = Playears[PID].Kapat;
         }
-        if (CheckCount == 2)
+        if (totalPlayear == 6 && CheckCount == 2)
         {
-            // With CheckCount 2 this reads the seat four ahead and overwrites the earlier result,
-            // so the value returned is that seat's Kapat alone.
+            // At a six-player table CheckCount 2 also reads the second teammate, four seats
+            // ahead, and either teammate's Kapat counts.
             PID = PID + 2;
             if (PID >= totalPlayear)
             {
                 PID = PID - totalPlayear;
             }
-            Kape = Playears[PID].Kapat;
+            Kape = Kape || Playears[PID].Kapat;
         }
         return Kape;
     }

@@ -337,9 +337,10 @@ public partial class CardShuffle : MonoBehaviour
         yield return www;
         if (www.error==null)
         {
-            // A new random ad id is checked on each pass, and the loop waits 0.5 seconds between
-            // checks with no limit, so it ends only when one reports ready.
-            while (!Advertisement.IsReady(AdId[UnityEngine.Random.Range(0,AdId.Count)]))
+            // The "video" placement that is shown is checked every 0.5 seconds for up to 5 seconds.
+            // One still not ready then fails to show, and its callback continues the game.
+            int checks = 0;
+            while (!Advertisement.IsReady("video") && checks++ < 10)
             {
                 print("Ad is not ready yet");
        
@@ -348,8 +349,6 @@ public partial class CardShuffle : MonoBehaviour
 
             print("Ad is ready to show");
             HUD_panel.gameObject.SetActive(false);
-             // The ad is shown with the "video" placement even though readiness was checked on an
-             // id from AdId.
              Advertisement.Show("video", new ShowOptions
             {
                 resultCallback = AdCallbackhandler

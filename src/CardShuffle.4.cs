@@ -19,7 +19,7 @@ public partial class CardShuffle : MonoBehaviour
         for (int i = 0; i < n; i++)
         {
             //Generate Random object
-            int a = UnityEngine.Random.Range(0, n - 1);
+            int a = UnityEngine.Random.Range(i, n);
 
             //Swap the objects
 
@@ -375,9 +375,9 @@ public partial class CardShuffle : MonoBehaviour
     /// </summary>
     public void HideOneRandomCardOfAIPlayer()
     {
-        // The index is 0..11. Range with ints excludes 12, so the 13th card of the hand is never
+        // The index is 0..12: Range with ints excludes 13, so any card of the 13-card hand can be
         // chosen.
-        int random = UnityEngine.Random.Range(0, 12);
+        int random = UnityEngine.Random.Range(0, 13);
 
         // Hakam holds the hidden trump. CheckHighestCard later compares suits by its first name
         // character, so Hakam must be set before any trick is judged with HakamPadi true.
@@ -471,13 +471,13 @@ public partial class CardShuffle : MonoBehaviour
         List<int> Cat = new List<int>();
 
         int count = 0;
-        // With no trump active, the highest tag wins regardless of suit. The >= comparison means
+        // With no trump active, the highest tag of the led suit wins. The >= comparison means
         // that on equal tags the later card in the list wins.
         if (!HakamPadi) //If Hakam not Play
         {
             for (int i = 0; i < n; i++)
             {
-                if (int.Parse(Cards.ElementAt(i).tag) >= CM)
+                if (Cards.ElementAt(i).name[0] == Cards.ElementAt(0).name[0] && int.Parse(Cards.ElementAt(i).tag) >= CM)
                 {
                     CM = int.Parse(Cards.ElementAt(i).tag);
                     ans = i;

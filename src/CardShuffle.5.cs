@@ -91,11 +91,11 @@ public partial class CardShuffle : MonoBehaviour
     {
         // The upper bound is exclusive, so only All[0], All[1] or All[2] can be chosen.
         int RandomNumber = UnityEngine.Random.Range(0, 3);
-        // Swaps each of the first 13 cards with a random index in 0 to 11. Allcards must hold at
-        // least 13 cards.
+        // Swaps each of the first 13 cards with a random index from its own to 12. Allcards must
+        // hold at least 13 cards.
         for (int i = 0; i < 13; i++)
         {
-            int RndNumber = UnityEngine.Random.Range(0, 12);
+            int RndNumber = UnityEngine.Random.Range(i, 13);
             var aTempN = All[RandomNumber].Allcards[i];
             All[RandomNumber].Allcards[i] = All[RandomNumber].Allcards[RndNumber];
             All[RandomNumber].Allcards[RndNumber] = aTempN;
@@ -647,9 +647,8 @@ public partial class CardShuffle : MonoBehaviour
                                 }
                                 else
                                 {
-                                    // The int Range upper bound is exclusive, so the last card in
-                                    // TotalCards is never chosen here.
-                                    CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count - 1));
+                                    // Any card in TotalCards can be chosen here.
+                                    CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count));
                                 }
                             }
                         }
@@ -692,7 +691,7 @@ public partial class CardShuffle : MonoBehaviour
                             }
                             else
                             {
-                                CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count - 1));
+                                CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count));
                             }
                         }
                     }
@@ -719,7 +718,7 @@ public partial class CardShuffle : MonoBehaviour
             // played.
             if (CardToDrop == null)
             {
-                CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count - 1));
+                CardToDrop = Playears[Player_ID].TotalCards.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].TotalCards.Count));
             }
         }
         return CardToDrop;
@@ -728,8 +727,7 @@ public partial class CardShuffle : MonoBehaviour
     #region PickTheSmallestCardFromAnyUttar
     /// <summary>
     /// Returns the lowest card of suit c (c, f or k, with any other letter meaning l). If
-    /// PickTheSmallestValueCard returns null, a random card of that suit is used, and the last card
-    /// of the list is never the one picked.
+    /// PickTheSmallestValueCard returns null, a random card of that suit is used.
     /// </summary>
     public GameObject PickTheSmallestCardFromAnyUttar(char c,int Player_ID)
     {
@@ -739,7 +737,7 @@ public partial class CardShuffle : MonoBehaviour
             CardToDrop = PickTheSmallestValueCard(Playears[Player_ID].Chatti);
             if (CardToDrop == null)
             {
-                CardToDrop = Playears[Player_ID].Chatti.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Chatti.Count - 1));
+                CardToDrop = Playears[Player_ID].Chatti.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Chatti.Count));
             }
         }
         else if (c == 'f')
@@ -747,7 +745,7 @@ public partial class CardShuffle : MonoBehaviour
             CardToDrop = PickTheSmallestValueCard(Playears[Player_ID].Fali);
             if (CardToDrop == null)
             {
-                CardToDrop = Playears[Player_ID].Fali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Fali.Count - 1));
+                CardToDrop = Playears[Player_ID].Fali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Fali.Count));
             }
         }
         else if (c == 'k')
@@ -755,7 +753,7 @@ public partial class CardShuffle : MonoBehaviour
             CardToDrop = PickTheSmallestValueCard(Playears[Player_ID].Kali);
             if (CardToDrop == null)
             {
-                CardToDrop = Playears[Player_ID].Kali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Kali.Count - 1));
+                CardToDrop = Playears[Player_ID].Kali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Kali.Count));
             }
         }
         else
@@ -763,7 +761,7 @@ public partial class CardShuffle : MonoBehaviour
             CardToDrop = PickTheSmallestValueCard(Playears[Player_ID].Lali);
             if (CardToDrop == null)
             {
-                CardToDrop = Playears[Player_ID].Lali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Lali.Count - 1));
+                CardToDrop = Playears[Player_ID].Lali.ElementAt(UnityEngine.Random.Range(0, Playears[Player_ID].Lali.Count));
             }
         }
         return CardToDrop;

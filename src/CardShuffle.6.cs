@@ -68,7 +68,8 @@ public partial class CardShuffle : MonoBehaviour
     }
     /// <summary>
     /// Returns the first suit the partner has recorded in HakamUttar. With CheckCount 2 at a
-    /// six-player table, it also looks at the seat two further on. ' ' means no suit was found.
+    /// six-player table, when the first partner gives none, it looks at the seat two further on.
+    /// ' ' means no suit was found.
     /// </summary>
     public char CheckTheHakamKapatPlayer(int Player_ID,int CheckCount)
     {
@@ -117,7 +118,7 @@ public partial class CardShuffle : MonoBehaviour
             }
         }
       
-        if(totalPlayear==6 && CheckCount==2)
+        if(totalPlayear==6 && CheckCount==2 && playerKapat == ' ')
         {
             player_ID += 2;
             if (player_ID >= totalPlayear)
@@ -509,7 +510,7 @@ public partial class CardShuffle : MonoBehaviour
     }
     /// <summary>
     /// Starts the turn animation for this seat, then picks a card from the suits whose length
-    /// equals the target found by CheckTheCards.
+    /// equals the target found by CheckTheCards, other than the partner's suit it skipped.
     /// </summary>
     public GameObject PickCardToSetKatteHakam(int Playear_Id)
     {
@@ -531,19 +532,21 @@ public partial class CardShuffle : MonoBehaviour
         Katte_Hakam_player_id = Playear_Id;
 
         int checkCount = CheckTheCards(Playear_Id);
-        if(Playears[Playear_Id].Chatti.Count== checkCount)
+        // The partner's suit that CheckTheCards skips below 5 cards is skipped here too.
+        char kapat = checkCount < 5 ? CheckKapatPlayer(Playear_Id) : ' ';
+        if(Playears[Playear_Id].Chatti.Count== checkCount && kapat != 'c')
         {
             Allcards.Add(Playears[Playear_Id].Chatti);
         }
-        if (Playears[Playear_Id].Fali.Count == checkCount)
+        if (Playears[Playear_Id].Fali.Count == checkCount && kapat != 'f')
         {
             Allcards.Add(Playears[Playear_Id].Fali);
         }
-        if (Playears[Playear_Id].Kali.Count == checkCount)
+        if (Playears[Playear_Id].Kali.Count == checkCount && kapat != 'k')
         {
             Allcards.Add(Playears[Playear_Id].Kali);
         }
-        if (Playears[Playear_Id].Lali.Count == checkCount)
+        if (Playears[Playear_Id].Lali.Count == checkCount && kapat != 'l')
         {
             Allcards.Add(Playears[Playear_Id].Lali);
         }

@@ -231,6 +231,14 @@ public class TableTests : IDisposable
         Run("click Canvas/WinningScreen/Home");
         PlayerLoop.Step(0.5f);
         Assert.Equal("MainCanvas", PlayerLoop.ActiveSceneName);
+
+        // No ad ever ready: Continue waits for one a while, then deals the next game all the same.
+        Game();
+        PlayToEnd();
+        typeof(UnityEngine.Advertisements.Advertisement).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+        Run("click Canvas/WinningScreen/Continue");
+        PlayerLoop.Step(9f);
+        Assert.Equal((false, false), (T.HUD_panel.activeSelf, WinningScreenOpen));
         Assert.Equal(0, PlayerLoop.ErrorCount);
     }
 
@@ -368,12 +376,24 @@ public class TableTests : IDisposable
         List<GameObject> Trick(params string[] names) => names.Select(n => T.Dock2Cards.Single(c => c.name == n)).ToList();
         Assert.Equal(1, T.CheckHighestCard(Trick("k07 d0", "k13 d0", "k09 d0", "k10 d1")));
         Assert.Equal(3, T.CheckHighestCard(Trick("k07 d0", "k13 d0", "k09 d0", "k13 d1")));
+        Assert.Equal(1, T.CheckHighestCard(Trick("k07 d0", "k10 d0", "f13 d0", "k09 d0")));
         T.HakamPadi = true;
         T.Hakam = T.Dock2Cards.Single(c => c.name == "f07 d0");
         Assert.Equal(2, T.CheckHighestCard(Trick("k07 d0", "k13 d0", "f07 d1", "k09 d0")));
         Assert.Equal(1, T.CheckHighestCard(Trick("k07 d0", "f10 d0", "f09 d0", "k13 d0")));
         Assert.Equal(2, T.CheckHighestCard(Trick("k07 d0", "c13 d0", "k10 d0", "l13 d1")));
-        Assert.Equal(6, T.TotalUttar);
+        Assert.Equal(7, T.TotalUttar);
+    }
+
+    [Fact]
+    public void AtSixPlayersAComputerTakesTheSuitOfItsFirstPartnerThatHasOneAndElseOfItsSecond()
+    {
+        Game("Dock3");
+        foreach (var p in T.Playears) p.HakamUttar.Clear();
+        T.Playears[4].HakamUttar.Add('k');
+        Assert.Equal('k', T.CheckTheHakamKapatPlayer(0, 2));
+        T.Playears[2].HakamUttar.Add('f');
+        Assert.Equal('f', T.CheckTheHakamKapatPlayer(0, 2));
     }
 
     [Fact]
