@@ -78,6 +78,7 @@ public class MainGameScript : MonoBehaviour {
     public Button MoreGames;
 
     public int z;
+    int offlineAdTries;
 
     /// <summary>
     /// These string values must match the literals compared in Update exactly. An unknown value
@@ -259,6 +260,7 @@ public class MainGameScript : MonoBehaviour {
             Sprite sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0f, 0f));
             adImage.sprite = sprite;
             adImage.gameObject.SetActive(true);
+            offlineAdTries = 0;
             z++;
             // z cycles through the stored promos and wraps to 0. With totalcount 3 the order is 0,
             // 1, 2, 0. The next index is saved so the following launch shows the next promo.
@@ -267,13 +269,19 @@ public class MainGameScript : MonoBehaviour {
             }
             PlayerPrefs.SetInt("App_ID", z);
         } else {
-            // A missing image file is skipped by advancing to the next index and trying again.
+            // A missing image file is skipped by advancing to the next index and trying again,
+            // until every stored index has been tried. With no stored image, no promo is shown.
             z++;
-            if (z == PlayerPrefs.GetInt("totalcount", 0)) {
+            if (z >= PlayerPrefs.GetInt("totalcount", 0)) {
                 z = 0;
             }
-
-            ShowOfflineAds();
+            offlineAdTries++;
+            if (offlineAdTries <= PlayerPrefs.GetInt("totalcount", 0)) {
+                ShowOfflineAds();
+            } else {
+                offlineAdTries = 0;
+                ClickonCloseButton();
+            }
         }
     }
 

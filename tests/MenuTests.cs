@@ -251,6 +251,22 @@ public class MenuTests : IDisposable
     }
 
     [Fact]
+    public void OfflinePromoFromASavedIndexPastTheStoredCountWrapsToTheFirstAndNoStoredImageShowsNone()
+    {
+        Menu();
+        Menu(samePhone: true, prefs: new (string, object)[] { ("App_ID", 9) });
+        Assert.True(M.adImage.gameObject.activeSelf);
+        Assert.Equal(0, M.currentindex);
+        Click("adImage/Download");
+        Assert.Contains("Application.OpenURL https://play.google.com/store/apps/details?id=com.example.cardappone", log.ToString());
+        Menu(online: false, prefs: new (string, object)[] { ("HaveAd", "1"), ("totalcount", 2) });
+        Assert.False(M.adImage.gameObject.activeSelf);
+        Back();
+        Assert.Equal("ProfileScrrenEnable", Anim(M.ExitPannel));
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
+
+    [Fact]
     public void MoreAppsOfflineShowsTheRetryAndARetryOnlineFillsTheList()
     {
         Menu(online: false);
