@@ -51,6 +51,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     private int currentindex;
     public Image adImage;
     private ParseJsonData PJD = new ParseJsonData();
+    private Coroutine apiCall, storeImages;
     public class ParseJsonData
     {
         public string Status;
@@ -109,7 +110,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         print("Path :- "+Application.persistentDataPath);
 		url = "https://apps.example/artwork_apps/api/AdvertiseNewApplications/15/" + Application.identifier;
-        StartCoroutine(APIcalling());
+        apiCall = StartCoroutine(APIcalling());
 
         if (instance != null) Destroy(gameObject);
         UniLocalNotification.Initialize();
@@ -155,7 +156,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         {
             PlayerPrefs.SetString("MoreAppLink" + i, ImageDetail["more_apps"][0]["sub_category"][i]["app_link"].ToString());
         }
-        StartCoroutine(StoreImage(PJD.full_thumb_image,PJD.Thumb_Image));
+        storeImages = StartCoroutine(StoreImage(PJD.full_thumb_image,PJD.Thumb_Image));
     }
     public IEnumerator StoreImage(List<string> Urls, List<string> AppIcon)
     {
@@ -370,8 +371,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     public void CancelAllData()
     {
         CancelInvoke();
-        StopCoroutine(StoreImage(PJD.full_thumb_image, PJD.Thumb_Image));
-        StopCoroutine(APIcalling());
+        if (storeImages != null) StopCoroutine(storeImages);
+        if (apiCall != null) StopCoroutine(apiCall);
     }
 
     private AdRequest CreateAdRequest()
