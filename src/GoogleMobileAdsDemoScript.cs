@@ -278,7 +278,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
                     {
                        int localcoin = PlayerPrefs.GetInt("Coins", 5000);
                        
-                        int playcoin  = (int) lb.localUserScore.value;
+                        // A player with no leaderboard entry yet has no score: nothing to restore.
+                        int playcoin  = lb.localUserScore == null ? 0 : (int) lb.localUserScore.value;
 
                         if (playcoin >= localcoin)
                         {
