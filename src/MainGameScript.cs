@@ -236,6 +236,7 @@ public class MainGameScript : MonoBehaviour {
         NotAuthanticateWithLeaderboardPannel.GetComponent<Animator>().enabled = true;
         NotAuthanticateWithLeaderboardPannel.GetComponent<Animator>().Play("SettingPannelDisable", -1, 0f);
         DissableAuthanticatePannel.gameObject.SetActive(false);
+        BackBtnEvent = "ExitScreenOpen";
     }
 
     public void ClickonCloseButton() {
