@@ -326,14 +326,15 @@ public class MainGameScript : MonoBehaviour {
                 Ap.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString("AppName" + (i), "New App");
                 Ap.transform.SetParent(MoreContent.transform);
                 Ap.transform.localScale = new Vector3(1, 1, 1);
-                // Each icon added also advances and saves the offline ad index, wrapping the same
-                // way as ShowOfflineAds.
-                z++;
-                if (z == PlayerPrefs.GetInt("totalcount", 0)) {
-                    z = 0;
-                }
-                PlayerPrefs.SetInt("App_ID", z);
             }
+            // Each index, with an icon or not, also advances and saves the offline ad index,
+            // wrapping the same way as ShowOfflineAds, so the full pass leaves it where
+            // ShowOfflineAds saved it.
+            z++;
+            if (z == PlayerPrefs.GetInt("totalcount", 0)) {
+                z = 0;
+            }
+            PlayerPrefs.SetInt("App_ID", z);
         }
     }
 
