@@ -78,6 +78,7 @@ public class MainGameScript : MonoBehaviour {
     public Button MoreGames;
 
     public int z;
+    int offlineAdTries;
 
     /// <summary>
     /// These string values must match the literals compared in Update exactly. An unknown value
@@ -235,6 +236,7 @@ public class MainGameScript : MonoBehaviour {
         NotAuthanticateWithLeaderboardPannel.GetComponent<Animator>().enabled = true;
         NotAuthanticateWithLeaderboardPannel.GetComponent<Animator>().Play("SettingPannelDisable", -1, 0f);
         DissableAuthanticatePannel.gameObject.SetActive(false);
+        BackBtnEvent = "ExitScreenOpen";
     }
 
     public void ClickonCloseButton() {
@@ -259,6 +261,7 @@ public class MainGameScript : MonoBehaviour {
             Sprite sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0f, 0f));
             adImage.sprite = sprite;
             adImage.gameObject.SetActive(true);
+            offlineAdTries = 0;
             z++;
             // z cycles through the stored promos and wraps to 0. With totalcount 3 the order is 0,
             // 1, 2, 0. The next index is saved so the following launch shows the next promo.
@@ -267,13 +270,19 @@ public class MainGameScript : MonoBehaviour {
             }
             PlayerPrefs.SetInt("App_ID", z);
         } else {
-            // A missing image file is skipped by advancing to the next index and trying again.
+            // A missing image file is skipped by advancing to the next index and trying again,
+            // until every stored index has been tried. With no stored image, no promo is shown.
             z++;
-            if (z == PlayerPrefs.GetInt("totalcount", 0)) {
+            if (z >= PlayerPrefs.GetInt("totalcount", 0)) {
                 z = 0;
             }
-
-            ShowOfflineAds();
+            offlineAdTries++;
+            if (offlineAdTries <= PlayerPrefs.GetInt("totalcount", 0)) {
+                ShowOfflineAds();
+            } else {
+                offlineAdTries = 0;
+                ClickonCloseButton();
+            }
         }
     }
 
@@ -317,14 +326,15 @@ public class MainGameScript : MonoBehaviour {
                 Ap.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString("AppName" + (i), "New App");
                 Ap.transform.SetParent(MoreContent.transform);
                 Ap.transform.localScale = new Vector3(1, 1, 1);
-                // Each icon added also advances and saves the offline ad index, wrapping the same
-                // way as ShowOfflineAds.
-                z++;
-                if (z == PlayerPrefs.GetInt("totalcount", 0)) {
-                    z = 0;
-                }
-                PlayerPrefs.SetInt("App_ID", z);
             }
+            // Each index, with an icon or not, also advances and saves the offline ad index,
+            // wrapping the same way as ShowOfflineAds, so the full pass leaves it where
+            // ShowOfflineAds saved it.
+            z++;
+            if (z == PlayerPrefs.GetInt("totalcount", 0)) {
+                z = 0;
+            }
+            PlayerPrefs.SetInt("App_ID", z);
         }
     }
 
