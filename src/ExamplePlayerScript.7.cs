@@ -37,7 +37,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 				break;
 			}
 		}
-		if(FlagForCatchError)
+		if(FlagForCatchError && AnimationName.Length == 4)
 		{
 			if(Application.platform == RuntimePlatform.Android && DeviceDiagonalSizeInInches() > 7.5f)
 			{
@@ -47,6 +47,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			{
 				PlayHighestCardAnimation(HighestAnimationName6_Normal);
 			}
+			return;
 		}
 		if(AnimationName.Length == 4)
 		{

@@ -374,6 +374,21 @@ public class WifiGameTests : IDisposable
     }
 
     [Fact]
+    public void TheDrawsHighlightThatCannotFindTheDrawFallsBackToTheSixSeatsOnceAndEndsOnce()
+    {
+        var me = HostAtATable();
+        // The draw is not on this phone yet: the four seats' highlight fails, and so does its six-seat fallback.
+        Assert.Empty(me.DecideHighest);
+        me.PlayHighestCardAnimation(me.HighestAnimationName4_Normal);
+        // A six-seat draw arrives before the highlight ends: it ends once, with the six seats' clips.
+        foreach (var c in new[] { "c02 d0", "c03 d0", "c04 d0", "c05 d0", "c06 d0", "c07 d0" }) me.DecideHighest.Add(c + "(Clone)");
+        PlayerLoop.Step(2.1f);
+        Assert.Equal(new[] { "MeHighestCardDisable", "LeftHighestCardDisable", "LeftUpHighestCardDisable", "UpHighestCardDisable" },
+            new[] { "c02 d0", "c03 d0", "c04 d0", "c05 d0" }.Select(c => GameObject.Find(c + "(Clone)").GetComponent<Animator>().CurrentState));
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
+
+    [Fact]
     public void AGameEndsWhenATeamHasTheTensToWin()
     {
         var me = HostAtATable();
