@@ -37,7 +37,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                                 // Counts the aces of the led suit already played. With at most one
                                 // gone, the partner's ace is taken to hold the trick, so a mindi
                                 // is fed into it. If count were 2, nothing is chosen here and the
-                                // final random fallback applies.
+                                // smallest led-suit card is played.
                                 int count = 0;
                                 for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++)
                                 {
@@ -49,8 +49,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                                     }
                                 }
                                 // If this test fails, gamechoice stays null and drops to the
-                                // random-card fallback at the end. There is no smallest-card
-                                // fallback in this mindi branch.
+                                // smallest-card fallback of the follow-suit path.
                                 if (count <= 1)
                                 {
                                     gamechoice = PickTheMindiFromTheUttar(c, EPS);
@@ -104,8 +103,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                             if (HakampartnerID)
                             {
                                 // When the opponent's winning card is an ace it cannot be beaten
-                                // in the suit, so nothing is chosen and the random fallback
-                                // applies.
+                                // in the suit, so nothing is chosen and the smallest led-suit
+                                // card is played.
                                 if (HighestCard.tag != "13")
                                 {
                                     gamechoice = PickTheMindiFromTheUttar(c, EPS);
@@ -276,13 +275,13 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                         }
                     }
                 }
-                // Any branch in the follow-suit path that found nothing plays the smallest
-                // led-suit card, so the random fallback is never reached when following suit.
-                if (gamechoice == null)
-                {
-                    //observe......
-                    gamechoice = PickTheSmallestCardFromAnyUttar(c, EPS);
-                }
+            }
+            // Any branch in the follow-suit path that found nothing plays the smallest
+            // led-suit card, so the random fallback is never reached when following suit.
+            if (gamechoice == null)
+            {
+                //observe......
+                gamechoice = PickTheSmallestCardFromAnyUttar(c, EPS);
             }
         }
         else

@@ -374,6 +374,25 @@ public class WifiGameTests : IDisposable
     }
 
     [Fact]
+    public void AComputerPlayerWithTheLedSuitFollowsItWhenATenIsInTheTrick()
+    {
+        var me = HostAtATable();
+        var session = ExampleGameSession.instance;
+        session.NetworkGamemode = 0;
+        session.NetworkHakamPadi = true;
+        session.NetworkHakam = "k04 d0(Clone)";
+        // Trump led, a ten in the trick, the partner's queen highest: no rule picks a card, and the seat holds one trump.
+        session.CardInRunningUtter.Add("k09 d0(Clone)");
+        session.CardInRunningUtter.Add("k12 d0(Clone)");
+        session.NetworkHighestIndex = 1;
+        foreach (var c in new[] { "k02 d0", "c05 d0", "f06 d0", "l07 d0", "c11 d0", "f12 d0" }) me.LocalPlayerDeck.Add(c + "(Clone)");
+        me.Kali.Add("k02 d0(Clone)");
+        for (int i = 0; i < 20; i++)
+            Assert.Equal("k02 d0(Clone)", me.PickTheForthCardAfterHakam('k', me, GameObject.Find("k12 d0(Clone)")).name);
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
+
+    [Fact]
     public void TheDrawsHighlightThatCannotFindTheDrawFallsBackToTheSixSeatsOnceAndEndsOnce()
     {
         var me = HostAtATable();
