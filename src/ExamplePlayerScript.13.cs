@@ -446,14 +446,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             int Totalnumber = Cards.Count;
             List<int> ElementAt = new List<int>();
             int count = 0;
-            // Before trump is revealed (HakamPadi false), the highest tag wins whatever the suit,
-            // with no check for following the led suit.
+            // Before trump is revealed (HakamPadi false), the highest tag of the led suit wins;
+            // a card of another suit cannot.
             if (ExampleGameSession.instance.HakamPadi == false)
             {
                 for (int i = 0; i < Totalnumber; i++)
                 {
                     GameObject card = GameObject.Find(Cards.ElementAt(i));
-                    if (System.Int32.Parse(card.tag) >= Hightag)
+                    if (card.name[0] == Cards.ElementAt(0)[0] && System.Int32.Parse(card.tag) >= Hightag)
                     {
                         Hightag = System.Int32.Parse(card.tag);
                         go = card;

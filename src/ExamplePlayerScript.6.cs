@@ -568,7 +568,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             for (int i = 0; i < lenghth; i++)
             {
 
-                if (int.Parse(GameObject.Find(Cards[i]).tag) >= num)
+                if (Cards[i][0] == Cards[0][0] && int.Parse(GameObject.Find(Cards[i]).tag) >= num)
                 {
 
                     num = int.Parse(GameObject.Find(Cards[i]).tag);

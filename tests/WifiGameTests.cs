@@ -360,9 +360,13 @@ public class WifiGameTests : IDisposable
     {
         var me = HostAtATable();
         var session = ExampleGameSession.instance;
-        // Before a trump is set: the highest card; of two equal ranks (two decks) the later one.
+        // Before a trump is set: the led suit's highest card; of two equal ranks (two decks) the later one.
         Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("c05 d0", "c09 d0", "c13 d0", "c02 d0")));
         Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("k10 d1", "k07 d0", "k10 d2", "k08 d0")));
+        // A higher card of another suit does not win, on the table nor in the computer players' view of the trick.
+        Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("c05 d0", "f13 d0", "c11 d0", "c02 d0")));
+        Assert.Equal("c11 d0(Clone)", me.CompairTheResultCardOfCardsInRunningUttar(List("c05 d0", "f13 d0", "c11 d0", "c02 d0")).name);
+        Assert.Equal(2, session.HighestIndex);
         session.NetworkHakamPadi = true;
         session.NetworkHakam = "l04 d0(Clone)";
         // With a trump: the only trump wins however low; of two trumps the higher.
