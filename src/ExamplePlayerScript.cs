@@ -230,6 +230,7 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 			}
 		}
 
+		ReadyBtn.GetComponent<Button>().onClick.RemoveAllListeners();
 		ReadyBtn.GetComponent<Button>().onClick.AddListener(ClickOnReady);
 
 		PlayerSocket = Canvas.transform.GetChild (17).gameObject;

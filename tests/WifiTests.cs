@@ -321,6 +321,24 @@ public class WifiTests : IDisposable
         Assert.Equal("CanvasManager", GameObject.Find("CanvasManager").name);
         Assert.Equal(0, PlayerLoop.ErrorCount);
     }
+
+    [Fact]
+    public void ALocalPlayerThatStartsAgainAtTheTableTogglesReadyOncePerPress()
+    {
+        WifiScene(coins: 5000);
+        foreach (var b in new[] { "Canvas/Dock1", "GameModePannel/KatteMode", "TableInformationPannel/CreateTable" })
+            GameObject.Find(b).GetComponent<Button>().onClick.Invoke();
+        PlayerLoop.Step(1f);
+        GameObject.Find("ExamplePlayer(Clone)").GetComponent<ExamplePlayerScript>().OnStartLocalPlayer();
+        var state = GameObject.Find(Lobby + "/PlayerListScroll/Viewport/Content/0/Ready/State").GetComponent<Text>();
+        foreach (var ready in new[] { "READY!", "NOT READY" })
+        {
+            GameObject.Find(Lobby + "/ReadyBtn").GetComponent<Button>().onClick.Invoke();
+            PlayerLoop.Step(0.1f);
+            Assert.Equal(ready, state.text);
+        }
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
 }
 
 /// <summary>One phone: the player run as a process with its own data folder (with the prefs given, if any), fed commands, its output read.</summary>
