@@ -205,8 +205,9 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 			WimmingScreen.transform.GetChild (2).gameObject.GetComponent<Button> ().onClick.RemoveAllListeners ();
 			WimmingScreen.transform.GetChild (2).gameObject.GetComponent<Button> ().onClick.AddListener (WIFIMUltiplayerHandle.instance.ClickOnExitLobby) ;
 		} else {
-			// This exit-panel listener is added without removing old ones first, so each call to
-			// this method adds another close handler.
+			// Listeners added at an earlier start are removed first, as on the buttons above, so
+			// close handlers do not stack; the button's scene wiring is not one of them and stays.
+			WIFIMUltiplayerHandle.instance.ExitPanel.transform.GetChild (3).GetComponent<Button> ().onClick.RemoveAllListeners ();
 			WIFIMUltiplayerHandle.instance.ExitPanel.transform.GetChild (3).GetComponent<Button> ().onClick.AddListener (delegate {CallCmdClickOnClose(gameObject); });
 			WimmingScreen.transform.GetChild (2).gameObject.GetComponent<Button> ().onClick.RemoveAllListeners ();
 			WimmingScreen.transform.GetChild (2).gameObject.GetComponent<Button> ().onClick.AddListener (delegate {CallCmdClickOnClose(gameObject); });
