@@ -367,9 +367,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     }
 
     /// <summary>
-    /// Looks at the next seat only (CheckCount 1), or the seat after that too (CheckCount 2). With
-    /// 2, the second seat's Kapat overwrites the first, so only the last seat checked decides the
-    /// result.
+    /// Looks at the next seat only (CheckCount 1), or the next opponent after that too (CheckCount
+    /// 2, two seats further on). With 2, either opponent's Kapat makes the result true.
     /// </summary>
     public bool CheckEnemyContainHakam(ExamplePlayerScript EPS, int CheckCount)
     {
@@ -388,20 +387,20 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         if (CheckCount == 2)
         {
-            id++;
+            id += 2;
             if (id >= ExampleGameSession.instance.TotalPlayer)
             {
                 id -= ExampleGameSession.instance.TotalPlayer;
             }
             ExamplePlayerScript EPS1 = networkManager.lobbySlots[id] as ExamplePlayerScript;
-            Kapat = EPS1.Kapat;
+            Kapat = Kapat || EPS1.Kapat;
         }
         return Kapat;
     }
 
     /// <summary>
-    /// Same as CheckEnemyContainHakam, but it starts two seats on and steps by two, so it only
-    /// looks at seats of the same parity as this player. With 2, the later seat's value wins.
+    /// Like CheckEnemyContainHakam, but it starts two seats on, so it only looks at seats of the
+    /// same parity as this player. With 2, the later seat's value wins.
     /// </summary>
     public bool CheckPlayerContainHakam(ExamplePlayerScript EPS, int CheckCount)
     {
