@@ -59,15 +59,16 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         foreach (int key in Upcoming_cards.Keys)
         {
             List<string> texts = Upcoming_cards[key];
-            card = PickTheSmallestValueCard(texts);
-            if (card != null)
+            GameObject smallest = PickTheSmallestValueCard(texts);
+            if (smallest != null)
             {
+                card = smallest;
                 if (ExampleGameSession.instance.HakamPadi)
                 {
                     // When a trump has been declared, a lowest card whose first letter matches
-                    // Hakam is skipped and the next group is tried. If every non-empty group is
-                    // the trump group, card still holds that trump card when the loop ends, so the
-                    // random fallback does not run.
+                    // Hakam is skipped and the next group is tried. If no later group has a card
+                    // to play, card still holds that trump card when the loop ends, so the random
+                    // fallback does not run.
                     if (card.name[0] == ExampleGameSession.instance.Hakam[0])
                     {
                         continue;
