@@ -283,6 +283,8 @@ public class WIFIMUltiplayerHandle : MonoBehaviour {
 			else if (BackBtnEvent == "WifiInfoScreenOpen")
 			{
 				BackBtnEvent = "GoToMainScreenOpen";
+				JoinOnce = false;
+				CreateOnce = false;
 				WifiHelpPannel.GetComponent<Animator>().enabled = true;
 				WifiHelpPannel.GetComponent<Animator>().Play("InfoScreenDisable", -1, 0);
 			}
