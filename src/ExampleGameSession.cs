@@ -2283,15 +2283,17 @@ public class ExampleGameSession : NetworkBehaviour
 			GameObject value = Cards[i];
 			Cards[i] = Cards[index];
 			Cards[index] = value;
-			// Aces and mindis are counted from the card picked up at position i, so a card can be
-			// counted more than once or not at all. The counts are not exact totals of the deck.
-			if (value.tag == "13")
+		}
+		// Aces and mindis are counted once the shuffle is done, each card of the deal once.
+		for (int i = 0; i < count; i++)
+		{
+			if (Cards[i].tag == "13")
 			{
-				TotalAekka.Add(value.name);
+				TotalAekka.Add(Cards[i].name);
 			}
-			if (value.tag == "9")
+			if (Cards[i].tag == "9")
 			{
-				TotalMindi.Add(value.name);
+				TotalMindi.Add(Cards[i].name);
 			}
 		}
 		// Each following seat is the previous one plus 1, wrapped once. A single subtraction is
