@@ -889,6 +889,7 @@ public class ExampleGameSession : NetworkBehaviour
 			Texture2D tex = null;
 			tex = new Texture2D(2, 2);
 			tex.LoadImage(str);
+			Destroy(tex);
 			// All hand, suit, trick and turn state is copied before Spawn, so the initial state
 			// sent to clients already holds the leaver's cards and flags.
 			captainsMessPlayer.GetComponent<ExamplePlayerScript>().backCard = theObject.GetComponent<ExamplePlayerScript>().backCard;
