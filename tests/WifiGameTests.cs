@@ -360,9 +360,13 @@ public class WifiGameTests : IDisposable
     {
         var me = HostAtATable();
         var session = ExampleGameSession.instance;
-        // Before a trump is set: the highest card; of two equal ranks (two decks) the later one.
+        // Before a trump is set: the led suit's highest card; of two equal ranks (two decks) the later one.
         Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("c05 d0", "c09 d0", "c13 d0", "c02 d0")));
         Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("k10 d1", "k07 d0", "k10 d2", "k08 d0")));
+        // A higher card of another suit does not win, on the table nor in the computer players' view of the trick.
+        Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("c05 d0", "f13 d0", "c11 d0", "c02 d0")));
+        Assert.Equal("c11 d0(Clone)", me.CompairTheResultCardOfCardsInRunningUttar(List("c05 d0", "f13 d0", "c11 d0", "c02 d0")).name);
+        Assert.Equal(2, session.HighestIndex);
         session.NetworkHakamPadi = true;
         session.NetworkHakam = "l04 d0(Clone)";
         // With a trump: the only trump wins however low; of two trumps the higher.
@@ -370,6 +374,40 @@ public class WifiGameTests : IDisposable
         Assert.Equal(1, me.CheckHighestCardInRunningUtter(List("c05 d0", "l12 d0", "c13 d0", "l03 d0")));
         // No trump in the trick: the led suit's highest; another suit does not win.
         Assert.Equal(2, me.CheckHighestCardInRunningUtter(List("c05 d0", "f13 d0", "c11 d0", "c02 d0")));
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
+
+    [Fact]
+    public void AComputerPlayerWithTheLedSuitFollowsItWhenATenIsInTheTrick()
+    {
+        var me = HostAtATable();
+        var session = ExampleGameSession.instance;
+        session.NetworkGamemode = 0;
+        session.NetworkHakamPadi = true;
+        session.NetworkHakam = "k04 d0(Clone)";
+        // Trump led, a ten in the trick, the partner's queen highest: no rule picks a card, and the seat holds one trump.
+        session.CardInRunningUtter.Add("k09 d0(Clone)");
+        session.CardInRunningUtter.Add("k12 d0(Clone)");
+        session.NetworkHighestIndex = 1;
+        foreach (var c in new[] { "k02 d0", "c05 d0", "f06 d0", "l07 d0", "c11 d0", "f12 d0" }) me.LocalPlayerDeck.Add(c + "(Clone)");
+        me.Kali.Add("k02 d0(Clone)");
+        for (int i = 0; i < 20; i++)
+            Assert.Equal("k02 d0(Clone)", me.PickTheForthCardAfterHakam('k', me, GameObject.Find("k12 d0(Clone)")).name);
+        Assert.Equal(0, PlayerLoop.ErrorCount);
+    }
+
+    [Fact]
+    public void TheDrawsHighlightThatCannotFindTheDrawFallsBackToTheSixSeatsOnceAndEndsOnce()
+    {
+        var me = HostAtATable();
+        // The draw is not on this phone yet: the four seats' highlight fails, and so does its six-seat fallback.
+        Assert.Empty(me.DecideHighest);
+        me.PlayHighestCardAnimation(me.HighestAnimationName4_Normal);
+        // A six-seat draw arrives before the highlight ends: it ends once, with the six seats' clips.
+        foreach (var c in new[] { "c02 d0", "c03 d0", "c04 d0", "c05 d0", "c06 d0", "c07 d0" }) me.DecideHighest.Add(c + "(Clone)");
+        PlayerLoop.Step(2.1f);
+        Assert.Equal(new[] { "MeHighestCardDisable", "LeftHighestCardDisable", "LeftUpHighestCardDisable", "UpHighestCardDisable" },
+            new[] { "c02 d0", "c03 d0", "c04 d0", "c05 d0" }.Select(c => GameObject.Find(c + "(Clone)").GetComponent<Animator>().CurrentState));
         Assert.Equal(0, PlayerLoop.ErrorCount);
     }
 
