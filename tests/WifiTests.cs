@@ -302,7 +302,7 @@ public class WifiTests : IDisposable
     }
 
     [Fact]
-    public void PartnerSelectionBeforeTheLobbyIsFullAsksToFillItAndReadyStillWorks()
+    public void PartnerSelectionBeforeTheLobbyIsFullAsksToFillItAndReadyTogglesOncePerPressAlsoAfterTheLocalPlayerStartsAgain()
     {
         WifiScene(coins: 5000);
         foreach (var b in new[] { "Canvas/Dock1", "GameModePannel/KatteMode", "TableInformationPannel/CreateTable" })
@@ -317,21 +317,12 @@ public class WifiTests : IDisposable
         Assert.Equal("SettingPannelDisable", Anim("Canvas/FillFullLobbyAlertPanel"));
         GameObject.Find(Lobby + "/ReadyBtn").GetComponent<Button>().onClick.Invoke();
         PlayerLoop.Step(0.1f);
-        Assert.Equal("READY!", GameObject.Find(Lobby + "/PlayerListScroll/Viewport/Content/0/Ready/State").GetComponent<Text>().text);
-        Assert.Equal("CanvasManager", GameObject.Find("CanvasManager").name);
-        Assert.Equal(0, PlayerLoop.ErrorCount);
-    }
-
-    [Fact]
-    public void ALocalPlayerThatStartsAgainAtTheTableTogglesReadyOncePerPress()
-    {
-        WifiScene(coins: 5000);
-        foreach (var b in new[] { "Canvas/Dock1", "GameModePannel/KatteMode", "TableInformationPannel/CreateTable" })
-            GameObject.Find(b).GetComponent<Button>().onClick.Invoke();
-        PlayerLoop.Step(1f);
-        GameObject.Find("ExamplePlayer(Clone)").GetComponent<ExamplePlayerScript>().OnStartLocalPlayer();
         var state = GameObject.Find(Lobby + "/PlayerListScroll/Viewport/Content/0/Ready/State").GetComponent<Text>();
-        foreach (var ready in new[] { "READY!", "NOT READY" })
+        Assert.Equal("READY!", state.text);
+        Assert.Equal("CanvasManager", GameObject.Find("CanvasManager").name);
+        // A local player that starts again at the table still toggles ready once per press.
+        GameObject.Find("ExamplePlayer(Clone)").GetComponent<ExamplePlayerScript>().OnStartLocalPlayer();
+        foreach (var ready in new[] { "NOT READY", "READY!" })
         {
             GameObject.Find(Lobby + "/ReadyBtn").GetComponent<Button>().onClick.Invoke();
             PlayerLoop.Step(0.1f);
