@@ -36,8 +36,9 @@ public partial class CardShuffle : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the Kapat flag of the next player (CheckCount 1) or the one after that (CheckCount
-    /// 2), wrapping past the last seat; any other count returns false.
+    /// Returns the Kapat flag of the next player (CheckCount 1), or of either that player or the
+    /// next opponent after (CheckCount 2), wrapping past the last seat; any other count returns
+    /// false.
     /// </summary>
     public bool CheckEnemyContainHakam(int Player_ID, int CheckCount)
     {
@@ -53,16 +54,16 @@ public partial class CardShuffle : MonoBehaviour
             }
             CheckHakam = this.Playears[CheckPlayer].Kapat;
         }
-        // For CheckCount 2 the first result is overwritten, so only the second seat's flag is
-        // returned. With 4 players and Player_ID 3 that is seat 1.
+        // For CheckCount 2 the next opponent, two seats further on, is read too, and either
+        // opponent's flag counts. With 4 players and Player_ID 3 that is seat 2.
         if (CheckCount == 2)
         {
-            CheckPlayer = CheckPlayer + 1;
+            CheckPlayer = CheckPlayer + 2;
             if (CheckPlayer >= this.totalPlayear)
             {
                 CheckPlayer -= this.totalPlayear;
             }
-            CheckHakam = this.Playears[CheckPlayer].Kapat;
+            CheckHakam = CheckHakam || this.Playears[CheckPlayer].Kapat;
         }
         return CheckHakam;
     }

@@ -400,7 +400,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
     /// <summary>
     /// Like CheckEnemyContainHakam, but it starts two seats on, so it only looks at seats of the
-    /// same parity as this player. With 2, the later seat's value wins.
+    /// same parity as this player. With 2 at a six-player table it also reads the second
+    /// teammate, and either teammate's Kapat counts.
     /// </summary>
     public bool CheckPlayerContainHakam(ExamplePlayerScript EPS, int CheckCount)
     {
@@ -415,7 +416,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             ExamplePlayerScript EPS1 = networkManager.lobbySlots[id] as ExamplePlayerScript;
             Kapat = EPS1.Kapat;
         }
-        if (CheckCount == 2)
+        if (ExampleGameSession.instance.TotalPlayer == 6 && CheckCount == 2)
         {
             id += 2;
             if (id >= ExampleGameSession.instance.TotalPlayer)
@@ -423,7 +424,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 id -= ExampleGameSession.instance.TotalPlayer;
             }
             ExamplePlayerScript EPS1 = networkManager.lobbySlots[id] as ExamplePlayerScript;
-            Kapat = EPS1.Kapat;
+            Kapat = Kapat || EPS1.Kapat;
         }
         return Kapat;
     }
