@@ -44,7 +44,7 @@ public class MainGameScript : MonoBehaviour {
     public Image MainProfile;
     public Button[] GamePlayButton;
     public Sprite UserPick;
-    int l;
+    int cardSymbolCount;
     public Image[] Star;
     int previousno = 0;
     public Text UpperPlayerText, ProfilePlayerText;
@@ -175,7 +175,7 @@ public class MainGameScript : MonoBehaviour {
         coin = PlayerPrefs.GetInt("Coins", 5000);
         PlayerPrefs.SetInt("Coins", coin);
         ShowCoinText.text = coin.ToString();
-        l = CardSymbol.Length;
+        cardSymbolCount = CardSymbol.Length;
 
         if (PlayerPrefs.GetInt("ProfilePick", 0) == 1) {
             SetThePlayerProfileImage();
@@ -493,7 +493,7 @@ public class MainGameScript : MonoBehaviour {
     void Update() {
         CoinCircle.transform.Rotate(0f, 0f, 50f * Time.deltaTime);
         SettingImage.transform.Rotate(0f, 0f, 50f * Time.deltaTime);
-        for (int i = 0; i < l; i++) {
+        for (int i = 0; i < cardSymbolCount; i++) {
             CardSymbol[i].transform.Rotate(0f, 50f * Time.deltaTime, 0f);
         }
         // The flag is cleared straight away so the bonus panel opens once per signal and not on
@@ -1026,21 +1026,19 @@ public class MainGameScript : MonoBehaviour {
             rewardedPanel_Flag = false;
         }
     }
-    IEnumerator checkInternetConnection_moregame(int obj) {
+    IEnumerator checkInternetConnection_moregame(int linkKind) {
         yield return new WaitForSeconds(0.104f);
         MoreGames.interactable = true;
         WWW www = new WWW("http://www.google.com");
         yield return www;
         if (www.error == null) {
             // 0 opens the store search. Any other value opens the next stored more-app link.
-            if (obj == 0) {     //more game
+            if (linkKind == 0) {     //more game
                 Application.OpenURL("https://play.google.com/store/search?q=cardplay%20labs&hl=en");
 
             } else {    //applink
                 if (PlayerPrefs.GetString("Status", "0") == "1") {
-                    string s;
-                    s = PlayerPrefs.GetString("MoreAppLink" + currentmoreapps);
-                    Application.OpenURL(s);
+                    Application.OpenURL(PlayerPrefs.GetString("MoreAppLink" + currentmoreapps));
                     currentmoreapps++;
                     // Cycles through the stored links and wraps to 0. With the default length 1
                     // the index stays 0. The index is saved so the next launch continues in order.
