@@ -38,7 +38,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     ILeaderboard lb = PlayGamesPlatform.Instance.CreateLeaderboard();
 
     public bool BannerAds_flag,RewardedAds_flag;
-    bool flag;
+    bool rewardedVideoOpened;
 
     public int date;
     public bool BonusAvailable;
@@ -140,14 +140,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         for (int i = 0; i < ImageDetail["data"].Count; i = i + 1)
         {
             PlayerPrefs.SetString("Applink" + i, ImageDetail["data"][i]["app_link"].ToString());
-            string a = ImageDetail["data"][i]["full_thumb_image_landscape"].ToString();
-			a = a.Replace(" ", "%20");
-			string b = ImageDetail["data"][i]["thumb_image"].ToString();
-			b = b.Replace(" ", "%20");
+            string fullImageUrl = ImageDetail["data"][i]["full_thumb_image_landscape"].ToString();
+			fullImageUrl = fullImageUrl.Replace(" ", "%20");
+			string thumbImageUrl = ImageDetail["data"][i]["thumb_image"].ToString();
+			thumbImageUrl = thumbImageUrl.Replace(" ", "%20");
             if (PJD.full_thumb_image.Count != ImageDetail["data"].Count)
             {
-			    PJD.full_thumb_image.Add(a);
-			    PJD.Thumb_Image.Add(b);
+			    PJD.full_thumb_image.Add(fullImageUrl);
+			    PJD.Thumb_Image.Add(thumbImageUrl);
             }
             PlayerPrefs.SetString("AppName" + i, ImageDetail["data"][i]["name"].ToString());
         }
@@ -332,9 +332,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         CancelAll();
         DateTime now = DateTime.Now;
         DateTime tomorrow = now.AddDays(1);
-        DateTime midnight = new DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Date.Day, 9, 0, 0);
+        DateTime tomorrowAtNine = new DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Date.Day, 9, 0, 0);
 
-        TimeSpan interval = (midnight - now);
+        TimeSpan interval = (tomorrowAtNine - now);
 
         TotalSecound = (interval.Days * 86400) + (interval.Hours * 3600) + (interval.Minutes * 60) + interval.Seconds;
 
@@ -719,7 +719,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     public void HandleRewardBasedVideoOpened(object sender, EventArgs args)
     {
         RewardedAds_flag = false;
-        flag = true;
+        rewardedVideoOpened = true;
 
         MonoBehaviour.print("HandleRewardBasedVideoOpened event received");
     }
@@ -745,7 +745,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             "HandleRewardBasedVideoRewarded event received for "
                         + amount.ToString() + " " + type);
         MGS = GameObject.Find("Canvas").GetComponent<MainGameScript>();
-        if (flag)
+        if (rewardedVideoOpened)
         {
             int Coins = PlayerPrefs.GetInt("Coins", 5000);
             Coins = Coins + 1000;
@@ -762,7 +762,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
                 CardShuffle.instance.PlayerCoin = Coins;
                 CardShuffle.instance.EnableTheTableButton();
             }
-            flag = false;
+            rewardedVideoOpened = false;
         }
     }
 
