@@ -6,10 +6,7 @@ using UnityEngine.UI;
 
 public partial class CardShuffle : MonoBehaviour
 {
-	// SECTION: ── 1. Setting Variable
-	#region ━━━ Section 1: Setting Variable
-
-	#region ━━━ Section 1.13 Reset Game ─────────────────────────
+	#region Reset Game
 
 	// HandleTheContinueButtonClick CoinNotenoughPanel...
 	public void HundleTheContinueButtonClick()
@@ -227,7 +224,7 @@ public partial class CardShuffle : MonoBehaviour
 	}
 	#endregion
 
-	#region ━━━ Section 1.14 Close Buttons Events ...
+	#region Close Buttons Events
 
 	public void ClickOnHomeBtn()
 	{
@@ -280,7 +277,7 @@ public partial class CardShuffle : MonoBehaviour
 
 	#endregion
 
-	#region ━━━ Section 1.15 Handle Start Button.
+	#region Handle Start Button
 
 	private IEnumerator StartButtonAnimation()
 	{
@@ -310,7 +307,7 @@ public partial class CardShuffle : MonoBehaviour
 	}
 	#endregion
 
-	#region ━━━ Section 1.16 Handle Event When User CLick On CarShuffle Button. ───
+	#region Handle Event When User CLick On CarShuffle Button
 
 	// Back To Lobby Event.....
 	public void ClickOnBackToLobby()
@@ -594,7 +591,5 @@ public partial class CardShuffle : MonoBehaviour
 			SetThe6Player[CardNo].SetActive(true);
 		}
 	}
-	#endregion
-
 	#endregion
 }
