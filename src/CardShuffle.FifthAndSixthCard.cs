@@ -15,7 +15,7 @@ public partial class CardShuffle : MonoBehaviour
     /// </summary>
     public GameObject PickTheFifthCardAfterHakam(char c, int Player_ID, GameObject HighestCard)
     {
-        // The result stays null until a branch picks a card, and the fallbacks at 191, 424 and 430
+        // The result stays null until a branch picks a card, and the null fallbacks below
         // depend on that.
         GameObject Card = null;
         print("Fifth Card After hakam..........................................................................................................................................................");
@@ -58,7 +58,7 @@ public partial class CardShuffle : MonoBehaviour
                             {
                                 Card = PickTheHighestCardFromAnyUttar(Hakam.name[0], Player_ID);
                                 // A card that cannot beat the current winner is thrown away here,
-                                // so the smallest-card fallback at 194 is used instead.
+                                // so the smallest-card fallback below is used instead.
                                 if (int.Parse(Card.tag) <= int.Parse(HighestCard.tag))
                                 {
                                     Card = null;
@@ -100,7 +100,7 @@ public partial class CardShuffle : MonoBehaviour
                         else
                         {
                             Debug.Log("HighestCard hakam nathi...");
-                            // This is the same unbeatable-card test as at 41, applied to a winner
+                            // This is the same unbeatable-card test as above, applied to a winner
                             // in the led suit.
                             if (HighestCard.tag == "13" && TotalAekka[c].Count == 0)
                             {
@@ -174,7 +174,7 @@ public partial class CardShuffle : MonoBehaviour
                         if (HighestCard.name[0] == Hakam.name[0])// then check highest card name is hakam
                         {
                             Debug.Log("Highest Card hakam 6......");
-                           // This mirrors 77 for a trick that has no mindi yet.
+                           // This mirrors the IsKape check above for a trick that has no mindi yet.
                            bool IsKapat =  FindEnymyKapatInUttar(Player_ID, 1, c); //find enmy kapat or not
                             if (!IsKapat)
                             {
@@ -290,7 +290,7 @@ public partial class CardShuffle : MonoBehaviour
                                     Debug.Log("AA uttern ma aekko nathi ane aapdi agal aekko 6...");
                                     // To cut over an enemy's Hakam, our top Hakam must not be
                                     // lower than the winner. An equal rank is kept here, unlike
-                                    // the strict check at 51.
+                                    // the strict check in the follow-suit half.
                                     Card = PickTheHighestCardFromAnyUttar(Hakam.name[0], Player_ID);
                                     if (int.Parse(Card.tag) < int.Parse(HighestCard.tag))
                                     {
@@ -345,7 +345,7 @@ public partial class CardShuffle : MonoBehaviour
                                 else
                                 {
                                     Card = PickTheHighestCardFromAnyUttar(Hakam.name[0], Player_ID);
-                                    // This is the same keep-only-if-not-lower rule as at 248.
+                                    // This is the same keep-only-if-not-lower rule as above.
                                     if (int.Parse(Card.tag) < int.Parse(HighestCard.tag))
                                     {
                                         Card = null;
@@ -372,7 +372,7 @@ public partial class CardShuffle : MonoBehaviour
                     if (HighestIndex == 0 || HighestIndex == 2)// highest card aapdu 6 check
                     {
                         Debug.Log("Highesr card aapdu 6....");
-                        // This is the same unbeatable-winner test as at 41. Here the thrown mindi
+                        // This is the same unbeatable-winner test as above. Here the thrown mindi
                         // comes from another suit.
                         if (HighestCard.tag == "13" && TotalAekka[c].Count == 0)// then check highest card is aekko and aekka count is 0
                         {
@@ -488,7 +488,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 Debug.Log("card khali 6.......");
                 // PickSmallestHideCard skips Hakam and tag 9, so it can return null when only
-                // those cards remain. The random pick at 433 covers that case.
+                // those cards remain. The random pick below covers that case.
                 Card = PickSmallestHideCard(Player_ID);
             }
         }
@@ -595,7 +595,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 Card = PickCardToSetKatteHakam(Player_ID);
                 // Hakam has to be assigned before SetHakamToAllPlayers and before the suit
-                // comparison at 520 reads Hakam.name.
+                // comparison below reads Hakam.name.
                 Hakam = Card;
                 SetHakamToAllPlayers();
             }
