@@ -146,8 +146,8 @@ public partial class CardShuffle : MonoBehaviour
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
 			int k = 0;
-			int Count2 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (k < Count2)
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (k < cardCount)
 			{
 				Playears[totalPlayear - 1].TotalCards[k].gameObject.GetComponent<BoxCollider2D>().enabled = false;
 				k++;
@@ -169,8 +169,8 @@ public partial class CardShuffle : MonoBehaviour
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
 			int l = 0;
-			int Count3 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (l < Count3)
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (l < cardCount)
 			{
 				Playears[totalPlayear - 1].TotalCards[l].gameObject.GetComponent<BoxCollider2D>().enabled = false;
 				l++;
@@ -191,8 +191,8 @@ public partial class CardShuffle : MonoBehaviour
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
 			int n = 0;
-			int Count4 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (n < Count4)
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (n < cardCount)
 			{
 				Playears[totalPlayear - 1].TotalCards[n].gameObject.GetComponent<BoxCollider2D>().enabled = false;
 				n++;
@@ -213,8 +213,8 @@ public partial class CardShuffle : MonoBehaviour
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
 			int p = 0;
-			int Count5 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (p < Count5)
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (p < cardCount)
 			{
 				Playears[totalPlayear - 1].TotalCards[p].gameObject.GetComponent<BoxCollider2D>().enabled = false;
 				p++;
@@ -234,12 +234,12 @@ public partial class CardShuffle : MonoBehaviour
 		{
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
-			int num = 0;
-			int Count6 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (num < Count6)
+			int i = 0;
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (i < cardCount)
 			{
-				Playears[totalPlayear - 1].TotalCards[num].gameObject.GetComponent<BoxCollider2D>().enabled = false;
-				num++;
+				Playears[totalPlayear - 1].TotalCards[i].gameObject.GetComponent<BoxCollider2D>().enabled = false;
+				i++;
 			}
 			MyTurn.SetActive(false);
 			Coat.GetComponent<Animator>().enabled = true;
@@ -258,12 +258,12 @@ public partial class CardShuffle : MonoBehaviour
 		{
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
-			int num2 = 0;
-			int Count7 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (num2 < Count7)
+			int i = 0;
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (i < cardCount)
 			{
-				Playears[totalPlayear - 1].TotalCards[num2].gameObject.GetComponent<BoxCollider2D>().enabled = false;
-				num2++;
+				Playears[totalPlayear - 1].TotalCards[i].gameObject.GetComponent<BoxCollider2D>().enabled = false;
+				i++;
 			}
 			MyTurn.SetActive(false);
 			Coat.GetComponent<Animator>().enabled = true;
@@ -282,12 +282,12 @@ public partial class CardShuffle : MonoBehaviour
 		{
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
-			int num3 = 0;
-			int Count8 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (num3 < Count8)
+			int i = 0;
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (i < cardCount)
 			{
-				Playears[totalPlayear - 1].TotalCards[num3].gameObject.GetComponent<BoxCollider2D>().enabled = false;
-				num3++;
+				Playears[totalPlayear - 1].TotalCards[i].gameObject.GetComponent<BoxCollider2D>().enabled = false;
+				i++;
 			}
 			if (totalPlayear == 4)
 			{
@@ -305,12 +305,12 @@ public partial class CardShuffle : MonoBehaviour
 			// second, so no tap lands while the trick clears.
 			MyTurn.gameObject.SetActive(false);
 			AllowToTouchCard = false;
-			int num4 = 0;
-			int Count9 = Playears[totalPlayear - 1].TotalCards.Count;
-			while (num4 < Count9)
+			int i = 0;
+			int cardCount = Playears[totalPlayear - 1].TotalCards.Count;
+			while (i < cardCount)
 			{
-				Playears[totalPlayear - 1].TotalCards[num4].gameObject.GetComponent<BoxCollider2D>().enabled = false;
-				num4++;
+				Playears[totalPlayear - 1].TotalCards[i].gameObject.GetComponent<BoxCollider2D>().enabled = false;
+				i++;
 			}
 			Invoke("AllowToTouchUserCards", 1f);
 		}
