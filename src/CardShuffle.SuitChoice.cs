@@ -14,7 +14,7 @@ public partial class CardShuffle : MonoBehaviour
 {
     public GameObject PickTheMindiFromTheUttar(char c,int Player_ID)
     {
-        GameObject tag11 = null;
+        GameObject mindiCard = null;
         int countcount  = 0;
         if(c== 'c')
         {
@@ -23,7 +23,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if(Playears[Player_ID].Chatti.ElementAt(i).tag == "9")
                 {
-                    tag11 = Playears[Player_ID].Chatti.ElementAt(i);
+                    mindiCard = Playears[Player_ID].Chatti.ElementAt(i);
                     break;
                 }
             }
@@ -35,7 +35,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[Player_ID].Fali.ElementAt(i).tag == "9")
                 {
-                    tag11 = Playears[Player_ID].Fali.ElementAt(i);
+                    mindiCard = Playears[Player_ID].Fali.ElementAt(i);
                     break;
                 }
             }
@@ -47,7 +47,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[Player_ID].Kali.ElementAt(i).tag == "9")
                 {
-                    tag11 = Playears[Player_ID].Kali.ElementAt(i);
+                    mindiCard = Playears[Player_ID].Kali.ElementAt(i);
                     break;
                 }
             }
@@ -59,12 +59,12 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[Player_ID].Lali.ElementAt(i).tag == "9")
                 {
-                    tag11 = Playears[Player_ID].Lali.ElementAt(i);
+                    mindiCard = Playears[Player_ID].Lali.ElementAt(i);
                     break;
                 }
             }
         }
-        return tag11;
+        return mindiCard;
     }
     /// <summary>
     /// Returns the first suit the partner has recorded in HakamUttar. With CheckCount 2 at a
@@ -527,7 +527,7 @@ public partial class CardShuffle : MonoBehaviour
             TimeForHukam.GetComponent<Animator>().Play(TimeforHukam4[Playear_Id], -1, 0.0f);
         }
             
-        GameObject gameObject = null;
+        GameObject hakamCard = null;
         List<List<GameObject>> Allcards = new List<List<GameObject>>();
         Katte_Hakam_player_id = Playear_Id;
 
@@ -551,8 +551,8 @@ public partial class CardShuffle : MonoBehaviour
             Allcards.Add(Playears[Playear_Id].Lali);
         }
 
-        gameObject = CheckMindi(Allcards);
-        return gameObject;
+        hakamCard = CheckMindi(Allcards);
+        return hakamCard;
     }
     /// <summary>
     /// Walks suits from longest to shortest. Any suit of 5 or more is taken at once. A shorter suit
@@ -608,7 +608,7 @@ public partial class CardShuffle : MonoBehaviour
     /// </summary>
     public GameObject CheckMindi(List<List<GameObject>> card)
     {
-        GameObject gameObject = null;
+        GameObject hakamCard = null;
         int count = card.ElementAt(0).Count;
         if (card.Count == 1)
         {
@@ -622,12 +622,12 @@ public partial class CardShuffle : MonoBehaviour
                 // There is no break, so the last "9" match found is the one kept.
                 if (card.ElementAt(0).ElementAt(i).tag == "9")
                 {
-                    gameObject = card.ElementAt(0).ElementAt(i);
+                    hakamCard = card.ElementAt(0).ElementAt(i);
                 }
             }
-            if(gameObject==null)
+            if(hakamCard==null)
             {
-                gameObject =PickTheSmallestValueCard(a);
+                hakamCard =PickTheSmallestValueCard(a);
             }
         }
         else if (card.Count == 2)
@@ -638,7 +638,7 @@ public partial class CardShuffle : MonoBehaviour
             s= card.ElementAt(1);
             f = CardSort(f);
             s = CardSort(s);
-            gameObject =CompairCards(card.Count,f,s,null);
+            hakamCard =CompairCards(card.Count,f,s,null);
         }
         else
         {
@@ -651,10 +651,10 @@ public partial class CardShuffle : MonoBehaviour
             f = CardSort(f);
             s = CardSort(s);
             t = CardSort(t);
-            gameObject = CompairCards(card.Count, f, s,t);
+            hakamCard = CompairCards(card.Count, f, s,t);
 
         }
         
-        return gameObject;
+        return hakamCard;
     }
 }
