@@ -464,11 +464,11 @@ public partial class CardShuffle : MonoBehaviour
         }
 
         int ans = 0;
-        int CM = 0;
+        int HighestValue = 0;
 
         int n = Cards.Count;
         
-        List<int> Cat = new List<int>();
+        List<int> HakamPadiIndex = new List<int>();
 
         int count = 0;
         // With no trump active, the highest tag of the led suit wins. The >= comparison means
@@ -477,9 +477,9 @@ public partial class CardShuffle : MonoBehaviour
         {
             for (int i = 0; i < n; i++)
             {
-                if (Cards.ElementAt(i).name[0] == Cards.ElementAt(0).name[0] && int.Parse(Cards.ElementAt(i).tag) >= CM)
+                if (Cards.ElementAt(i).name[0] == Cards.ElementAt(0).name[0] && int.Parse(Cards.ElementAt(i).tag) >= HighestValue)
                 {
-                    CM = int.Parse(Cards.ElementAt(i).tag);
+                    HighestValue = int.Parse(Cards.ElementAt(i).tag);
                     ans = i;
                 }
             }
@@ -492,15 +492,15 @@ public partial class CardShuffle : MonoBehaviour
                 // character of the name.
                 if (Cards.ElementAt(i).name[0] == Hakam.name[0])
                 {
-                    Cat.Add(i);
+                    HakamPadiIndex.Add(i);
                 }
             }
 
-            if (Cat.Count != 0)
+            if (HakamPadiIndex.Count != 0)
             {
-                if (Cat.Count == 1)
+                if (HakamPadiIndex.Count == 1)
                 {
-                    ans = Cat.ElementAt(0);
+                    ans = HakamPadiIndex.ElementAt(0);
                 }
                 else
                 {
@@ -509,9 +509,9 @@ public partial class CardShuffle : MonoBehaviour
                     {
                         // With two or more trump cards, the highest tag among them wins. Ties
                         // again go to the later card.
-                        if (Cards.ElementAt(i).name.StartsWith(Hakam.name[0].ToString()) && int.Parse(Cards.ElementAt(i).tag) >= CM)
+                        if (Cards.ElementAt(i).name.StartsWith(Hakam.name[0].ToString()) && int.Parse(Cards.ElementAt(i).tag) >= HighestValue)
                         {
-                            CM = int.Parse(Cards.ElementAt(i).tag);
+                            HighestValue = int.Parse(Cards.ElementAt(i).tag);
                             ans = i;
                             count++;
                         }
@@ -525,9 +525,9 @@ public partial class CardShuffle : MonoBehaviour
                 {
                     // With no trump played, only cards of the led suit (the suit of Cards[0]) can
                     // win. Cards[0] itself always qualifies, so ans is always a valid index.
-                    if (Cards.ElementAt(i).name.StartsWith(Cards.ElementAt(0).name[0].ToString()) && int.Parse(Cards.ElementAt(i).tag) >= CM)
+                    if (Cards.ElementAt(i).name.StartsWith(Cards.ElementAt(0).name[0].ToString()) && int.Parse(Cards.ElementAt(i).tag) >= HighestValue)
                     {
-                        CM = int.Parse(Cards.ElementAt(i).tag);
+                        HighestValue = int.Parse(Cards.ElementAt(i).tag);
                         ans = i;
                     }
                 }
@@ -636,9 +636,9 @@ public partial class CardShuffle : MonoBehaviour
     /// This method is for Performing Shuffling Task 
     /// </summary>
     /// <param name="Back"></param>
-    /// <param name="flag"></param>
+    /// <param name="sixPlayers"></param>
     /// <returns></returns>
-    private IEnumerator BackCardShuffling(GameObject[] Back, bool flag)
+    private IEnumerator BackCardShuffling(GameObject[] Back, bool sixPlayers)
     {
         // Starts from the seat given by Check and plays one deal animation per seat, up to 14
         // rounds of 4 or 6 steps. When startpos reaches the last seat (3 or 5), the next card of
@@ -650,7 +650,7 @@ public partial class CardShuffle : MonoBehaviour
         {
             int cnt = 0;
             int checkfordeck = 0; int checkforposition = 0;
-            if (!flag)
+            if (!sixPlayers)
             {
                 checkfordeck = 4;
                 checkforposition = 3;
@@ -676,7 +676,7 @@ public partial class CardShuffle : MonoBehaviour
                 if (startpos != checkforposition)
                 {
                     BackCard.GetComponent<Animator>().enabled = true;
-                    if (!flag)
+                    if (!sixPlayers)
                     {
                         BackCard.GetComponent<Animator>().Play(CardAnimation4[startpos], -1, 0f);
                     }
@@ -729,9 +729,9 @@ public partial class CardShuffle : MonoBehaviour
     /// This method is for Perform The Shuffling Animation when the card are place on table( Simply for Arrange)
     /// </summary>
     /// <param name="Gm"></param>
-    /// <param name="flag"></param>
+    /// <param name="sixPlayers"></param>
     /// <returns></returns>
-    private IEnumerator StartShuffling(List<GameObject> Gm, bool flag)
+    private IEnumerator StartShuffling(List<GameObject> Gm, bool sixPlayers)
     {
         // This uses the same seat walk as BackCardShuffling, but it animates the sorted hand Gm
         // instead of the face-down Back cards. Gm must hold at least 13 cards, because the
@@ -741,7 +741,7 @@ public partial class CardShuffle : MonoBehaviour
         {
             int cnt = 0;
             int checkfordeck = 0; int checkforposition = 0;
-            if (!flag)
+            if (!sixPlayers)
             {
                 checkfordeck = 4;
                 checkforposition = 3;
@@ -766,7 +766,7 @@ public partial class CardShuffle : MonoBehaviour
                 if (startpos != checkforposition)
                 {
                     BackCard.GetComponent<Animator>().enabled = true;
-                    if (!flag)
+                    if (!sixPlayers)
                     {
                         BackCard.GetComponent<Animator>().Play(CardAnimation4[startpos],-1,0f);
                     }
