@@ -14,7 +14,7 @@ public partial class CardShuffle : MonoBehaviour
     public bool FindKapatInUttar(int Player_ID, int CheckCount, char l)
     {
         int index = Player_ID;
-        bool EnemyContains = false;
+        bool PartnerContains = false;
         // The offset of two keeps the check on every other seat from Player_ID. Wrapping happens
         // once per step, which only works while the offset stays smaller than totalPlayear.
         index = index + 2;
@@ -30,7 +30,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[index].HakamUttar.ElementAt(i) == l)
                 {
-                    EnemyContains = true;
+                    PartnerContains = true;
 
                     // With an even number of cards in the running trick, the seat after the void
                     // seat is examined too. If that seat is also void in the suit, the result is
@@ -48,7 +48,7 @@ public partial class CardShuffle : MonoBehaviour
                         {
                             if (Playears[index2].HakamUttar.ElementAt(j) == l)
                             {
-                                EnemyContains = false;
+                                PartnerContains = false;
                             }
 
                         }
@@ -56,7 +56,7 @@ public partial class CardShuffle : MonoBehaviour
 
                     // The loop stops at the first match that stays true. A match cleared by the
                     // next seat lets the scan carry on through the rest of HakamUttar.
-                    if (EnemyContains)
+                    if (PartnerContains)
                     {
                         break;
                     }
@@ -80,7 +80,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[index].HakamUttar.ElementAt(i) == l)
                 {
-                    EnemyContains = true;
+                    PartnerContains = true;
 
 					// The parity test here is the opposite of the first block: the neighbour is
 					// checked only when the trick holds an odd number of cards. The break sits
@@ -98,11 +98,11 @@ public partial class CardShuffle : MonoBehaviour
 						{
 							if (Playears[index2].HakamUttar.ElementAt(j) == l)
 							{
-								EnemyContains = false;
+								PartnerContains = false;
 							}
 						}
 
-						if (EnemyContains)
+						if (PartnerContains)
 						{
 							break;
 						}
@@ -111,7 +111,7 @@ public partial class CardShuffle : MonoBehaviour
             }
         }
 
-        return EnemyContains;
+        return PartnerContains;
     }
 
 
@@ -307,12 +307,12 @@ public partial class CardShuffle : MonoBehaviour
                 {
                     if (HighestIndex == 1)
                     {
-                        // Partner is winning a plain-suit trick. If the opponent two seats on is
+                        // Partner is winning a plain-suit trick. If the partner two seats on is
                         // known void in c (FindKapatInUttar), our ten is played now rather than
                         // held back.
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
@@ -348,9 +348,9 @@ public partial class CardShuffle : MonoBehaviour
                         }
                         else
                         {
-                            bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                            bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                            if (IsEnemyContains)
+                            if (IsFriendSideKapatiyu)
                             {
                                 SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
 
@@ -424,18 +424,18 @@ public partial class CardShuffle : MonoBehaviour
                     if (HighestIndex == 1)
                     {
 
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
                     }
                     else
                     {
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
