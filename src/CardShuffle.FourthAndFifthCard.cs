@@ -498,7 +498,7 @@ public partial class CardShuffle : MonoBehaviour
                 {
                     // This asks whether we ourselves still hold any trump. Every ruffing branch
                     // below depends on it.
-                    bool OtherPlayerContainsHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
+                    bool AppadaHaveHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
 
                     if (HighestIndex == 1)
                     {
@@ -507,11 +507,11 @@ public partial class CardShuffle : MonoBehaviour
                         // above 10 is asked for.
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains && OtherPlayerContainsHakam)
+                        if (IsEnemyContains && AppadaHaveHakam)
                         {
                             SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                         }
-                        else if (!IsEnemyContains && OtherPlayerContainsHakam)
+                        else if (!IsEnemyContains && AppadaHaveHakam)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(Hakam.name[0], Player_ID);
 
@@ -526,7 +526,7 @@ public partial class CardShuffle : MonoBehaviour
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
                         bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (HighestCard.name[0] == Hakam.name[0] && OtherPlayerContainsHakam)
+                        if (HighestCard.name[0] == Hakam.name[0] && AppadaHaveHakam)
                         {
                             // When the trick is already ruffed below 10 and no enemy void is
                             // known, our trump ten is played to over-ruff. Otherwise we try to
@@ -545,7 +545,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, int.Parse(HighestCard.tag));
                             }
                         }
-                        else if (HighestCard.name[0] == Hakam.name[0] && !OtherPlayerContainsHakam)
+                        else if (HighestCard.name[0] == Hakam.name[0] && !AppadaHaveHakam)
                         {
                             if (IsFriendSideKapatiyu)
                             {
@@ -561,7 +561,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickSmallestHideCard(Player_ID);
                             }
                         }
-                        else if (OtherPlayerContainsHakam)
+                        else if (AppadaHaveHakam)
                         {
                             if (IsEnemyContains)
                             {
@@ -644,7 +644,7 @@ public partial class CardShuffle : MonoBehaviour
                 }
                 else
                 {
-                    bool OtherPlayerContainsHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
+                    bool AppadaHaveHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
 
                     if (HighestIndex == 1)
                     {
@@ -653,14 +653,14 @@ public partial class CardShuffle : MonoBehaviour
                         if (HighestCard.name[0] == Hakam.name[0])
                         {
 
-                            if (OtherPlayerContainsHakam && int.Parse(HighestCard.tag) < 10 && IsEnemyContains)
+                            if (AppadaHaveHakam && int.Parse(HighestCard.tag) < 10 && IsEnemyContains)
                             {
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                             }
                         }
                         else
                         {
-                            if (OtherPlayerContainsHakam && IsEnemyContains)
+                            if (AppadaHaveHakam && IsEnemyContains)
                             {
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                             }
@@ -671,7 +671,7 @@ public partial class CardShuffle : MonoBehaviour
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
                         bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (HighestCard.name[0] == Hakam.name[0] && OtherPlayerContainsHakam)
+                        if (HighestCard.name[0] == Hakam.name[0] && AppadaHaveHakam)
                         {
                             if (int.Parse(HighestCard.tag) < 10 && !IsEnemyContains)
                             {
@@ -687,7 +687,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, int.Parse(HighestCard.tag));
                             }
                         }
-                        else if (HighestCard.name[0] == Hakam.name[0] && !OtherPlayerContainsHakam)
+                        else if (HighestCard.name[0] == Hakam.name[0] && !AppadaHaveHakam)
                         {
 
                             if (IsFriendSideKapatiyu)
@@ -704,7 +704,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickSmallestHideCard(Player_ID);
                             }
                         }
-                        else if (OtherPlayerContainsHakam)
+                        else if (AppadaHaveHakam)
                         {
                             if (IsEnemyContains)
                             {
