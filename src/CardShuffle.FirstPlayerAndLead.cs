@@ -200,7 +200,7 @@ public partial class CardShuffle : MonoBehaviour
     /// Holds the draw on screen for 4 seconds and then plays the matching hide clips. After 1 more
     /// second it stops the Animators and starts play with the dock chosen by Click.
     /// </summary>
-    IEnumerator WaitForHighLightedCard(GameObject[] obj, int playear)
+    IEnumerator WaitForHighLightedCard(GameObject[] DrawnCards, int playear)
     {
 
         yield return new WaitForSeconds(4);
@@ -210,35 +210,35 @@ public partial class CardShuffle : MonoBehaviour
         {
 			if (Application.platform == RuntimePlatform.IPhonePlayer && DeviceDiagonalSizeInInches() > 7.5f) {
 
-				obj [0].GetComponent<Animator> ().Play ("6PlayerLeftCardDissableMitab", -1, 0f);
-				obj [1].GetComponent<Animator> ().Play ("LeftUpCardDissableMiTab", -1, 0f);
-				obj [2].GetComponent<Animator> ().Play ("UpCardDissableMitab", -1, 0f);
-				obj [3].GetComponent<Animator> ().Play ("RightUpCardDissableMitab", -1, 0f);
-				obj [4].GetComponent<Animator> ().Play ("6PlayerRightcarddissableMitab", -1, 0f);
-				obj [5].GetComponent<Animator> ().Play ("DownCardDissableMitab", -1, 0f);
+				DrawnCards [0].GetComponent<Animator> ().Play ("6PlayerLeftCardDissableMitab", -1, 0f);
+				DrawnCards [1].GetComponent<Animator> ().Play ("LeftUpCardDissableMiTab", -1, 0f);
+				DrawnCards [2].GetComponent<Animator> ().Play ("UpCardDissableMitab", -1, 0f);
+				DrawnCards [3].GetComponent<Animator> ().Play ("RightUpCardDissableMitab", -1, 0f);
+				DrawnCards [4].GetComponent<Animator> ().Play ("6PlayerRightcarddissableMitab", -1, 0f);
+				DrawnCards [5].GetComponent<Animator> ().Play ("DownCardDissableMitab", -1, 0f);
 			} else {
 
-				obj [0].GetComponent<Animator> ().Play ("6PlayerLeftCardDissable", -1, 0f);
-				obj [1].GetComponent<Animator> ().Play ("LeftUpcarddissable", -1, 0f);
-				obj [2].GetComponent<Animator> ().Play ("Upcarddissable", -1, 0f);
-				obj [3].GetComponent<Animator> ().Play ("RightUpcarddissable", -1, 0f);
-				obj [4].GetComponent<Animator> ().Play ("6PlayerRightcarddissable", -1, 0f);
-				obj [5].GetComponent<Animator> ().Play ("DownCarddissable", -1, 0f);
+				DrawnCards [0].GetComponent<Animator> ().Play ("6PlayerLeftCardDissable", -1, 0f);
+				DrawnCards [1].GetComponent<Animator> ().Play ("LeftUpcarddissable", -1, 0f);
+				DrawnCards [2].GetComponent<Animator> ().Play ("Upcarddissable", -1, 0f);
+				DrawnCards [3].GetComponent<Animator> ().Play ("RightUpcarddissable", -1, 0f);
+				DrawnCards [4].GetComponent<Animator> ().Play ("6PlayerRightcarddissable", -1, 0f);
+				DrawnCards [5].GetComponent<Animator> ().Play ("DownCarddissable", -1, 0f);
 			}
            
         }
         else
         {
 			if (Application.platform == RuntimePlatform.IPhonePlayer && DeviceDiagonalSizeInInches() > 7.5f) {
-				obj [0].GetComponent<Animator> ().Play ("LeftCardDissableMITab", -1, 0f);
-				obj [1].GetComponent<Animator> ().Play ("UpCardDissableMitab", -1, 0f);
-				obj [2].GetComponent<Animator> ().Play ("RightCardDissableMitab", -1, 0f);
-				obj [3].GetComponent<Animator> ().Play ("DownCardDissableMitab", -1, 0f);
+				DrawnCards [0].GetComponent<Animator> ().Play ("LeftCardDissableMITab", -1, 0f);
+				DrawnCards [1].GetComponent<Animator> ().Play ("UpCardDissableMitab", -1, 0f);
+				DrawnCards [2].GetComponent<Animator> ().Play ("RightCardDissableMitab", -1, 0f);
+				DrawnCards [3].GetComponent<Animator> ().Play ("DownCardDissableMitab", -1, 0f);
 			} else {
-				obj [0].GetComponent<Animator> ().Play ("leftcarddissable", -1, 0f);
-				obj [1].GetComponent<Animator> ().Play ("Upcarddissable", -1, 0f);
-				obj [2].GetComponent<Animator> ().Play ("Rightcarddissable", -1, 0f);
-				obj [3].GetComponent<Animator> ().Play ("DownCarddissable", -1, 0f);
+				DrawnCards [0].GetComponent<Animator> ().Play ("leftcarddissable", -1, 0f);
+				DrawnCards [1].GetComponent<Animator> ().Play ("Upcarddissable", -1, 0f);
+				DrawnCards [2].GetComponent<Animator> ().Play ("Rightcarddissable", -1, 0f);
+				DrawnCards [3].GetComponent<Animator> ().Play ("DownCarddissable", -1, 0f);
 			}
            
         }
@@ -247,27 +247,27 @@ public partial class CardShuffle : MonoBehaviour
         yield return new WaitForSeconds(1);
         if (playear > 4)
         {
-            obj[0].GetComponent<Animator>().enabled = false;
-            obj[1].GetComponent<Animator>().enabled = false;
-            obj[2].GetComponent<Animator>().enabled = false;
-            obj[3].GetComponent<Animator>().enabled = false;
-            obj[4].GetComponent<Animator>().enabled = false;
-            obj[5].GetComponent<Animator>().enabled = false;
+            DrawnCards[0].GetComponent<Animator>().enabled = false;
+            DrawnCards[1].GetComponent<Animator>().enabled = false;
+            DrawnCards[2].GetComponent<Animator>().enabled = false;
+            DrawnCards[3].GetComponent<Animator>().enabled = false;
+            DrawnCards[4].GetComponent<Animator>().enabled = false;
+            DrawnCards[5].GetComponent<Animator>().enabled = false;
             for (int i = 0; i < 6; i++)
             {
                 // Each drawn card is raised by 15 local units after its clip ends.
-                obj[i].transform.localPosition = new Vector3(obj[i].transform.localPosition.x, obj[i].transform.localPosition.y + 15, obj[i].transform.localPosition.z);
+                DrawnCards[i].transform.localPosition = new Vector3(DrawnCards[i].transform.localPosition.x, DrawnCards[i].transform.localPosition.y + 15, DrawnCards[i].transform.localPosition.z);
             }
         }
         else
         {
-            obj[0].GetComponent<Animator>().enabled = false;
-            obj[1].GetComponent<Animator>().enabled = false;
-            obj[2].GetComponent<Animator>().enabled = false;
-            obj[3].GetComponent<Animator>().enabled = false;
+            DrawnCards[0].GetComponent<Animator>().enabled = false;
+            DrawnCards[1].GetComponent<Animator>().enabled = false;
+            DrawnCards[2].GetComponent<Animator>().enabled = false;
+            DrawnCards[3].GetComponent<Animator>().enabled = false;
             for (int i = 0; i < 4; i++)
             {
-                obj[i].transform.localPosition = new Vector3(obj[i].transform.localPosition.x, obj[i].transform.localPosition.y + 15, obj[i].transform.localPosition.z);
+                DrawnCards[i].transform.localPosition = new Vector3(DrawnCards[i].transform.localPosition.x, DrawnCards[i].transform.localPosition.y + 15, DrawnCards[i].transform.localPosition.z);
             }
 
         }
