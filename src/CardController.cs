@@ -166,23 +166,23 @@ public class CardController: MonoBehaviour {
     /// Coroutine of the cards shuffle for move into target position
     /// </summary>
     /// <returns>The uttar.</returns>
-    private IEnumerator CardUttar (GameObject c) {
+    private IEnumerator CardUttar (GameObject PlayedCard) {
         var TargetRotation = Quaternion.Euler (0, 0, -180);
         while (true) {
             yield return new WaitForSeconds (.001f);
             // Each card played to the trick gets a depth one lower, so later cards stack in front.
             Vector3 position = new Vector3 (0, -1.5f, -card.CardsInRunningUttar.Count);
-            c.transform.position = Vector3.MoveTowards (c.transform.position, position, 50 * Time.deltaTime);
+            PlayedCard.transform.position = Vector3.MoveTowards (PlayedCard.transform.position, position, 50 * Time.deltaTime);
 
             transform.rotation = Quaternion.RotateTowards (transform.rotation, TargetRotation, 2500 * Time.deltaTime);
             // MoveTowards lands exactly on the target, so the equality test ends the loop.
-            if (c.transform.position == position) {
+            if (PlayedCard.transform.position == position) {
                 transform.rotation = Quaternion.Euler (0, 0, -180);
 
                 break;
             }
         }
-        card.RemoveCard (c, card.totalPlayear - 1);
+        card.RemoveCard (PlayedCard, card.totalPlayear - 1);
         SetPositionOfAllCards (card.Playears[card.totalPlayear-1].TotalCards);
 
         yield return new WaitForSeconds (Random.Range (1f, 1.5f));
@@ -191,13 +191,13 @@ public class CardController: MonoBehaviour {
         // player index. For example, with 4 players, leader 2 and winning position 3: 3 + 2 = 5,
         // and 5 - 4 = 1. The winner then leads the next trick.
         if (card.CardsInRunningUttar.Count == card.totalPlayear) {
-            int t = card.CheckHighestCard (card.CardsInRunningUttar);
-            t = t + card.RunningPlayearId;
-            if (t >= card.totalPlayear) {
-                t = t - card.totalPlayear;
+            int winner = card.CheckHighestCard (card.CardsInRunningUttar);
+            winner = winner + card.RunningPlayearId;
+            if (winner >= card.totalPlayear) {
+                winner = winner - card.totalPlayear;
             }
-            card.HideAllRunningCards (card.CardsInRunningUttar, t);
-            card.RunningPlayearId = t;
+            card.HideAllRunningCards (card.CardsInRunningUttar, winner);
+            card.RunningPlayearId = winner;
         } else {
             if (card.totalPlayear == 4) {
                 StartCoroutine (card.HighlightedAnimation (0, card.Players4));
