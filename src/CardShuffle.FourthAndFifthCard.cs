@@ -14,7 +14,7 @@ public partial class CardShuffle : MonoBehaviour
     public bool FindKapatInUttar(int Player_ID, int CheckCount, char l)
     {
         int index = Player_ID;
-        bool EnemyContains = false;
+        bool PartnerContains = false;
         // The offset of two keeps the check on every other seat from Player_ID. Wrapping happens
         // once per step, which only works while the offset stays smaller than totalPlayear.
         index = index + 2;
@@ -30,7 +30,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[index].HakamUttar.ElementAt(i) == l)
                 {
-                    EnemyContains = true;
+                    PartnerContains = true;
 
                     // With an even number of cards in the running trick, the seat after the void
                     // seat is examined too. If that seat is also void in the suit, the result is
@@ -48,7 +48,7 @@ public partial class CardShuffle : MonoBehaviour
                         {
                             if (Playears[index2].HakamUttar.ElementAt(j) == l)
                             {
-                                EnemyContains = false;
+                                PartnerContains = false;
                             }
 
                         }
@@ -56,7 +56,7 @@ public partial class CardShuffle : MonoBehaviour
 
                     // The loop stops at the first match that stays true. A match cleared by the
                     // next seat lets the scan carry on through the rest of HakamUttar.
-                    if (EnemyContains)
+                    if (PartnerContains)
                     {
                         break;
                     }
@@ -80,7 +80,7 @@ public partial class CardShuffle : MonoBehaviour
             {
                 if (Playears[index].HakamUttar.ElementAt(i) == l)
                 {
-                    EnemyContains = true;
+                    PartnerContains = true;
 
 					// The parity test here is the opposite of the first block: the neighbour is
 					// checked only when the trick holds an odd number of cards. The break sits
@@ -98,11 +98,11 @@ public partial class CardShuffle : MonoBehaviour
 						{
 							if (Playears[index2].HakamUttar.ElementAt(j) == l)
 							{
-								EnemyContains = false;
+								PartnerContains = false;
 							}
 						}
 
-						if (EnemyContains)
+						if (PartnerContains)
 						{
 							break;
 						}
@@ -111,7 +111,7 @@ public partial class CardShuffle : MonoBehaviour
             }
         }
 
-        return EnemyContains;
+        return PartnerContains;
     }
 
 
@@ -307,12 +307,12 @@ public partial class CardShuffle : MonoBehaviour
                 {
                     if (HighestIndex == 1)
                     {
-                        // Partner is winning a plain-suit trick. If the opponent two seats on is
+                        // Partner is winning a plain-suit trick. If the partner two seats on is
                         // known void in c (FindKapatInUttar), our ten is played now rather than
                         // held back.
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
@@ -348,9 +348,9 @@ public partial class CardShuffle : MonoBehaviour
                         }
                         else
                         {
-                            bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                            bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                            if (IsEnemyContains)
+                            if (IsFriendSideKapatiyu)
                             {
                                 SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
 
@@ -424,18 +424,18 @@ public partial class CardShuffle : MonoBehaviour
                     if (HighestIndex == 1)
                     {
 
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
                     }
                     else
                     {
-                        bool IsEnemyContains = FindKapatInUttar(Player_ID, 1, c);
+                        bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains)
+                        if (IsFriendSideKapatiyu)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(c, Player_ID);
                         }
@@ -498,7 +498,7 @@ public partial class CardShuffle : MonoBehaviour
                 {
                     // This asks whether we ourselves still hold any trump. Every ruffing branch
                     // below depends on it.
-                    bool OtherPlayerContainsHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
+                    bool AppadaHaveHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
 
                     if (HighestIndex == 1)
                     {
@@ -507,11 +507,11 @@ public partial class CardShuffle : MonoBehaviour
                         // above 10 is asked for.
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
 
-                        if (IsEnemyContains && OtherPlayerContainsHakam)
+                        if (IsEnemyContains && AppadaHaveHakam)
                         {
                             SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                         }
-                        else if (!IsEnemyContains && OtherPlayerContainsHakam)
+                        else if (!IsEnemyContains && AppadaHaveHakam)
                         {
                             SelectedCard = PickTheMindiFromTheUttar(Hakam.name[0], Player_ID);
 
@@ -526,7 +526,7 @@ public partial class CardShuffle : MonoBehaviour
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
                         bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (HighestCard.name[0] == Hakam.name[0] && OtherPlayerContainsHakam)
+                        if (HighestCard.name[0] == Hakam.name[0] && AppadaHaveHakam)
                         {
                             // When the trick is already ruffed below 10 and no enemy void is
                             // known, our trump ten is played to over-ruff. Otherwise we try to
@@ -545,7 +545,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, int.Parse(HighestCard.tag));
                             }
                         }
-                        else if (HighestCard.name[0] == Hakam.name[0] && !OtherPlayerContainsHakam)
+                        else if (HighestCard.name[0] == Hakam.name[0] && !AppadaHaveHakam)
                         {
                             if (IsFriendSideKapatiyu)
                             {
@@ -561,7 +561,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickSmallestHideCard(Player_ID);
                             }
                         }
-                        else if (OtherPlayerContainsHakam)
+                        else if (AppadaHaveHakam)
                         {
                             if (IsEnemyContains)
                             {
@@ -644,7 +644,7 @@ public partial class CardShuffle : MonoBehaviour
                 }
                 else
                 {
-                    bool OtherPlayerContainsHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
+                    bool AppadaHaveHakam = CheckAnyPlayerContainsAnyCard(Hakam.name[0], Player_ID);
 
                     if (HighestIndex == 1)
                     {
@@ -653,14 +653,14 @@ public partial class CardShuffle : MonoBehaviour
                         if (HighestCard.name[0] == Hakam.name[0])
                         {
 
-                            if (OtherPlayerContainsHakam && int.Parse(HighestCard.tag) < 10 && IsEnemyContains)
+                            if (AppadaHaveHakam && int.Parse(HighestCard.tag) < 10 && IsEnemyContains)
                             {
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                             }
                         }
                         else
                         {
-                            if (OtherPlayerContainsHakam && IsEnemyContains)
+                            if (AppadaHaveHakam && IsEnemyContains)
                             {
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, 10);
                             }
@@ -671,7 +671,7 @@ public partial class CardShuffle : MonoBehaviour
                         bool IsEnemyContains = FindEnymyKapatInUttar(Player_ID, 1, c);
                         bool IsFriendSideKapatiyu = FindKapatInUttar(Player_ID, 1, c);
 
-                        if (HighestCard.name[0] == Hakam.name[0] && OtherPlayerContainsHakam)
+                        if (HighestCard.name[0] == Hakam.name[0] && AppadaHaveHakam)
                         {
                             if (int.Parse(HighestCard.tag) < 10 && !IsEnemyContains)
                             {
@@ -687,7 +687,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickTheHighestCardthanMindi(Hakam.name[0], Player_ID, int.Parse(HighestCard.tag));
                             }
                         }
-                        else if (HighestCard.name[0] == Hakam.name[0] && !OtherPlayerContainsHakam)
+                        else if (HighestCard.name[0] == Hakam.name[0] && !AppadaHaveHakam)
                         {
 
                             if (IsFriendSideKapatiyu)
@@ -704,7 +704,7 @@ public partial class CardShuffle : MonoBehaviour
                                 SelectedCard = PickSmallestHideCard(Player_ID);
                             }
                         }
-                        else if (OtherPlayerContainsHakam)
+                        else if (AppadaHaveHakam)
                         {
                             if (IsEnemyContains)
                             {
