@@ -2156,29 +2156,29 @@ public class ExampleGameSession : NetworkBehaviour
 	/// </summary>
 	public void CreateListCards(GameObject Cardsx)
 	{
-		int num = 0;
+		int cardIndex = 0;
 		// Loads the first 52 cards of deck 0 into All, in four groups of 13 in child order. All
 		// needs four entries, each holding at least 13 cards.
 		for (int i = 0; i < 4; i++)
 		{
 			for (int j = 0; j < 13; j++)
 			{
-				All[i].Allcards[j] = Cardsx.transform.GetChild(0).GetChild(num).gameObject;
-				num++;
+				All[i].Allcards[j] = Cardsx.transform.GetChild(0).GetChild(cardIndex).gameObject;
+				cardIndex++;
 			}
 		}
 		// Range(0, 3) excludes its top value, so only groups 0 to 2 can be chosen. Range(0, 12)
 		// below excludes 12 as well, so the swaps only move cards among the first 12 positions of
 		// the group.
-		int num3 = UnityEngine.Random.Range(0, 3);
+		int drawGroup = UnityEngine.Random.Range(0, 3);
 		for (int k = 0; k < 13; k++)
 		{
-			int num4 = UnityEngine.Random.Range(0, 12);
-			GameObject gameObject = All[num3].Allcards[k];
-			All[num3].Allcards[k] = All[num3].Allcards[num4];
-			All[num3].Allcards[num4] = gameObject;
+			int swapIndex = UnityEngine.Random.Range(0, 12);
+			GameObject card = All[drawGroup].Allcards[k];
+			All[drawGroup].Allcards[k] = All[drawGroup].Allcards[swapIndex];
+			All[drawGroup].Allcards[swapIndex] = card;
 		}
-		int num5 = 0;
+		int highestTag = 0;
 		// The first TotalPlayer cards of the shuffled group form the draw, one card per seat, and
 		// every player gets the same list. The leader is the seat whose card has the largest
 		// numeric tag. A tie goes to the lower seat, because the comparison is strict. Example:
@@ -2187,12 +2187,12 @@ public class ExampleGameSession : NetworkBehaviour
 		{
 			foreach (ExamplePlayerScript exampleplayerscript in players)
 			{
-				exampleplayerscript.DecideHighest.Add(All[num3].Allcards[l].name);
+				exampleplayerscript.DecideHighest.Add(All[drawGroup].Allcards[l].name);
 			}
-			int num6 = int.Parse(All[num3].Allcards[l].gameObject.tag);
-			if (num6 > num5)
+			int cardTag = int.Parse(All[drawGroup].Allcards[l].gameObject.tag);
+			if (cardTag > highestTag)
 			{
-				num5 = num6;
+				highestTag = cardTag;
 				NetworkCheck = l;
 			}
 		}
