@@ -2277,7 +2277,7 @@ public class ExampleGameSession : NetworkBehaviour
 	public void ShuffleCards(List<GameObject> Cards, int highestindex, int totalplayer)
 	{
 		int count = Cards.Count;
-		int count2 = players.Count;
+		int playerCount = players.Count;
 		for (int i = 0; i < count; i++)
 		{
 			int index = UnityEngine.Random.Range(0, count);
@@ -2299,31 +2299,30 @@ public class ExampleGameSession : NetworkBehaviour
 		}
 		// Each following seat is the previous one plus 1, wrapped once. A single subtraction is
 		// enough because the start is below totalplayer. Example: 5 with 6 players gives 0.
-		int num = highestindex;
-		int num3 = num + 1;
-		if (num3 >= totalplayer)
+		int secondSeat = highestindex + 1;
+		if (secondSeat >= totalplayer)
 		{
-			num3 -= totalplayer;
+			secondSeat -= totalplayer;
 		}
-		int num5 = num3 + 1;
-		if (num5 >= totalplayer)
+		int thirdSeat = secondSeat + 1;
+		if (thirdSeat >= totalplayer)
 		{
-			num5 -= totalplayer;
+			thirdSeat -= totalplayer;
 		}
-		int num7 = num5 + 1;
-		if (num7 >= totalplayer)
+		int fourthSeat = thirdSeat + 1;
+		if (fourthSeat >= totalplayer)
 		{
-			num7 -= totalplayer;
+			fourthSeat -= totalplayer;
 		}
-		int num9 = num7 + 1;
-		if (num9 >= totalplayer)
+		int fifthSeat = fourthSeat + 1;
+		if (fifthSeat >= totalplayer)
 		{
-			num9 -= totalplayer;
+			fifthSeat -= totalplayer;
 		}
-		int num11 = num9 + 1;
-		if (num11 >= totalplayer)
+		int sixthSeat = fifthSeat + 1;
+		if (sixthSeat >= totalplayer)
 		{
-			num11 -= totalplayer;
+			sixthSeat -= totalplayer;
 		}
 		// A 4-player table deals into four lists. Every other count uses the six-list path, and
 		// with fewer than 6 players the unused lists stay empty.
@@ -2349,7 +2348,7 @@ public class ExampleGameSession : NetworkBehaviour
 			}
 			// A seat at or beyond the number of players is skipped, and its cards are dealt to
 			// nobody.
-			if (num < count2)
+			if (highestindex < playerCount)
 			{
 				// In mode 0 the leader's hand keeps the order it was dealt in. Every other hand,
 				// and every hand in other modes, goes through CardSort.
@@ -2357,44 +2356,44 @@ public class ExampleGameSession : NetworkBehaviour
 				{
 					for (int k = 0; k < List1.Count; k++)
 					{
-						string name12 = List1[k].name;
-						players[num].LocalPlayerDeck.Add(name12);
+						string cardName = List1[k].name;
+						players[highestindex].LocalPlayerDeck.Add(cardName);
 						// A card's suit comes from the first letter of its name: "c", "f" or "k".
 						// Every other name counts as Lali.
-						if (name12.StartsWith("c"))
+						if (cardName.StartsWith("c"))
 						{
-							players[num].Chatti.Add(name12);
+							players[highestindex].Chatti.Add(cardName);
 						}
-						else if (name12.StartsWith("f"))
+						else if (cardName.StartsWith("f"))
 						{
-							players[num].Fali.Add(name12);
+							players[highestindex].Fali.Add(cardName);
 						}
-						else if (name12.StartsWith("k"))
+						else if (cardName.StartsWith("k"))
 						{
-							players[num].Kali.Add(name12);
+							players[highestindex].Kali.Add(cardName);
 						}
 						else
 						{
-							players[num].Lali.Add(name12);
+							players[highestindex].Lali.Add(cardName);
 						}
 					}
 				}
 				else
 				{
-					CardSort(List1, num);
+					CardSort(List1, highestindex);
 				}
 			}
-			if (num3 < count2)
+			if (secondSeat < playerCount)
 			{
-				this.CardSort(List2, num3);
+				this.CardSort(List2, secondSeat);
 			}
-			if (num5 < count2)
+			if (thirdSeat < playerCount)
 			{
-				this.CardSort(List3, num5);
+				this.CardSort(List3, thirdSeat);
 			}
-			if (num7 < count2)
+			if (fourthSeat < playerCount)
 			{
-				this.CardSort(List4, num7);
+				this.CardSort(List4, fourthSeat);
 			}
 			// New lists are made so the next deal does not pile onto this one. The player decks
 			// keep the names already added.
@@ -2404,80 +2403,80 @@ public class ExampleGameSession : NetworkBehaviour
 			List4 = new List<GameObject>();
 			return;
 		}
-		for (int num12 = 0; num12 < count; num12++)
+		for (int j = 0; j < count; j++)
 		{
-			switch (num12 % totalplayer)
+			switch (j % totalplayer)
 			{
 			case 0:
-				List1.Add(Cards[num12].gameObject);
+				List1.Add(Cards[j].gameObject);
 				break;
 			case 1:
-				List2.Add(Cards[num12].gameObject);
+				List2.Add(Cards[j].gameObject);
 				break;
 			case 2:
-				List3.Add(Cards[num12].gameObject);
+				List3.Add(Cards[j].gameObject);
 				break;
 			case 3:
-				List4.Add(Cards[num12].gameObject);
+				List4.Add(Cards[j].gameObject);
 				break;
 			case 4:
-				List5.Add(Cards[num12].gameObject);
+				List5.Add(Cards[j].gameObject);
 				break;
 			default:
-				List6.Add(Cards[num12].gameObject);
+				List6.Add(Cards[j].gameObject);
 				break;
 			}
 		}
-		if (num < count2)
+		if (highestindex < playerCount)
 		{
 			if (Gamemode == 0)
 			{
-				for (int num13 = 0; num13 < List1.Count; num13++)
+				for (int k = 0; k < List1.Count; k++)
 				{
-					string name13 = List1[num13].name;
-					players[num].LocalPlayerDeck.Add(name13);
-					if (name13.StartsWith("c"))
+					string cardName = List1[k].name;
+					players[highestindex].LocalPlayerDeck.Add(cardName);
+					if (cardName.StartsWith("c"))
 					{
-						players[num].Chatti.Add(name13);
+						players[highestindex].Chatti.Add(cardName);
 					}
-					else if (name13.StartsWith("f"))
+					else if (cardName.StartsWith("f"))
 					{
-						players[num].Fali.Add(name13);
+						players[highestindex].Fali.Add(cardName);
 					}
-					else if (name13.StartsWith("k"))
+					else if (cardName.StartsWith("k"))
 					{
-						players[num].Kali.Add(name13);
+						players[highestindex].Kali.Add(cardName);
 					}
 					else
 					{
-						players[num].Lali.Add(name13);
+						players[highestindex].Lali.Add(cardName);
 					}
 				}
 			}
 			else
 			{
-				CardSort(List1, num);
+				CardSort(List1, highestindex);
 			}
 		}
-		if (num3 < count2)
+		if (secondSeat < playerCount)
 		{
-			this.CardSort(List2, num3);
+			this.CardSort(List2, secondSeat);
 		}
-		if (num5 < count2)
+		if (thirdSeat < playerCount)
 		{
-			this.CardSort(List3, num5);
+			this.CardSort(List3, thirdSeat);
 		}
-		if (num7 < count2)
+		if (fourthSeat < playerCount)
 		{
-			this.CardSort(List4, num7);
+			this.CardSort(List4, fourthSeat);
 		}
-		if (num9 < count2)
+		if (fifthSeat < playerCount)
 		{
-			this.CardSort(List5, num9);
+			this.CardSort(List5, fifthSeat);
 		}
-		if (num11 < count2)
+		if (sixthSeat < playerCount)
 		{
-			this.CardSort(List6, num11);
+			this.CardSort(List6, sixthSeat);
 		}
 		List1 = new List<GameObject>();
 		List2 = new List<GameObject>();
@@ -2488,32 +2487,32 @@ public class ExampleGameSession : NetworkBehaviour
 	}
 
 	/// <summary>
-	/// Appends the hand to player c, sorted by card name in descending order. The last sort decides
+	/// Appends the hand to the player at seat, sorted by card name in descending order. The last sort decides
 	/// the order, so the two sorts before it have no effect. Reassigning GameCard leaves the
 	/// caller's list as it was.
 	/// </summary>
-	public void CardSort(List<GameObject> GameCard, int c)
+	public void CardSort(List<GameObject> GameCard, int seat)
 	{
 		GameCard = GameCard.OrderBy((GameObject go) => go.name).OrderBy((GameObject go) => go.name).OrderByDescending((GameObject go) => go.name).ToList();
-		for (int num11 = 0; num11 < GameCard.Count; num11++)
+		for (int i = 0; i < GameCard.Count; i++)
 		{
-			string name19 = GameCard[num11].name;
-			players[c].LocalPlayerDeck.Add(name19);
-			if (name19.StartsWith("c"))
+			string cardName = GameCard[i].name;
+			players[seat].LocalPlayerDeck.Add(cardName);
+			if (cardName.StartsWith("c"))
 			{
-				players[c].Chatti.Add(name19);
+				players[seat].Chatti.Add(cardName);
 			}
-			else if (name19.StartsWith("f"))
+			else if (cardName.StartsWith("f"))
 			{
-				players[c].Fali.Add(name19);
+				players[seat].Fali.Add(cardName);
 			}
-			else if (name19.StartsWith("k"))
+			else if (cardName.StartsWith("k"))
 			{
-				players[c].Kali.Add(name19);
+				players[seat].Kali.Add(cardName);
 			}
 			else
 			{
-				players[c].Lali.Add(name19);
+				players[seat].Lali.Add(cardName);
 			}
 		}
 	}
