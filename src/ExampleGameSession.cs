@@ -391,7 +391,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// <summary>
 	/// Counting works like this: each human adds 1 when playerCoin &gt;= TablePrice and subtracts 1
 	/// otherwise. AI players only increase aiPlayers. The total matches the human count only when
-	/// every human can pay. Example: 3 humans and 1 AI with TotalPlayer 4 need flag == 3. With one
+	/// every human can pay. Example: 3 humans and 1 AI with TotalPlayer 4 need payingHumans == 3. With one
 	/// short human the total is 1+1-1 = 1, so the round is refused.
 	/// </summary>
 	[Server]
@@ -402,7 +402,7 @@ public class ExampleGameSession : NetworkBehaviour
 			Debug.LogWarning("[Server] function 'System.Void ExampleGameSession::PlayAgain()' called on client");
 			return;
 		}
-		int flag = 0;
+		int payingHumans = 0;
 		int aiPlayers = 0;
 		foreach (ExamplePlayerScript p in players)
 		{
@@ -413,11 +413,11 @@ public class ExampleGameSession : NetworkBehaviour
 			{
 				if (p.playerCoin >= TablePrice)
 				{
-					flag++;
+					payingHumans++;
 				}
 				else
 				{
-					flag--;
+					payingHumans--;
 				}
 			}
 			else
@@ -425,8 +425,8 @@ public class ExampleGameSession : NetworkBehaviour
 				aiPlayers++;
 			}
 		}
-		print("flag................................................................................." + flag);
-		if (flag == TotalPlayer - aiPlayers)
+		print("flag................................................................................." + payingHumans);
+		if (payingHumans == TotalPlayer - aiPlayers)
 		{
 			// The reset RPC goes out before the SyncVars are cleared and before the new deal.
 			// Clients clear the card lists and charge the stake again before new names arrive.
@@ -508,8 +508,8 @@ public class ExampleGameSession : NetworkBehaviour
 		}
 		// Expects a "WinningScreen(Clone)" object in the scene, and GameObject.Find returns only
 		// active objects.
-		GameObject minus = GameObject.Find("WinningScreen(Clone)").gameObject;
-		minus.GetComponent<Animator>().Play("WinningScreenDisableAnimation", -1, 0f);
+		GameObject winningScreen = GameObject.Find("WinningScreen(Clone)").gameObject;
+		winningScreen.GetComponent<Animator>().Play("WinningScreenDisableAnimation", -1, 0f);
 		GameObject.Find("ShowResultPannel").transform.GetChild(0).gameObject.SetActive(false);
 
 		// Starts the stake coin animation. It also raises TotalGamePlayed by one.
@@ -696,14 +696,14 @@ public class ExampleGameSession : NetworkBehaviour
 		gameRulesField.gameObject.SetActive(true);
 		GameObject playerTable = GameObject.Find("PlayerTable");
 		playerTable.gameObject.SetActive(false);
-		GameObject gameObject = GameObject.Find("Canvas");
+		GameObject canvas = GameObject.Find("Canvas");
 		// Canvas children 17, 18, 28 and 29 are the in-game panels. The coin counter text is read
 		// from child 0 of child 29, so the Canvas child order must not change.
-		gameObject.transform.GetChild(17).gameObject.SetActive(true);
-		gameObject.transform.GetChild(18).gameObject.SetActive(true);
-		gameObject.transform.GetChild(28).gameObject.SetActive(true);
-		gameObject.transform.GetChild(29).gameObject.SetActive(true);
-		CoinText = gameObject.transform.GetChild(29).GetChild(0).GetComponent<Text>();
+		canvas.transform.GetChild(17).gameObject.SetActive(true);
+		canvas.transform.GetChild(18).gameObject.SetActive(true);
+		canvas.transform.GetChild(28).gameObject.SetActive(true);
+		canvas.transform.GetChild(29).gameObject.SetActive(true);
+		CoinText = canvas.transform.GetChild(29).GetChild(0).GetComponent<Text>();
 		CoinAnimation();
 	}
 	/// <summary>
@@ -775,7 +775,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// whose object name is the Block number.
 	/// </summary>
 	[ClientRpc]
-	public void RpcDestroyobject(int obj)
+	public void RpcDestroyobject(int block)
 	{
 		if (networkListener.mess.networkManager.HasGameStarted())
 		{
@@ -806,11 +806,11 @@ public class ExampleGameSession : NetworkBehaviour
 			// The "Players : n/total" label lives on a fixed child path under "PlayerTable".
 			// Changing that hierarchy breaks this lookup.
 			GameObject.Find("PlayerTable").transform.GetChild(0).GetChild(6).GetChild(0).gameObject.GetComponent<Text>().text = "Players : " + networkListener.mess.networkManager.NumPlayers() + "/" + instance.TotalPlayer;
-			foreach (Transform transform in GameObject.Find("Canvas").transform.GetChild(16).GetChild(0).GetChild(1).GetChild(0).GetChild(0).transform)
+			foreach (Transform entry in GameObject.Find("Canvas").transform.GetChild(16).GetChild(0).GetChild(1).GetChild(0).GetChild(0).transform)
 			{
-				if (transform.gameObject.name == obj.ToString())
+				if (entry.gameObject.name == block.ToString())
 				{
-					Destroy(transform.gameObject);
+					Destroy(entry.gameObject);
 				}
 			}
 		}
@@ -848,9 +848,9 @@ public class ExampleGameSession : NetworkBehaviour
 			// Runs before the leaver's script is read below. The leaver's fields are still read
 			// from theObject, which is destroyed only at the end of this method.
 			NetworkServer.DestroyPlayersForConnection(theObject.GetComponent<ExamplePlayerScript>().connectionToClient);
-			GameObject gameObject = Instantiate(networkListener.mess.AIPlayerPrefab.gameObject);
+			GameObject aiPlayerObject = Instantiate(networkListener.mess.AIPlayerPrefab.gameObject);
 			byte index = Convert.ToByte(theObject.GetComponent<ExamplePlayerScript>().playerIndex);
-			CaptainsMessPlayer captainsMessPlayer = gameObject.GetComponent<CaptainsMessPlayer>();
+			CaptainsMessPlayer captainsMessPlayer = aiPlayerObject.GetComponent<CaptainsMessPlayer>();
 			int Randomnum;
 			bool alreadySelected;
 			// Draws AI portraits from 0 to 19 until it finds one not listed in SelectedPLayerNum,
@@ -873,8 +873,8 @@ public class ExampleGameSession : NetworkBehaviour
 			networkListener.mess.SelectedPLayerNum.Add(Randomnum);
 			// The portrait goes over the network as a base64 JPG string, since the AI player's
 			// image field is a string SyncVar.
-			byte[] str = (networkListener.mess.AIPlayerImage[Randomnum].texture.EncodeToJPG());
-			captainsMessPlayer.NetworkPlayer_img_string = Convert.ToBase64String(str);
+			byte[] portraitJpg = (networkListener.mess.AIPlayerImage[Randomnum].texture.EncodeToJPG());
+			captainsMessPlayer.NetworkPlayer_img_string = Convert.ToBase64String(portraitJpg);
 			captainsMessPlayer.NetworkPlayerName = networkListener.mess.AIPlayerName[Randomnum];
 			captainsMessPlayer.Networkready = true;
 			// The AI keeps the leaver's slot and playerIndex. Seat order, turn rotation and the
@@ -886,9 +886,8 @@ public class ExampleGameSession : NetworkBehaviour
 			// players reach the AI instead of the removed object.
 			networkListener.mess.networkManager.lobbySlots[index] = captainsMessPlayer;
 			players[index] = captainsMessPlayer.GetComponent<ExamplePlayerScript>();
-			Texture2D tex = null;
-			tex = new Texture2D(2, 2);
-			tex.LoadImage(str);
+			Texture2D tex = new Texture2D(2, 2);
+			tex.LoadImage(portraitJpg);
 			Destroy(tex);
 			// All hand, suit, trick and turn state is copied before Spawn, so the initial state
 			// sent to clients already holds the leaver's cards and flags.
@@ -964,7 +963,7 @@ public class ExampleGameSession : NetworkBehaviour
 			
 			// Spawn has to come before the AI can take a turn or be named in an RPC, because
 			// clients only know the object after it is spawned.
-			NetworkServer.Spawn(gameObject);
+			NetworkServer.Spawn(aiPlayerObject);
 			// If the leaver was the starting seat (Check) and the first-lead setup has not run,
 			// this repeats the setup for the AI.
 			if (!FirstTimeCheck && captainsMessPlayer.GetComponent<ExamplePlayerScript>().playerIndex == Check)
@@ -1666,7 +1665,7 @@ public class ExampleGameSession : NetworkBehaviour
 		SendRPCInternal(networkWriter, 0, "RpcOnStartedGame");
 	}
 
-	public void CallRpcDestroyobject(int obj)
+	public void CallRpcDestroyobject(int block)
 	{
 		if (!NetworkServer.active)
 		{
@@ -1678,7 +1677,7 @@ public class ExampleGameSession : NetworkBehaviour
 		networkWriter.Write((short)2);
 		networkWriter.WritePackedUInt32((uint)kRpcRpcDestroyobject);
 		networkWriter.Write(GetComponent<NetworkIdentity>().netId);
-		networkWriter.WritePackedUInt32((uint)obj);
+		networkWriter.WritePackedUInt32((uint)block);
 		SendRPCInternal(networkWriter, 0, "RpcDestroyobject");
 	}
 
