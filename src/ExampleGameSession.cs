@@ -1726,7 +1726,7 @@ public class ExampleGameSession : NetworkBehaviour
 		SendRPCInternal(networkWriter, 0, "RpcShowWinnigScren");
 	}
 
-	public void CallRpcSetCurrentImgOfAiPLayer(GameObject obj)
+	public void CallRpcSetCurrentImgOfAiPLayer(GameObject playerObject)
 	{
 		if (!NetworkServer.active)
 		{
@@ -1738,7 +1738,7 @@ public class ExampleGameSession : NetworkBehaviour
 		networkWriter.Write((short)2);
 		networkWriter.WritePackedUInt32((uint)kRpcRpcSetCurrentImgOfAiPLayer);
 		networkWriter.Write(GetComponent<NetworkIdentity>().netId);
-		networkWriter.Write(obj);
+		networkWriter.Write(playerObject);
 		SendRPCInternal(networkWriter, 0, "RpcSetCurrentImgOfAiPLayer");
 	}
 
@@ -2607,35 +2607,35 @@ public class ExampleGameSession : NetworkBehaviour
 	/// Waits 1.6 seconds so the draw can play out. It then marks the first-lead setup as done and
 	/// tells clients which player leads.
 	/// </summary>
-	public IEnumerator HighestCardOfAIPlayer(GameObject obj)
+	public IEnumerator HighestCardOfAIPlayer(GameObject playerObject)
 	{
 		yield return new WaitForSeconds(1.6f);
 		NetworkFirstTimeCheck = true;
-		CallRpcSetCurrentImgOfAiPLayer(obj);
+		CallRpcSetCurrentImgOfAiPLayer(playerObject);
 	}
 
 	[ClientRpc]
-	public void RpcSetCurrentImgOfAiPLayer(GameObject obj)
+	public void RpcSetCurrentImgOfAiPLayer(GameObject playerObject)
 	{
 		// A spawned object that a client cannot resolve arrives as null. In that case nothing is
 		// done.
-		if (obj!=null)
+		if (playerObject!=null)
         {
 			// Only an AI in the leader seat gets the turn here, and then it waits for the
 			// first-lead signal. Child 5 of the player object, the current-turn marker, is shown
 			// for other players and hidden for the local player.
-			if (obj.name == "ExampleAIPlayer(Clone)" && obj.GetComponent<ExamplePlayerScript>().playerIndex == Check)
+			if (playerObject.name == "ExampleAIPlayer(Clone)" && playerObject.GetComponent<ExamplePlayerScript>().playerIndex == Check)
 			{
-				obj.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
-				StartCoroutine(WaitForFirstUtterOfAIplayer(obj));
+				playerObject.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
+				StartCoroutine(WaitForFirstUtterOfAIplayer(playerObject));
 			}
-			if (obj.GetComponent<ExamplePlayerScript>().isLocalPlayer)
+			if (playerObject.GetComponent<ExamplePlayerScript>().isLocalPlayer)
 			{
-				obj.transform.GetChild(5).gameObject.SetActive(false);
+				playerObject.transform.GetChild(5).gameObject.SetActive(false);
 			}
 			else
 			{
-				obj.transform.GetChild(5).gameObject.SetActive(true);
+				playerObject.transform.GetChild(5).gameObject.SetActive(true);
 			}
 		}
 		
@@ -2645,7 +2645,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// Checks every 0.01 seconds until FirstUtterFlag is set. Then, after 1 second, it clears the
 	/// flag and starts the AI's play. The routine runs once for each time the flag is set.
 	/// </summary>
-	IEnumerator WaitForFirstUtterOfAIplayer(GameObject obj)
+	IEnumerator WaitForFirstUtterOfAIplayer(GameObject playerObject)
 	{
 		while (true)
 		{
@@ -2655,11 +2655,11 @@ public class ExampleGameSession : NetworkBehaviour
 				NetworkFirstUtterFlag = false;
 				if (Gamemode == 0)
 				{
-					StartCoroutine(obj.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayearOnHideMode(obj.GetComponent<ExamplePlayerScript>().playerIndex));
+					StartCoroutine(playerObject.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayearOnHideMode(playerObject.GetComponent<ExamplePlayerScript>().playerIndex));
 				}
 				else
 				{
-					StartCoroutine(obj.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayear(obj.GetComponent<ExamplePlayerScript>().playerIndex));
+					StartCoroutine(playerObject.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayear(playerObject.GetComponent<ExamplePlayerScript>().playerIndex));
 				}
 				break;
 			}
