@@ -391,7 +391,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// <summary>
 	/// Counting works like this: each human adds 1 when playerCoin &gt;= TablePrice and subtracts 1
 	/// otherwise. AI players only increase aiPlayers. The total matches the human count only when
-	/// every human can pay. Example: 3 humans and 1 AI with TotalPlayer 4 need flag == 3. With one
+	/// every human can pay. Example: 3 humans and 1 AI with TotalPlayer 4 need payingHumans == 3. With one
 	/// short human the total is 1+1-1 = 1, so the round is refused.
 	/// </summary>
 	[Server]
@@ -402,7 +402,7 @@ public class ExampleGameSession : NetworkBehaviour
 			Debug.LogWarning("[Server] function 'System.Void ExampleGameSession::PlayAgain()' called on client");
 			return;
 		}
-		int flag = 0;
+		int payingHumans = 0;
 		int aiPlayers = 0;
 		foreach (ExamplePlayerScript p in players)
 		{
@@ -413,11 +413,11 @@ public class ExampleGameSession : NetworkBehaviour
 			{
 				if (p.playerCoin >= TablePrice)
 				{
-					flag++;
+					payingHumans++;
 				}
 				else
 				{
-					flag--;
+					payingHumans--;
 				}
 			}
 			else
@@ -425,8 +425,8 @@ public class ExampleGameSession : NetworkBehaviour
 				aiPlayers++;
 			}
 		}
-		print("flag................................................................................." + flag);
-		if (flag == TotalPlayer - aiPlayers)
+		print("flag................................................................................." + payingHumans);
+		if (payingHumans == TotalPlayer - aiPlayers)
 		{
 			// The reset RPC goes out before the SyncVars are cleared and before the new deal.
 			// Clients clear the card lists and charge the stake again before new names arrive.
@@ -508,8 +508,8 @@ public class ExampleGameSession : NetworkBehaviour
 		}
 		// Expects a "WinningScreen(Clone)" object in the scene, and GameObject.Find returns only
 		// active objects.
-		GameObject minus = GameObject.Find("WinningScreen(Clone)").gameObject;
-		minus.GetComponent<Animator>().Play("WinningScreenDisableAnimation", -1, 0f);
+		GameObject winningScreen = GameObject.Find("WinningScreen(Clone)").gameObject;
+		winningScreen.GetComponent<Animator>().Play("WinningScreenDisableAnimation", -1, 0f);
 		GameObject.Find("ShowResultPannel").transform.GetChild(0).gameObject.SetActive(false);
 
 		// Starts the stake coin animation. It also raises TotalGamePlayed by one.
@@ -696,14 +696,14 @@ public class ExampleGameSession : NetworkBehaviour
 		gameRulesField.gameObject.SetActive(true);
 		GameObject playerTable = GameObject.Find("PlayerTable");
 		playerTable.gameObject.SetActive(false);
-		GameObject gameObject = GameObject.Find("Canvas");
+		GameObject canvas = GameObject.Find("Canvas");
 		// Canvas children 17, 18, 28 and 29 are the in-game panels. The coin counter text is read
 		// from child 0 of child 29, so the Canvas child order must not change.
-		gameObject.transform.GetChild(17).gameObject.SetActive(true);
-		gameObject.transform.GetChild(18).gameObject.SetActive(true);
-		gameObject.transform.GetChild(28).gameObject.SetActive(true);
-		gameObject.transform.GetChild(29).gameObject.SetActive(true);
-		CoinText = gameObject.transform.GetChild(29).GetChild(0).GetComponent<Text>();
+		canvas.transform.GetChild(17).gameObject.SetActive(true);
+		canvas.transform.GetChild(18).gameObject.SetActive(true);
+		canvas.transform.GetChild(28).gameObject.SetActive(true);
+		canvas.transform.GetChild(29).gameObject.SetActive(true);
+		CoinText = canvas.transform.GetChild(29).GetChild(0).GetComponent<Text>();
 		CoinAnimation();
 	}
 	/// <summary>
@@ -775,7 +775,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// whose object name is the Block number.
 	/// </summary>
 	[ClientRpc]
-	public void RpcDestroyobject(int obj)
+	public void RpcDestroyobject(int block)
 	{
 		if (networkListener.mess.networkManager.HasGameStarted())
 		{
@@ -806,11 +806,11 @@ public class ExampleGameSession : NetworkBehaviour
 			// The "Players : n/total" label lives on a fixed child path under "PlayerTable".
 			// Changing that hierarchy breaks this lookup.
 			GameObject.Find("PlayerTable").transform.GetChild(0).GetChild(6).GetChild(0).gameObject.GetComponent<Text>().text = "Players : " + networkListener.mess.networkManager.NumPlayers() + "/" + instance.TotalPlayer;
-			foreach (Transform transform in GameObject.Find("Canvas").transform.GetChild(16).GetChild(0).GetChild(1).GetChild(0).GetChild(0).transform)
+			foreach (Transform entry in GameObject.Find("Canvas").transform.GetChild(16).GetChild(0).GetChild(1).GetChild(0).GetChild(0).transform)
 			{
-				if (transform.gameObject.name == obj.ToString())
+				if (entry.gameObject.name == block.ToString())
 				{
-					Destroy(transform.gameObject);
+					Destroy(entry.gameObject);
 				}
 			}
 		}
@@ -848,9 +848,9 @@ public class ExampleGameSession : NetworkBehaviour
 			// Runs before the leaver's script is read below. The leaver's fields are still read
 			// from theObject, which is destroyed only at the end of this method.
 			NetworkServer.DestroyPlayersForConnection(theObject.GetComponent<ExamplePlayerScript>().connectionToClient);
-			GameObject gameObject = Instantiate(networkListener.mess.AIPlayerPrefab.gameObject);
+			GameObject aiPlayerObject = Instantiate(networkListener.mess.AIPlayerPrefab.gameObject);
 			byte index = Convert.ToByte(theObject.GetComponent<ExamplePlayerScript>().playerIndex);
-			CaptainsMessPlayer captainsMessPlayer = gameObject.GetComponent<CaptainsMessPlayer>();
+			CaptainsMessPlayer captainsMessPlayer = aiPlayerObject.GetComponent<CaptainsMessPlayer>();
 			int Randomnum;
 			bool alreadySelected;
 			// Draws AI portraits from 0 to 19 until it finds one not listed in SelectedPLayerNum,
@@ -873,8 +873,8 @@ public class ExampleGameSession : NetworkBehaviour
 			networkListener.mess.SelectedPLayerNum.Add(Randomnum);
 			// The portrait goes over the network as a base64 JPG string, since the AI player's
 			// image field is a string SyncVar.
-			byte[] str = (networkListener.mess.AIPlayerImage[Randomnum].texture.EncodeToJPG());
-			captainsMessPlayer.NetworkPlayer_img_string = Convert.ToBase64String(str);
+			byte[] portraitJpg = (networkListener.mess.AIPlayerImage[Randomnum].texture.EncodeToJPG());
+			captainsMessPlayer.NetworkPlayer_img_string = Convert.ToBase64String(portraitJpg);
 			captainsMessPlayer.NetworkPlayerName = networkListener.mess.AIPlayerName[Randomnum];
 			captainsMessPlayer.Networkready = true;
 			// The AI keeps the leaver's slot and playerIndex. Seat order, turn rotation and the
@@ -886,9 +886,8 @@ public class ExampleGameSession : NetworkBehaviour
 			// players reach the AI instead of the removed object.
 			networkListener.mess.networkManager.lobbySlots[index] = captainsMessPlayer;
 			players[index] = captainsMessPlayer.GetComponent<ExamplePlayerScript>();
-			Texture2D tex = null;
-			tex = new Texture2D(2, 2);
-			tex.LoadImage(str);
+			Texture2D tex = new Texture2D(2, 2);
+			tex.LoadImage(portraitJpg);
 			Destroy(tex);
 			// All hand, suit, trick and turn state is copied before Spawn, so the initial state
 			// sent to clients already holds the leaver's cards and flags.
@@ -964,7 +963,7 @@ public class ExampleGameSession : NetworkBehaviour
 			
 			// Spawn has to come before the AI can take a turn or be named in an RPC, because
 			// clients only know the object after it is spawned.
-			NetworkServer.Spawn(gameObject);
+			NetworkServer.Spawn(aiPlayerObject);
 			// If the leaver was the starting seat (Check) and the first-lead setup has not run,
 			// this repeats the setup for the AI.
 			if (!FirstTimeCheck && captainsMessPlayer.GetComponent<ExamplePlayerScript>().playerIndex == Check)
@@ -1666,7 +1665,7 @@ public class ExampleGameSession : NetworkBehaviour
 		SendRPCInternal(networkWriter, 0, "RpcOnStartedGame");
 	}
 
-	public void CallRpcDestroyobject(int obj)
+	public void CallRpcDestroyobject(int block)
 	{
 		if (!NetworkServer.active)
 		{
@@ -1678,7 +1677,7 @@ public class ExampleGameSession : NetworkBehaviour
 		networkWriter.Write((short)2);
 		networkWriter.WritePackedUInt32((uint)kRpcRpcDestroyobject);
 		networkWriter.Write(GetComponent<NetworkIdentity>().netId);
-		networkWriter.WritePackedUInt32((uint)obj);
+		networkWriter.WritePackedUInt32((uint)block);
 		SendRPCInternal(networkWriter, 0, "RpcDestroyobject");
 	}
 
@@ -1727,7 +1726,7 @@ public class ExampleGameSession : NetworkBehaviour
 		SendRPCInternal(networkWriter, 0, "RpcShowWinnigScren");
 	}
 
-	public void CallRpcSetCurrentImgOfAiPLayer(GameObject obj)
+	public void CallRpcSetCurrentImgOfAiPLayer(GameObject playerObject)
 	{
 		if (!NetworkServer.active)
 		{
@@ -1739,7 +1738,7 @@ public class ExampleGameSession : NetworkBehaviour
 		networkWriter.Write((short)2);
 		networkWriter.WritePackedUInt32((uint)kRpcRpcSetCurrentImgOfAiPLayer);
 		networkWriter.Write(GetComponent<NetworkIdentity>().netId);
-		networkWriter.Write(obj);
+		networkWriter.Write(playerObject);
 		SendRPCInternal(networkWriter, 0, "RpcSetCurrentImgOfAiPLayer");
 	}
 
@@ -2156,29 +2155,29 @@ public class ExampleGameSession : NetworkBehaviour
 	/// </summary>
 	public void CreateListCards(GameObject Cardsx)
 	{
-		int num = 0;
+		int cardIndex = 0;
 		// Loads the first 52 cards of deck 0 into All, in four groups of 13 in child order. All
 		// needs four entries, each holding at least 13 cards.
 		for (int i = 0; i < 4; i++)
 		{
 			for (int j = 0; j < 13; j++)
 			{
-				All[i].Allcards[j] = Cardsx.transform.GetChild(0).GetChild(num).gameObject;
-				num++;
+				All[i].Allcards[j] = Cardsx.transform.GetChild(0).GetChild(cardIndex).gameObject;
+				cardIndex++;
 			}
 		}
 		// Range(0, 3) excludes its top value, so only groups 0 to 2 can be chosen. Range(0, 12)
 		// below excludes 12 as well, so the swaps only move cards among the first 12 positions of
 		// the group.
-		int num3 = UnityEngine.Random.Range(0, 3);
+		int drawGroup = UnityEngine.Random.Range(0, 3);
 		for (int k = 0; k < 13; k++)
 		{
-			int num4 = UnityEngine.Random.Range(0, 12);
-			GameObject gameObject = All[num3].Allcards[k];
-			All[num3].Allcards[k] = All[num3].Allcards[num4];
-			All[num3].Allcards[num4] = gameObject;
+			int swapIndex = UnityEngine.Random.Range(0, 12);
+			GameObject card = All[drawGroup].Allcards[k];
+			All[drawGroup].Allcards[k] = All[drawGroup].Allcards[swapIndex];
+			All[drawGroup].Allcards[swapIndex] = card;
 		}
-		int num5 = 0;
+		int highestTag = 0;
 		// The first TotalPlayer cards of the shuffled group form the draw, one card per seat, and
 		// every player gets the same list. The leader is the seat whose card has the largest
 		// numeric tag. A tie goes to the lower seat, because the comparison is strict. Example:
@@ -2187,12 +2186,12 @@ public class ExampleGameSession : NetworkBehaviour
 		{
 			foreach (ExamplePlayerScript exampleplayerscript in players)
 			{
-				exampleplayerscript.DecideHighest.Add(All[num3].Allcards[l].name);
+				exampleplayerscript.DecideHighest.Add(All[drawGroup].Allcards[l].name);
 			}
-			int num6 = int.Parse(All[num3].Allcards[l].gameObject.tag);
-			if (num6 > num5)
+			int cardTag = int.Parse(All[drawGroup].Allcards[l].gameObject.tag);
+			if (cardTag > highestTag)
 			{
-				num5 = num6;
+				highestTag = cardTag;
 				NetworkCheck = l;
 			}
 		}
@@ -2277,7 +2276,7 @@ public class ExampleGameSession : NetworkBehaviour
 	public void ShuffleCards(List<GameObject> Cards, int highestindex, int totalplayer)
 	{
 		int count = Cards.Count;
-		int count2 = players.Count;
+		int playerCount = players.Count;
 		for (int i = 0; i < count; i++)
 		{
 			int index = UnityEngine.Random.Range(0, count);
@@ -2299,31 +2298,30 @@ public class ExampleGameSession : NetworkBehaviour
 		}
 		// Each following seat is the previous one plus 1, wrapped once. A single subtraction is
 		// enough because the start is below totalplayer. Example: 5 with 6 players gives 0.
-		int num = highestindex;
-		int num3 = num + 1;
-		if (num3 >= totalplayer)
+		int secondSeat = highestindex + 1;
+		if (secondSeat >= totalplayer)
 		{
-			num3 -= totalplayer;
+			secondSeat -= totalplayer;
 		}
-		int num5 = num3 + 1;
-		if (num5 >= totalplayer)
+		int thirdSeat = secondSeat + 1;
+		if (thirdSeat >= totalplayer)
 		{
-			num5 -= totalplayer;
+			thirdSeat -= totalplayer;
 		}
-		int num7 = num5 + 1;
-		if (num7 >= totalplayer)
+		int fourthSeat = thirdSeat + 1;
+		if (fourthSeat >= totalplayer)
 		{
-			num7 -= totalplayer;
+			fourthSeat -= totalplayer;
 		}
-		int num9 = num7 + 1;
-		if (num9 >= totalplayer)
+		int fifthSeat = fourthSeat + 1;
+		if (fifthSeat >= totalplayer)
 		{
-			num9 -= totalplayer;
+			fifthSeat -= totalplayer;
 		}
-		int num11 = num9 + 1;
-		if (num11 >= totalplayer)
+		int sixthSeat = fifthSeat + 1;
+		if (sixthSeat >= totalplayer)
 		{
-			num11 -= totalplayer;
+			sixthSeat -= totalplayer;
 		}
 		// A 4-player table deals into four lists. Every other count uses the six-list path, and
 		// with fewer than 6 players the unused lists stay empty.
@@ -2349,7 +2347,7 @@ public class ExampleGameSession : NetworkBehaviour
 			}
 			// A seat at or beyond the number of players is skipped, and its cards are dealt to
 			// nobody.
-			if (num < count2)
+			if (highestindex < playerCount)
 			{
 				// In mode 0 the leader's hand keeps the order it was dealt in. Every other hand,
 				// and every hand in other modes, goes through CardSort.
@@ -2357,44 +2355,44 @@ public class ExampleGameSession : NetworkBehaviour
 				{
 					for (int k = 0; k < List1.Count; k++)
 					{
-						string name12 = List1[k].name;
-						players[num].LocalPlayerDeck.Add(name12);
+						string cardName = List1[k].name;
+						players[highestindex].LocalPlayerDeck.Add(cardName);
 						// A card's suit comes from the first letter of its name: "c", "f" or "k".
 						// Every other name counts as Lali.
-						if (name12.StartsWith("c"))
+						if (cardName.StartsWith("c"))
 						{
-							players[num].Chatti.Add(name12);
+							players[highestindex].Chatti.Add(cardName);
 						}
-						else if (name12.StartsWith("f"))
+						else if (cardName.StartsWith("f"))
 						{
-							players[num].Fali.Add(name12);
+							players[highestindex].Fali.Add(cardName);
 						}
-						else if (name12.StartsWith("k"))
+						else if (cardName.StartsWith("k"))
 						{
-							players[num].Kali.Add(name12);
+							players[highestindex].Kali.Add(cardName);
 						}
 						else
 						{
-							players[num].Lali.Add(name12);
+							players[highestindex].Lali.Add(cardName);
 						}
 					}
 				}
 				else
 				{
-					CardSort(List1, num);
+					CardSort(List1, highestindex);
 				}
 			}
-			if (num3 < count2)
+			if (secondSeat < playerCount)
 			{
-				this.CardSort(List2, num3);
+				this.CardSort(List2, secondSeat);
 			}
-			if (num5 < count2)
+			if (thirdSeat < playerCount)
 			{
-				this.CardSort(List3, num5);
+				this.CardSort(List3, thirdSeat);
 			}
-			if (num7 < count2)
+			if (fourthSeat < playerCount)
 			{
-				this.CardSort(List4, num7);
+				this.CardSort(List4, fourthSeat);
 			}
 			// New lists are made so the next deal does not pile onto this one. The player decks
 			// keep the names already added.
@@ -2404,80 +2402,80 @@ public class ExampleGameSession : NetworkBehaviour
 			List4 = new List<GameObject>();
 			return;
 		}
-		for (int num12 = 0; num12 < count; num12++)
+		for (int j = 0; j < count; j++)
 		{
-			switch (num12 % totalplayer)
+			switch (j % totalplayer)
 			{
 			case 0:
-				List1.Add(Cards[num12].gameObject);
+				List1.Add(Cards[j].gameObject);
 				break;
 			case 1:
-				List2.Add(Cards[num12].gameObject);
+				List2.Add(Cards[j].gameObject);
 				break;
 			case 2:
-				List3.Add(Cards[num12].gameObject);
+				List3.Add(Cards[j].gameObject);
 				break;
 			case 3:
-				List4.Add(Cards[num12].gameObject);
+				List4.Add(Cards[j].gameObject);
 				break;
 			case 4:
-				List5.Add(Cards[num12].gameObject);
+				List5.Add(Cards[j].gameObject);
 				break;
 			default:
-				List6.Add(Cards[num12].gameObject);
+				List6.Add(Cards[j].gameObject);
 				break;
 			}
 		}
-		if (num < count2)
+		if (highestindex < playerCount)
 		{
 			if (Gamemode == 0)
 			{
-				for (int num13 = 0; num13 < List1.Count; num13++)
+				for (int k = 0; k < List1.Count; k++)
 				{
-					string name13 = List1[num13].name;
-					players[num].LocalPlayerDeck.Add(name13);
-					if (name13.StartsWith("c"))
+					string cardName = List1[k].name;
+					players[highestindex].LocalPlayerDeck.Add(cardName);
+					if (cardName.StartsWith("c"))
 					{
-						players[num].Chatti.Add(name13);
+						players[highestindex].Chatti.Add(cardName);
 					}
-					else if (name13.StartsWith("f"))
+					else if (cardName.StartsWith("f"))
 					{
-						players[num].Fali.Add(name13);
+						players[highestindex].Fali.Add(cardName);
 					}
-					else if (name13.StartsWith("k"))
+					else if (cardName.StartsWith("k"))
 					{
-						players[num].Kali.Add(name13);
+						players[highestindex].Kali.Add(cardName);
 					}
 					else
 					{
-						players[num].Lali.Add(name13);
+						players[highestindex].Lali.Add(cardName);
 					}
 				}
 			}
 			else
 			{
-				CardSort(List1, num);
+				CardSort(List1, highestindex);
 			}
 		}
-		if (num3 < count2)
+		if (secondSeat < playerCount)
 		{
-			this.CardSort(List2, num3);
+			this.CardSort(List2, secondSeat);
 		}
-		if (num5 < count2)
+		if (thirdSeat < playerCount)
 		{
-			this.CardSort(List3, num5);
+			this.CardSort(List3, thirdSeat);
 		}
-		if (num7 < count2)
+		if (fourthSeat < playerCount)
 		{
-			this.CardSort(List4, num7);
+			this.CardSort(List4, fourthSeat);
 		}
-		if (num9 < count2)
+		if (fifthSeat < playerCount)
 		{
-			this.CardSort(List5, num9);
+			this.CardSort(List5, fifthSeat);
 		}
-		if (num11 < count2)
+		if (sixthSeat < playerCount)
 		{
-			this.CardSort(List6, num11);
+			this.CardSort(List6, sixthSeat);
 		}
 		List1 = new List<GameObject>();
 		List2 = new List<GameObject>();
@@ -2488,32 +2486,32 @@ public class ExampleGameSession : NetworkBehaviour
 	}
 
 	/// <summary>
-	/// Appends the hand to player c, sorted by card name in descending order. The last sort decides
+	/// Appends the hand to the player at seat, sorted by card name in descending order. The last sort decides
 	/// the order, so the two sorts before it have no effect. Reassigning GameCard leaves the
 	/// caller's list as it was.
 	/// </summary>
-	public void CardSort(List<GameObject> GameCard, int c)
+	public void CardSort(List<GameObject> GameCard, int seat)
 	{
 		GameCard = GameCard.OrderBy((GameObject go) => go.name).OrderBy((GameObject go) => go.name).OrderByDescending((GameObject go) => go.name).ToList();
-		for (int num11 = 0; num11 < GameCard.Count; num11++)
+		for (int i = 0; i < GameCard.Count; i++)
 		{
-			string name19 = GameCard[num11].name;
-			players[c].LocalPlayerDeck.Add(name19);
-			if (name19.StartsWith("c"))
+			string cardName = GameCard[i].name;
+			players[seat].LocalPlayerDeck.Add(cardName);
+			if (cardName.StartsWith("c"))
 			{
-				players[c].Chatti.Add(name19);
+				players[seat].Chatti.Add(cardName);
 			}
-			else if (name19.StartsWith("f"))
+			else if (cardName.StartsWith("f"))
 			{
-				players[c].Fali.Add(name19);
+				players[seat].Fali.Add(cardName);
 			}
-			else if (name19.StartsWith("k"))
+			else if (cardName.StartsWith("k"))
 			{
-				players[c].Kali.Add(name19);
+				players[seat].Kali.Add(cardName);
 			}
 			else
 			{
-				players[c].Lali.Add(name19);
+				players[seat].Lali.Add(cardName);
 			}
 		}
 	}
@@ -2609,35 +2607,35 @@ public class ExampleGameSession : NetworkBehaviour
 	/// Waits 1.6 seconds so the draw can play out. It then marks the first-lead setup as done and
 	/// tells clients which player leads.
 	/// </summary>
-	public IEnumerator HighestCardOfAIPlayer(GameObject obj)
+	public IEnumerator HighestCardOfAIPlayer(GameObject playerObject)
 	{
 		yield return new WaitForSeconds(1.6f);
 		NetworkFirstTimeCheck = true;
-		CallRpcSetCurrentImgOfAiPLayer(obj);
+		CallRpcSetCurrentImgOfAiPLayer(playerObject);
 	}
 
 	[ClientRpc]
-	public void RpcSetCurrentImgOfAiPLayer(GameObject obj)
+	public void RpcSetCurrentImgOfAiPLayer(GameObject playerObject)
 	{
 		// A spawned object that a client cannot resolve arrives as null. In that case nothing is
 		// done.
-		if (obj!=null)
+		if (playerObject!=null)
         {
 			// Only an AI in the leader seat gets the turn here, and then it waits for the
 			// first-lead signal. Child 5 of the player object, the current-turn marker, is shown
 			// for other players and hidden for the local player.
-			if (obj.name == "ExampleAIPlayer(Clone)" && obj.GetComponent<ExamplePlayerScript>().playerIndex == Check)
+			if (playerObject.name == "ExampleAIPlayer(Clone)" && playerObject.GetComponent<ExamplePlayerScript>().playerIndex == Check)
 			{
-				obj.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
-				StartCoroutine(WaitForFirstUtterOfAIplayer(obj));
+				playerObject.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
+				StartCoroutine(WaitForFirstUtterOfAIplayer(playerObject));
 			}
-			if (obj.GetComponent<ExamplePlayerScript>().isLocalPlayer)
+			if (playerObject.GetComponent<ExamplePlayerScript>().isLocalPlayer)
 			{
-				obj.transform.GetChild(5).gameObject.SetActive(false);
+				playerObject.transform.GetChild(5).gameObject.SetActive(false);
 			}
 			else
 			{
-				obj.transform.GetChild(5).gameObject.SetActive(true);
+				playerObject.transform.GetChild(5).gameObject.SetActive(true);
 			}
 		}
 		
@@ -2647,7 +2645,7 @@ public class ExampleGameSession : NetworkBehaviour
 	/// Checks every 0.01 seconds until FirstUtterFlag is set. Then, after 1 second, it clears the
 	/// flag and starts the AI's play. The routine runs once for each time the flag is set.
 	/// </summary>
-	IEnumerator WaitForFirstUtterOfAIplayer(GameObject obj)
+	IEnumerator WaitForFirstUtterOfAIplayer(GameObject playerObject)
 	{
 		while (true)
 		{
@@ -2657,11 +2655,11 @@ public class ExampleGameSession : NetworkBehaviour
 				NetworkFirstUtterFlag = false;
 				if (Gamemode == 0)
 				{
-					StartCoroutine(obj.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayearOnHideMode(obj.GetComponent<ExamplePlayerScript>().playerIndex));
+					StartCoroutine(playerObject.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayearOnHideMode(playerObject.GetComponent<ExamplePlayerScript>().playerIndex));
 				}
 				else
 				{
-					StartCoroutine(obj.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayear(obj.GetComponent<ExamplePlayerScript>().playerIndex));
+					StartCoroutine(playerObject.GetComponent<ExamplePlayerScript>().HundleTheCardsPlayOfAIPlayear(playerObject.GetComponent<ExamplePlayerScript>().playerIndex));
 				}
 				break;
 			}
