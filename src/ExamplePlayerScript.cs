@@ -415,25 +415,25 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 					for (int i = 0; i < networkManager.NumPlayers (); i++) {
 
 						print ("Selection over  4");
-						bool flag = false;
+						bool isPartner = false;
 						// A slot counts as our team only if its playerIndex appears among the
-						// selected partner indexes; flag is reset on each mismatch but stays true
+						// selected partner indexes; isPartner is reset on each mismatch but stays true
 						// once break exits on a match.
 						for (int j = 0; j < PartnerIndex.Count; j++) {
 							if (networkManager.lobbySlots [i].playerIndex == PartnerIndex [j]) {
-								flag = true;
+								isPartner = true;
 								break;
 							} else {
-								flag = false;
+								isPartner = false;
 							}
 						}
 
-						if (flag == true) {
+						if (isPartner == true) {
 							if (OurPartners.Contains (networkManager.lobbySlots [i]) == false) {
 								OurPartners.Add (networkManager.lobbySlots [i]);
 							}
 						} else {
-							print ("flag..." + flag + "..." + networkManager.lobbySlots [i].PlayerName);
+							print ("flag..." + isPartner + "..." + networkManager.lobbySlots [i].PlayerName);
 							{
 								if (EnemyPartners.Contains (networkManager.lobbySlots [i]) == false) {
 									EnemyPartners.Add (networkManager.lobbySlots [i]);
@@ -478,25 +478,25 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 					ExampleGameSession.instance.NetworkStartSelection = false;
 
 					for (int i = 0; i < networkManager.NumPlayers (); i++) {
-						bool flag = false;
+						bool isPartner = false;
 						for (int j = 0; j < PartnerIndex.Count; j++) {
 							if (networkManager.lobbySlots [i].playerIndex == PartnerIndex [j]) {
-								flag = true;
+								isPartner = true;
 								break;
 							}else{
-								flag = false;
+								isPartner = false;
 							}
 						}
 
-						if (flag == true) {
+						if (isPartner == true) {
 							if (OurPartners.Contains (networkManager.lobbySlots [i]) == false) {
-								print ("flag..." + flag + "..." + networkManager.lobbySlots [i].PlayerName);
+								print ("flag..." + isPartner + "..." + networkManager.lobbySlots [i].PlayerName);
 								OurPartners.Add (networkManager.lobbySlots [i]);
 							}
 						} else {
 							if (EnemyPartners.Contains (networkManager.lobbySlots [i]) == false) {
 
-								print ("else...flag..." + flag + "..." + networkManager.lobbySlots [i].PlayerName);
+								print ("else...flag..." + isPartner + "..." + networkManager.lobbySlots [i].PlayerName);
 								EnemyPartners.Add (networkManager.lobbySlots [i]);
 							}
 						}
@@ -551,7 +551,7 @@ public partial class ExamplePlayerScript :CaptainsMessPlayer  {
 				// The row tagged "0" is always re-marked as our partner and its index re-added, so
 				// after a reset PartnerIndex starts with one entry rather than being empty.
 				if (child.GetChild (5).tag == "0") {
-					PartnerIndex.Add ((int)0);
+					PartnerIndex.Add (0);
 					child.GetChild (4).GetComponent<Image> ().sprite = OurPartner;
 				} else {
 					child.GetChild (4).GetComponent<Image> ().sprite = Uncheck;
