@@ -235,7 +235,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 								string temp_s = HideHakamPickcard;
 								temp_s = temp_s.Replace ("(Clone)", string.Empty);
 								HideBackCard (GameObject.Find (HideHakamPickcard));
-								CallCmdSetHideHakam (HideHakamPickcard, LocalPlayerDeck [int.Parse (temp_s.ToString ()) - 1], new Vector3 (0, 0, hit.collider.gameObject.transform.position.z));
+								CallCmdSetHideHakam (HideHakamPickcard, LocalPlayerDeck [int.Parse (temp_s) - 1], new Vector3 (0, 0, hit.collider.gameObject.transform.position.z));
 							}
 						}
 					} else {
@@ -402,43 +402,43 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		}
 	}
 
-	public List<string> CardSort (SyncListString obj)
+	public List<string> CardSort (SyncListString deck)
 	{
 		List<string> temp = new List<string> ();
-		for (int i = 0; i < obj.Count; i++) {
-			temp.Add (obj [i]);
+		for (int i = 0; i < deck.Count; i++) {
+			temp.Add (deck [i]);
 		}
 		temp.Sort ();
 		temp.Reverse ();
 		return temp;
 	}
 
-	public void HideTheHakamOfUser_other (GameObject obj)
+	public void HideTheHakamOfUser_other (GameObject HideCard)
 	{
 		switch (gameObject.tag) {
 		case "L":
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [0]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [0]);
 			break;
 		case "LU":
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [1]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [1]);
 			break;
 		case "U":
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [2]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [2]);
 			break;
 		case "RU":
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [3]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [3]);
 			break;
 		case "R":
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [4]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [4]);
 			break;
 		default:
-			obj.GetComponent<Animator> ().enabled = true;
-			obj.GetComponent<Animator> ().Play (HideHakamCardAnimation [5]);
+			HideCard.GetComponent<Animator> ().enabled = true;
+			HideCard.GetComponent<Animator> ().Play (HideHakamCardAnimation [5]);
 			break;
 		}
 	}
