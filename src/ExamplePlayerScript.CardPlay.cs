@@ -6,37 +6,37 @@ using UnityEngine.Networking;
 public partial class ExamplePlayerScript : CaptainsMessPlayer
 {
 	[ClientRpc]
-	public void RpccardFromAiplayer(GameObject obj)
+	public void RpccardFromAiplayer(GameObject card)
 	{
 
-		obj.GetComponent<BoxCollider2D>().enabled = false;
+		card.GetComponent<BoxCollider2D>().enabled = false;
 
 		if (ExampleGameSession.instance.HakamPadi)
 		{
 			
-			if (obj.name[0] == ExampleGameSession.instance.Hakam[0])
+			if (card.name[0] == ExampleGameSession.instance.Hakam[0])
 			{
-				obj.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
 			}
 			else
 			{
 				
-				obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 			}
 		}
 		else
 		{
-			obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+			card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 		}
 
-		RemoveCard(obj);
+		RemoveCard(card);
 
-		if ((PlayerPrefs.GetInt("Sound", 1) == 1) && (obj.tag == "9"))
+		if ((PlayerPrefs.GetInt("Sound", 1) == 1) && (card.tag == "9"))
 		{
 			MindiSound();
 		}
 
-		obj.GetComponent<Animator>().enabled = true;
+		card.GetComponent<Animator>().enabled = true;
 
 		switch (gameObject.tag)
 		{
@@ -44,31 +44,31 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			case "L":
 				if (ExampleGameSession.instance.TotalPlayer == 4)
 				{
-					obj.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
+					card.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
 				}
 				else
 				{
-					obj.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
+					card.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
 				}
 
 				break;
 			case "LU":
-				obj.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
+				card.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
 				break;
 			case "U":
-				obj.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
+				card.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
 				break;
 			case "RU":
-				obj.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
+				card.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
 				break;
 			default:
 				if (ExampleGameSession.instance.TotalPlayer == 4)
 				{
-					obj.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
+					card.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
 				}
 				else
 				{
-					obj.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
+					card.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
 				}
 
 				break;
@@ -153,7 +153,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 	}
 
 	[Command]
-	public void CmdSendCard(string pickCard, GameObject obj)
+	public void CmdSendCard(string pickCard, GameObject player)
 	{
 		print("PickCard.name...22222222222...From......AIPLayer....." + pickCard);
 
@@ -164,7 +164,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
 		ExampleGameSession.instance.CardInRunningUtter.Add(pickCard);
 
-		int newplayerindex = obj.GetComponent<ExamplePlayerScript>().playerIndex + 1;
+		int newplayerindex = player.GetComponent<ExamplePlayerScript>().playerIndex + 1;
 		string c = ExampleGameSession.instance.CardInRunningUtter[0];
 
 
@@ -174,7 +174,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		}
 	
 
-		if (obj.name == "ExampleAIPlayer(Clone)")
+		if (player.name == "ExampleAIPlayer(Clone)")
 		{
 			ExamplePlayerScript e = networkManager.lobbySlots[newplayerindex] as ExamplePlayerScript;
 			if (ExampleGameSession.instance.CardInRunningUtter.Count != ExampleGameSession.instance.TotalPlayer)
@@ -204,38 +204,38 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 	}
 
 	[ClientRpc]
-	public void RpcSendCard(GameObject obj)
+	public void RpcSendCard(GameObject card)
 	{
-		print("PickCard.name...33333333333...From......AIPLayer....." + obj.name);
+		print("PickCard.name...33333333333...From......AIPLayer....." + card.name);
 
 		if (ExampleGameSession.instance.HakamPadi)
 		{
-			if (obj.name[0] == ExampleGameSession.instance.Hakam[0])
+			if (card.name[0] == ExampleGameSession.instance.Hakam[0])
 			{
-				obj.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
 			}
 			else
 			{
-				obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 			}
 		}
 		else
 		{
-			obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+			card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 		}
 
 
-		obj.GetComponent<Animator>().enabled = false;
-		obj.GetComponent<BoxCollider2D>().enabled = false;
+		card.GetComponent<Animator>().enabled = false;
+		card.GetComponent<BoxCollider2D>().enabled = false;
 
 		if (isLocalPlayer)
 		{
 			print (string.Empty);
-			StartCoroutine(ForLocalPLayer(obj));
+			StartCoroutine(ForLocalPLayer(card));
 		}
 		else
 		{
-			otherPLayer(obj);
+			otherPLayer(card);
 		}
 	}
 
@@ -259,36 +259,36 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		EnmyGetMindi.Play();
 	}
 
-	IEnumerator ForLocalPLayer(GameObject obj)
+	IEnumerator ForLocalPLayer(GameObject card)
 	{
 		
 
 		if (ExampleGameSession.instance.HakamPadi)
 		{
 			
-			if (obj.name[0] == ExampleGameSession.instance.Hakam[0])
+			if (card.name[0] == ExampleGameSession.instance.Hakam[0])
 			{
-				obj.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
 			}
 			else
 			{
-				obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+				card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 			}
 		}
 		else
 		{
-			obj.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+			card.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 		}
 		
-		RemoveCard(obj);
+		RemoveCard(card);
 
-		if ((PlayerPrefs.GetInt("Sound", 1) == 1)&&(obj.tag == "9"))
+		if ((PlayerPrefs.GetInt("Sound", 1) == 1)&&(card.tag == "9"))
 		{
 			MindiSound();
 		}
 
 		PickCard = "View";
-		obj.GetComponent<Animator>().enabled = true;
+		card.GetComponent<Animator>().enabled = true;
 
 		switch (gameObject.tag)
 		{
@@ -296,31 +296,31 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			case "L":
 				if (ExampleGameSession.instance.TotalPlayer == 4)
 				{
-					obj.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
+					card.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
 				}
 				else
 				{
-					obj.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
+					card.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
 				}
 				
 				break;
 			case "LU":
-				obj.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
+				card.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
 				break;
 			case "U":
-				obj.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
+				card.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
 				break;
 			case "RU":
-				obj.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
+				card.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
 				break;
 			default:
 				if (ExampleGameSession.instance.TotalPlayer == 4)
 				{
-					obj.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
+					card.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
 				}
 				else
 				{
-					obj.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
+					card.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
 				}
 
 				break;
@@ -402,29 +402,29 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
 		yield break;
 	}
-	IEnumerator DelayForSetResult(int obj)
+	IEnumerator DelayForSetResult(int winnerIndex)
 	{
 		yield return new WaitForSeconds(1);
 		if (isServer)
 		{
-			ExampleGameSession.instance.SetResult(obj);
+			ExampleGameSession.instance.SetResult(winnerIndex);
 		}
 		else
 		{
-			CallCmdsetResult(obj);
+			CallCmdsetResult(winnerIndex);
 		}
 	}
 
-	IEnumerator DelayForEnableCollider(int obj)
+	IEnumerator DelayForEnableCollider(int winnerIndex)
 	{
 		
 		yield return new WaitForSeconds(1.5f);
 		
 		for (int i = (ExampleGameSession.instance.TotalPlayer * 1); i > 0; i--)
 		{
-			if ((obj + i) > ExampleGameSession.instance.TotalPlayer - 1)
+			if ((winnerIndex + i) > ExampleGameSession.instance.TotalPlayer - 1)
 			{
-				ExamplePlayerScript e = networkManager.lobbySlots[(obj + i) - ExampleGameSession.instance.TotalPlayer] as ExamplePlayerScript;
+				ExamplePlayerScript e = networkManager.lobbySlots[(winnerIndex + i) - ExampleGameSession.instance.TotalPlayer] as ExamplePlayerScript;
 				if (ExampleGameSession.instance.NetworkGameOver == false)
 				{
 					e.NetworkMyturn_flag = false;
@@ -432,31 +432,31 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			}
 			else
 			{
-				ExamplePlayerScript e = networkManager.lobbySlots[(obj + i)] as ExamplePlayerScript;
+				ExamplePlayerScript e = networkManager.lobbySlots[(winnerIndex + i)] as ExamplePlayerScript;
 				if (ExampleGameSession.instance.NetworkGameOver == false)
 				{
 					e.NetworkMyturn_flag = false;
 				}
 			}
 		}
-		StartCoroutine(DistributeCardToPlayers(obj));
+		StartCoroutine(DistributeCardToPlayers(winnerIndex));
 	}
 	[Command]
-    public void CmdSetImageForCurrentUtter(GameObject obj){
-		CallRpcSetImageForCurrentUtter (obj);
+    public void CmdSetImageForCurrentUtter(GameObject player){
+		CallRpcSetImageForCurrentUtter (player);
 	}
     [ClientRpc]
-    public void RpcSetImageForCurrentUtter(GameObject obj){
-		obj.GetComponent<ExamplePlayerScript> ().NetworkMyturn_flag = true;
+    public void RpcSetImageForCurrentUtter(GameObject player){
+		player.GetComponent<ExamplePlayerScript> ().NetworkMyturn_flag = true;
 
 
-		if (obj.GetComponent <ExamplePlayerScript>().isLocalPlayer == true)
+		if (player.GetComponent <ExamplePlayerScript>().isLocalPlayer == true)
 		{
-			obj.transform.GetChild (5).gameObject.SetActive(false);
+			player.transform.GetChild (5).gameObject.SetActive(false);
 		}
 		else
 		{
-			obj.transform.GetChild (5).gameObject.SetActive(true);
+			player.transform.GetChild (5).gameObject.SetActive(true);
 		}
 
 	}
