@@ -291,7 +291,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             }
         }
     }
-    IEnumerator DelayForSocketAnimation(int obj)
+    IEnumerator DelayForSocketAnimation(int outcome)
     {
         yield return new WaitForSeconds(1f);
 
@@ -301,7 +301,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             GameObject.Find("MindiCoat").GetComponent<Animator>().Play("PopExitScreen", -1, 0f);
         }
 
-        if (obj == 0)
+        if (outcome == 0)
         {
             GameObject.Find("ResultTextImage").GetComponent<Image>().sprite = YouWon;
             GameObject.Find("ShowResultPannel").transform.GetChild(0).gameObject.SetActive(true);
@@ -332,48 +332,48 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             GameObject.Find("ResultTextImage").GetComponent<Animator>().Play("ResultTextAnimation", -1, 0f);
         }
     }
-    void otherPLayer(GameObject obj)
+    void otherPLayer(GameObject card)
     {
         NetworkMyturn_flag = false;
-        RemoveCard(obj);
+        RemoveCard(card);
 
         if (PlayerPrefs.GetInt("Sound", 1) == 1)
         {
-            if (obj.tag == "9")
+            if (card.tag == "9")
             {
                 MindiSound();
             }
         }
-        obj.GetComponent<Animator>().enabled = true;
+        card.GetComponent<Animator>().enabled = true;
         switch (gameObject.tag)
         {
             case "L":
                 if (ExampleGameSession.instance.TotalPlayer == 4)
                 {
-                    obj.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
+                    card.GetComponent<Animator>().Play("LeftPickCardAnimation", -1, 0f);
                 }
                 else
                 {
-                    obj.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
+                    card.GetComponent<Animator>().Play("6playerleftcarduttar", -1, 0f);
                 }
                 break;
             case "LU":
-                obj.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
+                card.GetComponent<Animator>().Play("6PlayerLeftUpcarduttar", -1, 0f);
                 break;
             case "U":
-                obj.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
+                card.GetComponent<Animator>().Play("UpPickCardAnimation", -1, 0f);
                 break;
             case "RU":
-                obj.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
+                card.GetComponent<Animator>().Play("6PlayerRightUpcarduttar", -1, 0f);
                 break;
             default:
                 if (ExampleGameSession.instance.TotalPlayer == 4)
                 {
-                    obj.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
+                    card.GetComponent<Animator>().Play("RightPickCardAnimation", -1, 0f);
                 }
                 else
                 {
-                    obj.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
+                    card.GetComponent<Animator>().Play("6PlayerRightCarduttar", -1, 0f);
                 }
                 break;
         }
