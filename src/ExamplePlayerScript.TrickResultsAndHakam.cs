@@ -284,22 +284,22 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
     //For Taj Show
     [Command]
-    public void CmdShowTaj(GameObject obj)
+    public void CmdShowTaj(GameObject player)
     {
-        CallRpcShowTaj(obj);
+        CallRpcShowTaj(player);
     }
 
     [ClientRpc]
-    public void RpcShowTaj(GameObject obj)
+    public void RpcShowTaj(GameObject player)
     {
-        obj.transform.GetChild(7).gameObject.SetActive(true);
-        StartCoroutine(HidePlayerTaj(obj));
+        player.transform.GetChild(7).gameObject.SetActive(true);
+        StartCoroutine(HidePlayerTaj(player));
     }
 
-    private IEnumerator HidePlayerTaj(GameObject obj)
+    private IEnumerator HidePlayerTaj(GameObject player)
     {
         yield return new WaitForSeconds(0.4f);
-        obj.transform.GetChild(7).gameObject.SetActive(false);
+        player.transform.GetChild(7).gameObject.SetActive(false);
     }
 
     IEnumerator SetPlayerSocket(int MindiCount, List<int> TotalMindi)
@@ -427,12 +427,12 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     }
 
     [ClientRpc]
-    public void RpcSetHighest_Index_rpc(int obj)
+    public void RpcSetHighest_Index_rpc(int winnerIndex)
     {
         for (int i = 0; i < ExampleGameSession.instance.TotalPlayer; i++)
         {
             ExamplePlayerScript PlayerC = networkManager.lobbySlots[i] as ExamplePlayerScript;
-            PlayerC.NetworkRunningPlayearId = obj;
+            PlayerC.NetworkRunningPlayearId = winnerIndex;
         }
     }
 
@@ -445,32 +445,32 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     }
 
     [ClientRpc]
-    public void RpcHide_RunningCard_rpc(string obj)
+    public void RpcHide_RunningCard_rpc(string cardName)
     {
-        GameObject.Find(obj).gameObject.transform.GetComponent<Animator>().enabled = false;
-        GameObject.Find(obj).gameObject.transform.position = new Vector3(0, 10, 0); //To hide from the table
-        GameObject.Find(obj).gameObject.transform.rotation =  Quaternion.Euler(0, 0, 0);
-        GameObject.Find(obj).gameObject.SetActive(false);
-        ExampleGameSession.instance.CardInRunningUtter.Remove(obj);
+        GameObject.Find(cardName).gameObject.transform.GetComponent<Animator>().enabled = false;
+        GameObject.Find(cardName).gameObject.transform.position = new Vector3(0, 10, 0); //To hide from the table
+        GameObject.Find(cardName).gameObject.transform.rotation =  Quaternion.Euler(0, 0, 0);
+        GameObject.Find(cardName).gameObject.SetActive(false);
+        ExampleGameSession.instance.CardInRunningUtter.Remove(cardName);
 
     }
 
     //it's runs on player script of player who clicked on card first
     [Command]
-    public void CmdSet_Hakam(string obj)
+    public void CmdSet_Hakam(string cardName)
     {
-        CallRpcSet_Hakam(obj);
+        CallRpcSet_Hakam(cardName);
     }
 
     [ClientRpc]
-     public void RpcSet_Hakam(string obj)
+     public void RpcSet_Hakam(string cardName)
      {
-        ExampleGameSession.instance.NetworkHakam = obj;
+        ExampleGameSession.instance.NetworkHakam = cardName;
         ExampleGameSession.instance.NetworkHakamPadi = true;
         ExampleGameSession.instance.NetworkTimeForHakam = false;
         
         int HakamIndex = 0;
-        switch (obj[0])
+        switch (cardName[0])
         {
             case 'c':
                 HakamIndex = 0;               
@@ -515,7 +515,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             for (int j = 0; j < PlayerC.LocalPlayerDeck.Count; j++)
             {
                 string Temp = PlayerC.LocalPlayerDeck[j];
-                if (obj[0] == Temp[0])
+                if (cardName[0] == Temp[0])
                 {
                     GameObject.Find(PlayerC.LocalPlayerDeck[j]).GetComponent<SpriteRenderer>().color = new Color32(122, 216, 177, 255);
                 }
@@ -532,14 +532,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         HakamPopUpSound.Play();
     }
 
-    IEnumerator DelayForHakamOpenAnimation(int obj)
+    IEnumerator DelayForHakamOpenAnimation(int HakamIndex)
     {
         yield return new WaitForSeconds(2f);
         if (PlayerPrefs.GetInt("Sound", 1) == 1)
         {
             HakamPopUpSoundPlay();
         }
-        GameObject.Find("HakamPopup").transform.GetChild(0).GetComponent<Image>().sprite = HakamSymbol[obj];
+        GameObject.Find("HakamPopup").transform.GetChild(0).GetComponent<Image>().sprite = HakamSymbol[HakamIndex];
         GameObject.Find("HakamPopup").GetComponent<Animator>().enabled = true;
         GameObject.Find("HakamPopup").GetComponent<Animator>().Play("HakamPopupAnimation", -1, 0f);
     }
