@@ -100,9 +100,9 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     #region  CmdMyTurnflag
     [Command]
 
-    public void CmdMyTurn_Flag(GameObject obj)
+    public void CmdMyTurn_Flag(GameObject player)
     {
-        obj.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
+        player.GetComponent<ExamplePlayerScript>().NetworkMyturn_flag = true;
     }
     #endregion
 
@@ -554,7 +554,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     {
         int Index=0;
 
-        int num=0;
+        int highestTag=0;
 
         int lenghth = Cards.Count;
 
@@ -568,10 +568,10 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             for (int i = 0; i < lenghth; i++)
             {
 
-                if (Cards[i][0] == Cards[0][0] && int.Parse(GameObject.Find(Cards[i]).tag) >= num)
+                if (Cards[i][0] == Cards[0][0] && int.Parse(GameObject.Find(Cards[i]).tag) >= highestTag)
                 {
 
-                    num = int.Parse(GameObject.Find(Cards[i]).tag);
+                    highestTag = int.Parse(GameObject.Find(Cards[i]).tag);
 
                     Index = i;
 
@@ -610,11 +610,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
 
 
-                        if (m[0] == s[0] && int.Parse(GameObject.Find(Cards[i]).tag) >= num)
+                        if (m[0] == s[0] && int.Parse(GameObject.Find(Cards[i]).tag) >= highestTag)
                         {
 
 
-                            num = int.Parse(GameObject.Find(Cards[i]).tag);
+                            highestTag = int.Parse(GameObject.Find(Cards[i]).tag);
 
                             Index = i;
                             Value++;
@@ -634,10 +634,10 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     string kl = Cards[i];
                     string kll = Cards[0];
 
-                    if (kl[0]==kll[0] && int.Parse(GameObject.Find(Cards[i]).tag) >= num)
+                    if (kl[0]==kll[0] && int.Parse(GameObject.Find(Cards[i]).tag) >= highestTag)
                     {
 
-                        num = int.Parse(GameObject.Find(Cards[i]).tag);
+                        highestTag = int.Parse(GameObject.Find(Cards[i]).tag);
 
                         Index = i;
                     }
