@@ -254,11 +254,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		PlayerSocket.GetComponent<RectTransform>().anchoredPosition = new Vector3(10,120,0);
 	}
 
-	public IEnumerator Play_Again_Suffle(int obj)
+	public IEnumerator Play_Again_Suffle(int totalPlayer)
 	{
 
 		yield return new WaitForSeconds(3);
-		if(obj == 4)
+		if(totalPlayer == 4)
 		{
 			if(ExampleGameSession.instance.Gamemode == 0 && RunningPlayearId == playerIndex)
 			{
@@ -282,7 +282,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		}
 	}
 
-	IEnumerator StartshuflingCardsInNetwork(int highest,SyncListString Gm,bool flag)
+	IEnumerator StartshuflingCardsInNetwork(int highest,SyncListString Gm,bool sixPlayers)
 	{
 		yield return new WaitForSeconds(0.3f);
 		for (var i = 0; i < Gm.Count; i++)	
@@ -307,7 +307,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 				highest = 0;
 		}
 		yield return new WaitForSeconds(0.5f);
-		if(flag)
+		if(sixPlayers)
 		{
 			gameObject.transform.localScale = new Vector3(1,1,1);
 			SetPositionsOfLocalPlayer(Application.platform == RuntimePlatform.Android && DeviceDiagonalSizeInInches() > 7.5f ? PLayerPosition6_Mitab : PLayerPosition6, AnchorMIn6, AnchorMax6);
@@ -335,9 +335,9 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			if(highest > Gm.Count - 1)
 				highest = 0;
 		}
-		StartCoroutine(RollingOfCardFromStartingStage1(highest, flag, Gm));
+		StartCoroutine(RollingOfCardFromStartingStage1(highest, sixPlayers, Gm));
 	}
-	IEnumerator StartBackCardshuflingCardsInNetwork(int highest, SyncListString Gm,bool flag)
+	IEnumerator StartBackCardshuflingCardsInNetwork(int highest, SyncListString Gm,bool sixPlayers)
 	{
 		yield return new WaitForSeconds(0.3f);
 		Middle_backCard.transform.position = new Vector3(0,10,0);
@@ -360,7 +360,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		}
 		Middle_backCard.transform.position = Vector3.zero;
 		yield return new WaitForSeconds(0.5f);
-		if(flag)
+		if(sixPlayers)
 		{
 			gameObject.transform.localScale = new Vector3(1,1,1);
 			SetPositionsOfLocalPlayer(Application.platform == RuntimePlatform.Android && DeviceDiagonalSizeInInches() > 7.5f ? PLayerPosition6_Mitab : PLayerPosition6, AnchorMIn6, AnchorMax6);
@@ -388,7 +388,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			if(highest > Gm.Count - 1)
 				highest = 0;
 		}
-		StartCoroutine(RollingOfCardFromStartingStage2(highest, flag, Gm));
+		StartCoroutine(RollingOfCardFromStartingStage2(highest, sixPlayers, Gm));
 	}
 
 	public IEnumerator EnableTheColliders(SyncListString deck)
@@ -433,8 +433,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 					
 					if(ExampleGameSession.instance.gameState == GameState.GameOver)
 					{
-						var DD = GameObject.Find("WinningScreen(Clone)").gameObject;
-						networkManager.lobbySlots[count].gameObject.transform.SetSiblingIndex(DD.transform.GetSiblingIndex() - 1);
+						var winningScreen = GameObject.Find("WinningScreen(Clone)").gameObject;
+						networkManager.lobbySlots[count].gameObject.transform.SetSiblingIndex(winningScreen.transform.GetSiblingIndex() - 1);
 					}
 				
 					networkManager.lobbySlots[count].gameObject.transform.localScale = new Vector3(1,1,1);
@@ -567,7 +567,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 		EPS.HideHakamPickcard = BackCards[HideCardIndex];
 		string LocalCardNo = EPS.HideHakamPickcard;
         LocalCardNo = LocalCardNo.Replace("(Clone)", string.Empty);
-		CallCmdSetHideHakam(EPS.HideHakamPickcard,EPS.LocalPlayerDeck[int.Parse(LocalCardNo.ToString()) - 1],new Vector3(0, 0, GameObject.Find(BackCards[0]).transform.position.z));
+		CallCmdSetHideHakam(EPS.HideHakamPickcard,EPS.LocalPlayerDeck[int.Parse(LocalCardNo) - 1],new Vector3(0, 0, GameObject.Find(BackCards[0]).transform.position.z));
 		yield return new WaitForSeconds(0.5f);
 		EPS.LocalPlayerDeck.Remove(ExampleGameSession.instance.Hakam);
 		if(ExampleGameSession.instance.Hakam[0] == 'c')
@@ -592,8 +592,6 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
 	public GameObject PickFirstCardOfFirstUttarOfAIPlayer(ExamplePlayerScript EPS)
 	{
-		GameObject go = null;
-		go = CheckTheMinimumCard(EPS);
-		return go;
+		return CheckTheMinimumCard(EPS);
 	}
 }

@@ -470,14 +470,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// to the dealer highest, wrapped into 0..3 for four players or 0..5 for six. st2 keeps the
     /// starting value, so the last round can stop where it began.
     /// </summary>
-    IEnumerator  RollingOfCardFromStartingStage1(int highest, bool PartenerFlag, SyncListString Cards)
+    IEnumerator  RollingOfCardFromStartingStage1(int highest, bool sixPlayers, SyncListString Cards)
     {
      
 
         int st = highest - playerIndex - 1;
         int st2 = highest - playerIndex - 1;
 
-        if (!PartenerFlag)
+        if (!sixPlayers)
         {
             if (st < 0)
             {
@@ -500,7 +500,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         // hides the deck and sets FirstUtterFlag.
         for (i = 0; i < 14; i++)
         {        
-            for (j = 0; j < (PartenerFlag ? 6 : 4); j++)
+            for (j = 0; j < (sixPlayers ? 6 : 4); j++)
             {
                 if (i == 13 && st == st2)
                 {
@@ -513,11 +513,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 // The last position in the cycle is this player's own slot, so one of Cards is
                 // animated as "card1" to "card13". Every other position plays the back-card
                 // animation toward another seat.
-                if (st != (PartenerFlag ? 6 : 4) - 1)
+                if (st != (sixPlayers ? 6 : 4) - 1)
                 {
                     ((Animator)backCard.GetComponent<Animator>()).enabled = true;
 
-                    if (!PartenerFlag)
+                    if (!sixPlayers)
                     {
                         backCard.GetComponent<Animator>().Play(Playershuffle4[st], -1, 0f);
                     }
@@ -572,13 +572,13 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// Same as Stage1, except there is no 0.1-second pause before the turn is handed over. It also
     /// re-enables every card's BoxCollider2D along with turning off the animators.
     /// </summary>
-    IEnumerator RollingOfCardFromStartingStage2(int highest, bool PartenerFlag, SyncListString Cards)
+    IEnumerator RollingOfCardFromStartingStage2(int highest, bool sixPlayers, SyncListString Cards)
     {
       
         int st = highest - playerIndex - 1;
         int st2 = highest - playerIndex - 1;
 
-        if (!PartenerFlag)
+        if (!sixPlayers)
         {
             if (st < 0)
             {
@@ -600,7 +600,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         for (i = 0; i < 14; i++)
         {
 
-            for (j = 0; j < (PartenerFlag? 6 : 4); j++)
+            for (j = 0; j < (sixPlayers? 6 : 4); j++)
             {
                 if (i == 13 && st == st2)
                 {
@@ -610,11 +610,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     break;
                 }
 
-                if (st != (PartenerFlag ? 6 : 4)-1)
+                if (st != (sixPlayers ? 6 : 4)-1)
                 {
                     ((Animator)backCard.GetComponent<Animator>()).enabled = true;
 
-                    if (!PartenerFlag)
+                    if (!sixPlayers)
                     {
                         backCard.GetComponent<Animator>().Play(Playershuffle4[st], -1, 0f);
                     }
