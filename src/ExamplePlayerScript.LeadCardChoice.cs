@@ -58,8 +58,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         Upcoming_cards = Upcoming_cards.OrderBy(x => x.Value.Count).ToDictionary(x => x.Key, x => x.Value);
         foreach (int key in Upcoming_cards.Keys)
         {
-            List<string> texts = Upcoming_cards[key];
-            GameObject smallest = PickTheSmallestValueCard(texts);
+            List<string> group = Upcoming_cards[key];
+            GameObject smallest = PickTheSmallestValueCard(group);
             if (smallest != null)
             {
                 card = smallest;
@@ -105,21 +105,20 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     {
         GameObject Current_Selected_Card = null;
 
-        int Chatti_coiunt = card.Count;
 
         // 15 is a ceiling for the search. A tag above 15 is never selected, and a tag equal to 15
         // still is, because the test is <=.
-        int i = 15;
-        for (int C = 0; C < Chatti_coiunt; C++)
+        int smallestTag = 15;
+        for (int C = 0; C < card.Count; C++)
         {
             GameObject c_card = GameObject.Find(card.ElementAt(C));
             // Because the test is <=, a later card with an equal tag replaces an earlier one. With
             // tags 4, 2, 2 the last card tagged 2 is returned. If GameObject.Find misses a name,
             // c_card is null and reading .tag throws.
-            if (c_card.tag != "9" && int.Parse(c_card.tag) <= i)
+            if (c_card.tag != "9" && int.Parse(c_card.tag) <= smallestTag)
             {
                 Current_Selected_Card = c_card;
-                i = int.Parse(c_card.tag);
+                smallestTag = int.Parse(c_card.tag);
             }
         }
 
@@ -135,16 +134,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     {
         GameObject Current_Selected_Card = null;
 
-        int Chatti_coiunt = card.Count;
 
-        int i = 15;
-        for (int C = 0; C < Chatti_coiunt; C++)
+        int smallestTag = 15;
+        for (int C = 0; C < card.Count; C++)
         {
             GameObject c_card = GameObject.Find(card.ElementAt(C));
-            if (c_card.tag != "9" && int.Parse(c_card.tag) <= i)
+            if (c_card.tag != "9" && int.Parse(c_card.tag) <= smallestTag)
             {
                 Current_Selected_Card = c_card;
-                i = int.Parse(c_card.tag);
+                smallestTag = int.Parse(c_card.tag);
             }
         }
 
@@ -372,11 +370,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         {
             To = To - ExampleGameSession.instance.TotalPlayer;
         }
-        ExamplePlayerScript enemy = (ExamplePlayerScript)networkManager.lobbySlots[To];
+        ExamplePlayerScript partner = (ExamplePlayerScript)networkManager.lobbySlots[To];
 
-        if (enemy.KapatUttar != ' ')
+        if (partner.KapatUttar != ' ')
         {
-            KapatUttar = enemy.KapatUttar;
+            KapatUttar = partner.KapatUttar;
         }
 
         if (ExampleGameSession.instance.TotalPlayer == 6)
@@ -388,10 +386,10 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 {
                     To = To - ExampleGameSession.instance.TotalPlayer;
                 }
-                ExamplePlayerScript enemy02 = (ExamplePlayerScript)networkManager.lobbySlots[To];
-                if (enemy02.KapatUttar != ' ')
+                ExamplePlayerScript secondPartner = (ExamplePlayerScript)networkManager.lobbySlots[To];
+                if (secondPartner.KapatUttar != ' ')
                 {
-                    KapatUttar = enemy02.KapatUttar;
+                    KapatUttar = secondPartner.KapatUttar;
                 }
             }
         }
@@ -497,8 +495,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         print("Short....................................................................................................................................................................................");
         foreach (char key in Upcoming_cards.Keys)
         {
-            int texts = Upcoming_cards[key];
-            if (texts != 0)
+            int count = Upcoming_cards[key];
+            if (count != 0)
             {
                 if (!ExampleGameSession.instance.HakamPadi)
                 {
@@ -530,14 +528,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// </summary>
     public bool CheckAnyPlayerContainsAnyCard(char c, ExamplePlayerScript EPS)
     {
-        bool SmallestValue = false;
+        bool contains = false;
 
         if (c == 'c')
         {
             if (EPS.Chatti.Count != 0)
             {
 
-                SmallestValue = true;
+                contains = true;
             }
         }
         else
@@ -545,7 +543,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         {
             if (EPS.Fali.Count != 0)
             {
-                SmallestValue = true;
+                contains = true;
             }
         }
         else
@@ -554,7 +552,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             if (EPS.Kali.Count != 0)
             {
 
-                SmallestValue = true;
+                contains = true;
             }
         }
         else
@@ -563,15 +561,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             if (EPS.Lali.Count != 0)
             {
 
-                SmallestValue = true;
+                contains = true;
             }
         }
         else
         {
-            SmallestValue = false;
+            contains = false;
         }
 
-        return SmallestValue;
+        return contains;
     }
 
     /// <summary>
@@ -663,11 +661,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             {
                 To = To - ExampleGameSession.instance.TotalPlayer;
             }
-            ExamplePlayerScript enemy = (ExamplePlayerScript)networkManager.lobbySlots[To];
+            ExamplePlayerScript partner = (ExamplePlayerScript)networkManager.lobbySlots[To];
 
-            for (int i = 0; i < enemy.HakamUttar.Count; i++)
+            for (int i = 0; i < partner.HakamUttar.Count; i++)
             {
-                string HakamCard = enemy.HakamUttar.ElementAt(i);
+                string HakamCard = partner.HakamUttar.ElementAt(i);
                 if (HakamCard[0] != ' ')
                 {
                     Uttar = HakamCard[0];
@@ -709,11 +707,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             {
                 To = To - ExampleGameSession.instance.TotalPlayer;
             }
-            ExamplePlayerScript enemy = (ExamplePlayerScript)networkManager.lobbySlots[To];
+            ExamplePlayerScript partner = (ExamplePlayerScript)networkManager.lobbySlots[To];
 
-            for (int i = 0; i < enemy.HakamUttar.Count; i++)
+            for (int i = 0; i < partner.HakamUttar.Count; i++)
             {
-                string HakamCard = enemy.HakamUttar.ElementAt(i);
+                string HakamCard = partner.HakamUttar.ElementAt(i);
                 if (HakamCard[0] != ' ')
                 {
                     Uttar = HakamCard[0];
