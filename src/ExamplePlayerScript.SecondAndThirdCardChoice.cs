@@ -228,11 +228,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 GameObject HideCard = GameObject.Find(HideHakamPickcard).gameObject;
                 for (int i = 0; i < ExampleGameSession.instance.TotalPlayer; i++)
                 {
-                    ExamplePlayerScript networkIdentity = networkManager.lobbySlots[i] as ExamplePlayerScript;
-                    if (i == networkIdentity.FirstUtterIndex)
+                    ExamplePlayerScript player = networkManager.lobbySlots[i] as ExamplePlayerScript;
+                    if (i == player.FirstUtterIndex)
                     {
                         print("Hide Card Add to Deck 11111111111111......................................................................................................................................................");
-                        CallCmdHideBackCardFromAllPlayer(c, EPS.playerIndex, networkIdentity.gameObject, HideCard);
+                        CallCmdHideBackCardFromAllPlayer(c, EPS.playerIndex, player.gameObject, HideCard);
                     }
                 }
 
@@ -643,11 +643,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 GameObject HideCard = GameObject.Find(HideHakamPickcard).gameObject;
                 for (int i = 0; i < ExampleGameSession.instance.TotalPlayer; i++)
                 {
-                    ExamplePlayerScript networkIdentity = networkManager.lobbySlots[i] as ExamplePlayerScript;
-                    if (i == networkIdentity.FirstUtterIndex)
+                    ExamplePlayerScript player = networkManager.lobbySlots[i] as ExamplePlayerScript;
+                    if (i == player.FirstUtterIndex)
                     {
                         print("Hide Card Add to Deck 11111111111111......................................................................................................................................................");
-                        CallCmdHideBackCardFromAllPlayer(c, EPS.playerIndex, networkIdentity.gameObject, HideCard);
+                        CallCmdHideBackCardFromAllPlayer(c, EPS.playerIndex, player.gameObject, HideCard);
                     }
                 }
 
