@@ -8,13 +8,13 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 	/// <summary>
 	/// Chooses this player's card as third in a trick after trump is known; c is the suit led and
 	/// HighestCard is the card currently winning. Tag 13 is treated as the top rank and 10 as the
-	/// tens ("mindi"). Every branch may leave obj null, and the fallbacks at the end always replace
+	/// tens ("mindi"). Every branch may leave SelectCard null, and the fallbacks at the end always replace
 	/// it, so a non-null card is returned whenever the deck is non-empty.
 	/// </summary>
 	public GameObject PickTheThirdCardAfterHakam(char c, ExamplePlayerScript EPS,GameObject HighestCard){
 		
 		print ("Pick the third card after hakam................................................................");
-		GameObject obj = null;
+		GameObject SelectCard = null;
 	
 		// All later branching splits first on whether we can follow suit; the outer else handles
 		// playing off-suit, where trump or a discard is chosen.
@@ -49,34 +49,34 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							// thresholds differ by branch (<= 1, == 0, >= 2), so the same count
 							// drives different choices here and in the fourth-seat method.
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-								var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-								if (austoHandler [0] == c) {
+								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+								if (AekkaName [0] == c) {
 									index++;
 								}
 							}
 							// With at most one such entry the ten is released onto the winning top
 							// card; otherwise high trump is thrown instead.
 							if (index <= 1) {
-								obj = PickTheMindiFromTheUttar (c, EPS);
+								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							} else {
 								print ("Hakam nu bhare ma bhare card utarvanu chhe");
-								obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 
 								// Tags are parsed as integers, so every card tag must be numeric
 								// or int.Parse throws. If our highest trump still cannot beat the
 								// winner, the smallest trump is played to avoid wasting a big one.
-								if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
+								if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
 									print ("pan Chaddi ma revu Bhare card Nathi");
-									obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+									SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 								}
 							}
 						} else {//mindi nathi 
 							print ("Hakam nu bhare ma bhare card utarvanu chhe");
-							obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+							SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 
-							if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
+							if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
 								print ("pan Chaddi ma revu Bhare card Nathi");
-								obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 							}
 						}
 
@@ -86,17 +86,17 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						print ("Aapde Akko nakhavano chhe.");
 						// A threshold of 13 asks for a card above the ten, which here means the
 						// top card of the suit; null means we do not hold one.
-						obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 13);
+						SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 13);
 
-						if (obj == null) {
+						if (SelectCard == null) {
 							print ("Pan chaddi ma revu aapdi pase akko nathi");
 							print ("etle aapde bhare hakam nakhavani chhe.");
 
-							obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
-							if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
+							SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+							if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
 								print ("pan Chaddi ma revu Bhare hakam Nathi");
 								print ("etle aapde nanama nanu card utarvanu chhe");
-								obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 							}
 						}
 					}
@@ -110,12 +110,12 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 						if (KapatAaVerHakam) {
 							print ("AApdo bheru kape chhe etle mindi nakhavani chhe.");
-							obj = PickTheMindiFromTheUttar (c, EPS);
+							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							// The top card is only tried when the winner is not already the top
 							// card, since two of them cannot both win.
-							if ((obj == null) && (HighestCard.tag != "13")) {
+							if ((SelectCard == null) && (HighestCard.tag != "13")) {
 								print ("Uattar ma mindi chhe etle akko nakhavano chhe.");
-								obj = PickTheHighestCardthanMindi (c, EPS, 13);
+								SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 							}
 						} else {
 							print ("Aapdo koi bheru kapto nathi.");
@@ -123,15 +123,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 								print ("mindi nakhavani chhe.. Chhelo Akko chhe . enymy kapto nathi.");
 								int index = 0;
 								for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-									var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-									if (austoHandler [0] == c) {
+									var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+									if (AekkaName [0] == c) {
 										index++;
 									}
 								}
 								if (index <= 1) {
-									obj = PickTheMindiFromTheUttar (c, EPS);
+									SelectCard = PickTheMindiFromTheUttar (c, EPS);
 								} else {
-									obj = PickTheHighestCardthanMindi (c, EPS, 13);
+									SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 								}
 							} else {
 								// When the winner is the top card and the opponents can trump, no
@@ -139,7 +139,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 								// the smallest card.
 								if(HighestCard.tag != "13"){
 									print ("Akko nakhavano chhe.");
-									obj = PickTheHighestCardthanMindi (c, EPS, 13);
+									SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 								}
 							}
 						}
@@ -154,19 +154,19 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							// ten is given to them.
 							if (KapatAaVerHakam && (int.Parse (HighestCard.tag) < 12)) {//hakam nu kape chhe ane bhare ma A sivai nu kape chhe
 								print ("Bhare thi nathi kapyu and aapdo bheru pachhal kape chhe etle mindi uttarvani chhe");
-								obj = PickTheMindiFromTheUttar (c, EPS);
+								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							}
 
 						} else {
-							obj = PickTheHighestCardthanMindi (c, EPS, 13);
+							SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 							print ("uttar ma mindi chhe etle akko nakhavano chhe");
-							if (obj == null) {
+							if (SelectCard == null) {
 								print ("pan aapdi pase akko nathi etle bhare ma bhare card nakahvanu chhe");
-								obj = PickTheHighestCardFromAnyUttar (c, EPS);
-								if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
+								SelectCard = PickTheHighestCardFromAnyUttar (c, EPS);
+								if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
 									print ("pan Chaddi ma revu Bhare ma bhare card pan nanu chhe");
 									print ("etle aapde nanama nanu card utarvanu chhe");
-									obj = PickTheSmallestCardFromAnyUttar (c, EPS);
+									SelectCard = PickTheSmallestCardFromAnyUttar (c, EPS);
 								}
 							}
 						}
@@ -189,8 +189,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							print ("highest card akko chhe and e chhelo ekko chhe etle aapde mindi uttarvani chhe");
 							int index = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-								var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-								if (austoHandler [0] == c) {
+								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+								if (AekkaName [0] == c) {
 									index++;
 								}
 							}
@@ -198,14 +198,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							// zero before the ten is played; otherwise the nested check below can
 							// never pass, because tag 13 is not below 10.
 							if (index == 0) {
-								obj = PickTheMindiFromTheUttar (c, EPS);
+								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							} else{
 
 								if (int.Parse (HighestCard.tag) < 10) {
 
 									print ("highest card mindi karta nanu chhe etle aapde mindi karta bhare utaravanu chhe");
 
-									obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
+									SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
 								}
 							}
 
@@ -216,7 +216,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 								print ("highest card mindi karta nanu chhe etle aapde mindi karta bhare utaravanu chhe");
 
-								obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
+								SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
 							}
 
 						}
@@ -226,7 +226,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						print ("Aapde highest card karta bhare utarvanu chhe");
 						// Trying to beat the current winner with the led trump suit; a null result
 						// falls through to the smallest card.
-						obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
+						SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
 					}
 
 				} else {//uttar hakam ni nathi
@@ -239,7 +239,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						bool KapatAaVerBheru = FindKapatInUttar(EPS,1,c);
 						if (KapatAaVerBheru) {
 							print ("AApdo koi partner kape chhe etle aapde mindi nakhavani chhe");
-							obj = PickTheMindiFromTheUttar (c, EPS);
+							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 						}
 
 					} else {
@@ -251,21 +251,21 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							if (KapatAaVerHakam && (int.Parse (HighestCard.tag) < 12)) {//hakam nu kape chhe ane bhare ma A sivai nu kape chhe
 
 								print ("Bhare thi nathi kapyu and aapdo bheru pachhal kape chhe etle mindi uttarvani chhe");
-								obj = PickTheMindiFromTheUttar (c, EPS);
+								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							}
 
 						} else {
-							obj = PickTheHighestCardthanMindi (c, EPS, 13);
+							SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 							print ("uttar ma mindi chhe etle akko nakhavano chhe");
-							if (obj == null) {
+							if (SelectCard == null) {
 								print ("pan aapdi pase akko nathi etle bhare ma bhare card nakahvanu chhe");
 
-								obj = PickTheHighestCardFromAnyUttar (c, EPS);
+								SelectCard = PickTheHighestCardFromAnyUttar (c, EPS);
 
-								if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
+								if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
 									print ("pan Chaddi ma revu Bhare ma bhare card pan nanu chhe");
 									print ("etle aapde nanama nanu card utarvanu chhe");
-									obj = PickTheSmallestCardFromAnyUttar (c, EPS);
+									SelectCard = PickTheSmallestCardFromAnyUttar (c, EPS);
 
 								}
 							}
@@ -275,9 +275,9 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 			}
 			// Catch-all while following suit, so a card of the led suit is played and the suit
 			// rule is kept.
-			if (obj == null) {
+			if (SelectCard == null) {
 				print ("Ekey condition ma no gyu...he he!!!!!");
-				obj = PickTheSmallestCardFromAnyUttar (c, EPS);
+				SelectCard = PickTheSmallestCardFromAnyUttar (c, EPS);
 			}
 
 		} else {//aapda ma card nathi 
@@ -293,14 +293,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						if (HighestCard.tag == "13") {//uttar hakamnu chhe applyu card bhare chhe highest akko chhe
 							int index = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-								var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-								if (austoHandler [0] == c) {
+								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+								if (AekkaName [0] == c) {
 									index++;
 								}
 							}
 
 							if (index==0) {
-								obj = PickMindiForHideUttar(EPS);
+								SelectCard = PickMindiForHideUttar(EPS);
 							} 						
 						}
 					}
@@ -319,32 +319,32 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							if (KapatAevaVerHakam) {//pan enymy kape chhe
 								
 								print("enymy kape chhe");
-								obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 
 							} else {
 								
 								print ("Enymy nathi kapto");
 								// Trumping with the ten is only done when the opponents are not
 								// expected to overtrump it.
-								obj = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
-								if (obj == null) {
+								SelectCard = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
+								if (SelectCard == null) {
 									
 									print("hakam ni mindi nathi");
-									obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+									SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 								}
 							}
 
 						} else if ((KapatAevaVerHakam == false)&&(HighestCard.tag == "13")) {
 							int index = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-								var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-								if (austoHandler [0] == c) {
+								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+								if (AekkaName [0] == c) {
 									index++;
 								}
 							}
 							print("Enymy kapto nathi ane bhare card chhelo akko chhe");
 							if (index <= 1) {
-								obj = PickMindiForHideUttar (EPS);
+								SelectCard = PickMindiForHideUttar (EPS);
 							}
 
 						}
@@ -356,35 +356,35 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 								if (KapatAevaVerHakam) {//enymy kape chhe ane apde pase risak ochhu chhe so bhare hakam utare
 
-									obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
-									// Resetting obj to null lets the final fallback discard the
+									SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+									// Resetting SelectCard to null lets the final fallback discard the
 									// smallest off-suit card instead of a losing trump.
-									if (int.Parse (obj.tag) < int.Parse (HighestCard.tag)) {
-										obj = null;
+									if (int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag)) {
+										SelectCard = null;
 									}
 								} else if (int.Parse (HighestCard.tag) < 10) {
 
-									obj = PickTheMindiFromTheUttar (ExampleGameSession.instance.Hakam [0], EPS);
-									if (obj == null) {
-										obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+									SelectCard = PickTheMindiFromTheUttar (ExampleGameSession.instance.Hakam [0], EPS);
+									if (SelectCard == null) {
+										SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 									}
 								} else {//jo bhare Agiya sivai nu chhe toh ochhi to utarvu j padse
 
 									// A winning trump of 10 or more must be beaten; the threshold
 									// is the winner's own rank.
-									obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
+									SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
 								}
 							}
 
 						} else if(FindHakamforEPS){
 
 							if (KapatAevaVerHakam) {
-								obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 							} else {
 								
-								obj = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
-								if (obj == null) {
-									obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
+								if (SelectCard == null) {
+									SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 								}
 							}
 
@@ -401,13 +401,13 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 					if (ExampleGameSession.instance.HighestIndex == 0 && HighestCard.tag == "13") {//bhare chhelo akko chhe
 						int index = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-							var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-							if (austoHandler [0] == c) {
+							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+							if (AekkaName [0] == c) {
 								index++;
 							}
 						}
 						if(index==0){
-							obj = PickMindiForHideUttar(EPS);
+							SelectCard = PickMindiForHideUttar(EPS);
 						}
 
 					}
@@ -421,22 +421,22 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						if (FindHakamforEPS) {//jo hakam chhe
 							
 							if (KapatAevaVerHakam) {
-								obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
+								SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
 
 							} else {
-								obj = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
+								SelectCard = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
 							}
 
 						} else if ((HighestCard.tag == "13")&&(KapatAevaVerHakam == false)){
 							int index = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-								var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-								if (austoHandler [0] == c) {
+								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+								if (AekkaName [0] == c) {
 									index++;
 								}
 							}
 							if (index <= 1) {
-								obj = PickMindiForHideUttar (EPS);
+								SelectCard = PickMindiForHideUttar (EPS);
 							}						
 						}
 					} else {//aapdu card bhare nathi
@@ -446,76 +446,76 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 						if ((((HighestCard.name)[0]) == ExampleGameSession.instance.Hakam[0])&&FindHakamforEPS) {//bhare card hakam nu chhe
 							if (int.Parse (HighestCard.tag) < 10 && KapatAevaVerHakam == false) {//highest card 8 karta nanu chhe
 								
-								obj = PickTheMindiFromTheUttar (ExampleGameSession.instance.Hakam [0], EPS);
-								if (obj == null) {
-									obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
+								SelectCard = PickTheMindiFromTheUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								if (SelectCard == null) {
+									SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, int.Parse (HighestCard.tag));
 								}
 
 							} else {
 
-								obj = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
-								if ((int.Parse (obj.tag) < int.Parse (HighestCard.tag))) {
-									obj = null;
+								SelectCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								if ((int.Parse (SelectCard.tag) < int.Parse (HighestCard.tag))) {
+									SelectCard = null;
 								}
 							}
 						} else if((((HighestCard.name)[0]) == ExampleGameSession.instance.Hakam[0])&&(FindHakamforEPS == false)) {//bhare card hakam nu chhe and aapde pase hakam nathi
 							if (KapatAaVerBheru) {
-								obj = PickMindiForHideUttar (EPS);
-								if(obj == null){
-									obj = PickSmallestHideCard(EPS);
+								SelectCard = PickMindiForHideUttar (EPS);
+								if(SelectCard == null){
+									SelectCard = PickSmallestHideCard(EPS);
 								}
 							} else {
-								obj = PickSmallestHideCard(EPS);
+								SelectCard = PickSmallestHideCard(EPS);
 							}
 						}else if(FindHakamforEPS){//aapdi pase hakam chhe
 							
 							if (KapatAevaVerHakam) {//enymy kape chhe
 
-								obj = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
-								if (obj == null) {
-									obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 10);
+								if (SelectCard == null) {
+									SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 									// A lowest trump with tag 9 is deliberately withheld here, so
 									// the fallback discard is used instead.
-									if (obj.tag == "9") {
-										obj = null;
+									if (SelectCard.tag == "9") {
+										SelectCard = null;
 									}
 
 								}
 							} else {
 
-								obj = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
-								if (obj == null) {
-									obj = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
+								SelectCard = PickTheMindiFromTheUttar(ExampleGameSession.instance.Hakam[0],EPS);
+								if (SelectCard == null) {
+									SelectCard = PickTheSmallestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 								}
 							}
 
 						} else if (KapatAaVerBheru) {
-							obj = PickMindiForHideUttar (EPS);
-							if(obj == null){
-								obj = PickSmallestHideCard(EPS);
+							SelectCard = PickMindiForHideUttar (EPS);
+							if(SelectCard == null){
+								SelectCard = PickSmallestHideCard(EPS);
 							}
 						}else{
-							obj = PickSmallestHideCard(EPS);
+							SelectCard = PickSmallestHideCard(EPS);
 						}
 					}
 				}
 			}
 
 			// Off-suit fallback: discard the smallest card that is not trump.
-			if (obj == null) {
-				obj = PickSmallestHideCard (EPS);
+			if (SelectCard == null) {
+				SelectCard = PickSmallestHideCard (EPS);
 			}
 		}
 
-		if (obj == null) {
+		if (SelectCard == null) {
 			// Last resort: a random card name from the deck is looked up with GameObject.Find.
 			// Random.Range with int bounds excludes the upper value, so the index stays in range;
 			// an empty deck would make ElementAt throw.
-			obj = GameObject.Find(EPS.LocalPlayerDeck.ElementAt (Random.Range (0, (EPS.LocalPlayerDeck).Count)));
+			SelectCard = GameObject.Find(EPS.LocalPlayerDeck.ElementAt (Random.Range (0, (EPS.LocalPlayerDeck).Count)));
 		}
 
 
-		return obj;
+		return SelectCard;
 
 	}
 
@@ -524,7 +524,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 	/// cannot be followed, this player sets trump, which has network side effects.
 	/// </summary>
 	public GameObject PickTheForthCardBeforeHakam(char c, ExamplePlayerScript EPS,GameObject HighestCard){
-		GameObject obj = null;
+		GameObject SelectCard = null;
 
 		bool FindCardforHakamInDeck = CheckAnyPlayerContainsAnyCard(c,EPS);
 		if (FindCardforHakamInDeck) {
@@ -537,34 +537,34 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 					if (HighestCard.tag == "13") {
 						int index = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-							var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-							if (austoHandler [0] == c) {
+							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+							if (AekkaName [0] == c) {
 								index++;
 							}
 						}
 						if (index <= 1) {
-							obj = PickTheMindiFromTheUttar (c, EPS);
+							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 						}
 
 					} else {
-						obj = PickTheHighestCardthanMindi (c, EPS, 13);
+						SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 					}
 
 				} else {
-					obj = PickTheHighestCardthanMindi (c, EPS, 13);
+					SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 
-					if (obj == null) {
+					if (SelectCard == null) {
 						int index = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-							var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-							if (austoHandler [0] == c) {
+							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+							if (AekkaName [0] == c) {
 								index++;
 							}
 						}
 						if (index >= 2) {
-							obj = PickTheMindiFromTheUttar (c, EPS);
+							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 						} else {
-							obj = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
+							SelectCard = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
 						}
 					}
 					
@@ -574,25 +574,25 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 				if (ExampleGameSession.instance.HighestIndex == 1 && HighestCard.tag == "13") {
 					int index = 0;
 					for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
-						var austoHandler = ExampleGameSession.instance.TotalAekka [i];
-						if (austoHandler [0] == c) {
+						var AekkaName = ExampleGameSession.instance.TotalAekka [i];
+						if (AekkaName [0] == c) {
 							index++;
 						}
 					}
 					// The ten is given on counts 0 or 2, and a count of 1 tries to overtake
 					// instead; changing these values changes when a ten is thrown.
 					if (index == 0 || index == 2) {
-						obj = PickTheMindiFromTheUttar (c, EPS);
+						SelectCard = PickTheMindiFromTheUttar (c, EPS);
 					} else {
-						obj = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
+						SelectCard = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
 					}
 
 				} else {
-					obj = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
+					SelectCard = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
 				}
 			}
-			if(obj == null){
-				obj = PickTheSmallestCardFromAnyUttar (c, EPS);
+			if(SelectCard == null){
+				SelectCard = PickTheSmallestCardFromAnyUttar (c, EPS);
 			}
 
 		} else {//aapda ma card nathi so cut karvana chhe
@@ -610,11 +610,11 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 				// Only the slot whose index equals its own FirstUtterIndex receives the hidden
 				// card, so this call runs at most once per slot that matches.
 				for(int i = 0 ; i < ExampleGameSession.instance.TotalPlayer ; i++){
-					var austoHandler = networkManager.lobbySlots[i] as ExamplePlayerScript;
-					if(i == austoHandler.FirstUtterIndex){
+					var AekkaName = networkManager.lobbySlots[i] as ExamplePlayerScript;
+					if(i == AekkaName.FirstUtterIndex){
 						
 						print ("Hide Card Add to Deck 11111111111111......................................................................................................................................................");
-						CallCmdHideBackCardFromAllPlayer(c,EPS.playerIndex,austoHandler.gameObject,Backhideobj);
+						CallCmdHideBackCardFromAllPlayer(c,EPS.playerIndex,AekkaName.gameObject,Backhideobj);
 
 					}
 				}
@@ -629,15 +629,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 					EPS.HakamUttar.Add (c.ToString());
 				} 
 
-				obj = PickCardFromHakam (EPS);
+				SelectCard = PickCardFromHakam (EPS);
 
 			} else {
 
-				obj = PickCardToSetKatteHakam (EPS);
+				SelectCard = PickCardToSetKatteHakam (EPS);
 
-				// In other modes the chosen card itself sets the trump, so obj must be non-null
+				// In other modes the chosen card itself sets the trump, so SelectCard must be non-null
 				// here or accessing name throws.
-				ExampleGameSession.instance.NetworkHakam = obj.name;
+				ExampleGameSession.instance.NetworkHakam = SelectCard.name;
 
 				if (c != ExampleGameSession.instance.Hakam [0]) {
 
@@ -651,7 +651,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 		}
 
-		return obj;
+		return SelectCard;
 	}
 
 }
