@@ -301,7 +301,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 									print ("AA uttern ma aekko nathi ane aapdi agal aekko 6...");
 									tempCard = PickTheHighestCardFromAnyUttar (ExampleGameSession.instance.Hakam [0], EPS);
 									// The comparison here is strictly less than, so an equal tag
-									// keeps the picked card. The same check at line 43 uses less
+									// keeps the picked card. The same check higher up in this method uses less
 									// than or equal.
 									if (int.Parse (tempCard.tag) < int.Parse (HighestCard.tag)) {
 										tempCard = null;
@@ -328,7 +328,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 									if (EnmyKapto == false) {
 										print ("aa utter ma enmy kapto nathi.....");
 										// The limit 9 here is fixed and does not follow the
-										// highest card's tag. The same call appears at line 308.
+										// highest card's tag. The same call appears in the branch below.
 										tempCard = PickTheHighestCardthanMindi (ExampleGameSession.instance.Hakam [0], EPS, 9);
 									} 
 									else {
