@@ -243,7 +243,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// </summary>
     public GameObject PickCardFromHakam(ExamplePlayerScript EPS)
     {
-        GameObject cahkpat = null;
+        GameObject PickCard = null;
         if (ExampleGameSession.instance.Hakam[0] == 'c')
         {
             if (EPS.Chatti.Count != 0)
@@ -253,12 +253,12 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     GameObject card = GameObject.Find(EPS.Chatti.ElementAt(i));
                     if (card.tag == "9")
                     {
-                        cahkpat = card;
+                        PickCard = card;
                     }
                 }
-                if (cahkpat == null)
+                if (PickCard == null)
                 {
-                    cahkpat = PickTheSmallestValueCardForSyncListString(EPS.Chatti);
+                    PickCard = PickTheSmallestValueCardForSyncListString(EPS.Chatti);
                 }
             }
             else
@@ -268,7 +268,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 // state change.
                 EPS.HakamUttar.Clear();
                 EPS.NetworkKapat = false;
-                cahkpat = PickSmallestHideCard(EPS);
+                PickCard = PickSmallestHideCard(EPS);
             }
         }
         else if (ExampleGameSession.instance.Hakam[0] == 'f')
@@ -280,19 +280,19 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     GameObject card = GameObject.Find(EPS.Fali.ElementAt(i));
                     if (card.tag == "9")
                     {
-                        cahkpat = card;
+                        PickCard = card;
                     }
                 }
-                if (cahkpat == null)
+                if (PickCard == null)
                 {
-                    cahkpat = PickTheSmallestValueCardForSyncListString(EPS.Fali);
+                    PickCard = PickTheSmallestValueCardForSyncListString(EPS.Fali);
                 }
             }
             else
             {
                 EPS.HakamUttar.Clear();
                 EPS.NetworkKapat = false;
-                cahkpat = PickSmallestHideCard(EPS);
+                PickCard = PickSmallestHideCard(EPS);
             }
         }
         else if (ExampleGameSession.instance.Hakam[0] == 'k')
@@ -304,19 +304,19 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     GameObject card = GameObject.Find(EPS.Kali.ElementAt(i));
                     if (card.tag == "9")
                     {
-                        cahkpat = card;
+                        PickCard = card;
                     }
                 }
-                if (cahkpat == null)
+                if (PickCard == null)
                 {
-                    cahkpat = PickTheSmallestValueCardForSyncListString(EPS.Kali);
+                    PickCard = PickTheSmallestValueCardForSyncListString(EPS.Kali);
                 }
             }
             else
             {
                 EPS.HakamUttar.Clear();
                 EPS.NetworkKapat = false;
-                cahkpat = PickSmallestHideCard(EPS);
+                PickCard = PickSmallestHideCard(EPS);
             }
         }
         else
@@ -328,22 +328,22 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     GameObject card = GameObject.Find(EPS.Lali.ElementAt(i));
                     if (card.tag == "9")
                     {
-                        cahkpat = card;
+                        PickCard = card;
                     }
                 }
-                if (cahkpat == null)
+                if (PickCard == null)
                 {
-                    cahkpat = PickTheSmallestValueCardForSyncListString(EPS.Lali);
+                    PickCard = PickTheSmallestValueCardForSyncListString(EPS.Lali);
                 }
             }
             else
             {
                 EPS.HakamUttar.Clear();
                 EPS.NetworkKapat = false;
-                cahkpat = PickSmallestHideCard(EPS);
+                PickCard = PickSmallestHideCard(EPS);
             }
         }
-        return cahkpat;
+        return PickCard;
     }
 
     /// <summary>
@@ -444,7 +444,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         {
             int Hightag = 0;
             int Totalnumber = Cards.Count;
-            List<int> ElementAt = new List<int>();
+            List<int> HakamIndexes = new List<int>();
             int count = 0;
             // Before trump is revealed (HakamPadi false), the highest tag of the led suit wins;
             // a card of another suit cannot.
@@ -470,15 +470,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     {
                         // This loop records the last trump's index even when there are several.
                         // The multi-trump loop below overwrites it with the highest trump.
-                        ElementAt.Add(i);
+                        HakamIndexes.Add(i);
                         ExampleGameSession.instance.NetworkHighestIndex = i;
                     }
                 }
-                if (ElementAt.Count != 0)
+                if (HakamIndexes.Count != 0)
                 {
-                    if (ElementAt.Count == 1)
+                    if (HakamIndexes.Count == 1)
                     {
-                        go = GameObject.Find(Cards.ElementAt(ElementAt.ElementAt(0)));
+                        go = GameObject.Find(Cards.ElementAt(HakamIndexes.ElementAt(0)));
                     }
                     else
                     {
@@ -839,14 +839,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     {
         GameObject PickCard = null;
         int count = card.Count;
-        int tag1 = 15;
+        int upperTag = 15;
         for (int i = 0; i < count; i++)
         {
             GameObject card1 = GameObject.Find(card.ElementAt(i));
-            if ((int.Parse(card1.tag) != 9) && (int.Parse(card1.tag) >= tag) && (int.Parse(card1.tag) <= tag1))
+            if ((int.Parse(card1.tag) != 9) && (int.Parse(card1.tag) >= tag) && (int.Parse(card1.tag) <= upperTag))
             {
                 PickCard = card1;
-                tag1 = System.Int32.Parse(card1.tag);
+                upperTag = System.Int32.Parse(card1.tag);
             }
         }
         return PickCard;
@@ -859,7 +859,6 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// </summary>
     public GameObject PickCardToSetKatteHakam(ExamplePlayerScript EPS)
     {
-        GameObject PickCard = null;
         List<List<string>> sortedc = new List<List<string>>();
         ExampleGameSession.instance.NetworkKatte_Hakam_player_id = EPS.playerIndex;
         int countcard = CheckTheCards(EPS);
@@ -899,7 +898,6 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         {
             sortedc.Add(L_GMC);
         }
-        PickCard= CheckMindi(sortedc);
-        return PickCard;
+        return CheckMindi(sortedc);
     }
 }
