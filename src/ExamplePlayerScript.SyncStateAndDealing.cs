@@ -22,7 +22,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// </summary>
     public override bool OnSerialize(NetworkWriter writer, bool forceAll)
     {
-        bool result2;
+        bool wroteDirtyBits;
         bool result = base.OnSerialize(writer, forceAll);
         if (forceAll)
         {
@@ -43,154 +43,154 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
             writer.WritePackedUInt32((uint)this.totalPoints);
             return true;
         }
-        result2 = false;
-        // result2 marks whether the mask has been written yet. Whichever dirty field comes first
+        wroteDirtyBits = false;
+        // wroteDirtyBits marks whether the mask has been written yet. Whichever dirty field comes first
         // writes the mask once, ahead of its own data.
         if ((base.syncVarDirtyBits & 4096u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 // The whole syncVarDirtyBits value is sent, so OnDeserialize can test the same
                 // bits in the same order.
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListInt.WriteInstance(writer, this.PartnerIndex);
         }
         if ((base.syncVarDirtyBits & 8192u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.DecideHighest);
         }
         if ((base.syncVarDirtyBits & 16384u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.LocalPlayerDeck);
         }
         if ((base.syncVarDirtyBits & 32768u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.Fali);
         }
         if ((base.syncVarDirtyBits & 65536u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.Kali);
         }
         if ((base.syncVarDirtyBits & 131072u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.Chatti);
         }
         if ((base.syncVarDirtyBits & 262144u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.Lali);
         }
         if ((base.syncVarDirtyBits & 524288u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             // KapatUttar is a char sent as a packed uint. OnDeserialize casts it back to char.
             writer.WritePackedUInt32((uint)this.KapatUttar);
         }
         if ((base.syncVarDirtyBits & 1048576u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.HakamUttar);
         }
         if ((base.syncVarDirtyBits & 2097152u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             writer.Write(this.Kapat);
         }
         if ((base.syncVarDirtyBits & 4194304u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             writer.WritePackedUInt32((uint)this.RunningPlayearId);
         }
         if ((base.syncVarDirtyBits & 8388608u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             writer.WritePackedUInt32((uint)this.FirstUtterIndex);
         }
         if ((base.syncVarDirtyBits & 16777216u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             SyncListString.WriteInstance(writer, this.BackCards);
         }
         if ((base.syncVarDirtyBits & 33554432u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             writer.WritePackedUInt32((uint)this.rollResult);
         }
         if ((base.syncVarDirtyBits & 67108864u) != 0u)
         {
-            if (!result2)
+            if (!wroteDirtyBits)
             {
                 writer.WritePackedUInt32(base.syncVarDirtyBits);
-                result2 = true;
+                wroteDirtyBits = true;
             }
             writer.WritePackedUInt32((uint)this.totalPoints);
         }
         // With no field of this class dirty, a mask is still written. The reader always reads one
         // packed uint when initialState is false, so the stream must always have one.
-        if (!result2)
+        if (!wroteDirtyBits)
         {
             writer.WritePackedUInt32(base.syncVarDirtyBits);
         }
-        return result2 || result;
+        return wroteDirtyBits || result;
     }
     /// <summary>
     /// Must mirror OnSerialize exactly. The full read and the masked reads follow the same field
@@ -221,64 +221,64 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         // This mask was written by OnSerialize when forceAll was false. Each bit is tested in the
         // same ascending order as the writes.
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 4096) != 0)
+        int dirtyBits = (int)reader.ReadPackedUInt32();
+        if ((dirtyBits & 4096) != 0)
         {
             SyncListInt.ReadReference(reader, this.PartnerIndex);
         }
-        if ((num & 8192) != 0)
+        if ((dirtyBits & 8192) != 0)
         {
             SyncListString.ReadReference(reader, this.DecideHighest);
         }
-        if ((num & 16384) != 0)
+        if ((dirtyBits & 16384) != 0)
         {
             SyncListString.ReadReference(reader, this.LocalPlayerDeck);
         }
-        if ((num & 32768) != 0)
+        if ((dirtyBits & 32768) != 0)
         {
             SyncListString.ReadReference(reader, this.Fali);
         }
-        if ((num & 65536) != 0)
+        if ((dirtyBits & 65536) != 0)
         {
             SyncListString.ReadReference(reader, this.Kali);
         }
-        if ((num & 131072) != 0)
+        if ((dirtyBits & 131072) != 0)
         {
             SyncListString.ReadReference(reader, this.Chatti);
         }
-        if ((num & 262144) != 0)
+        if ((dirtyBits & 262144) != 0)
         {
             SyncListString.ReadReference(reader, this.Lali);
         }
-        if ((num & 524288) != 0)
+        if ((dirtyBits & 524288) != 0)
         {
             this.KapatUttar = (char)reader.ReadPackedUInt32();
         }
-        if ((num & 1048576) != 0)
+        if ((dirtyBits & 1048576) != 0)
         {
             SyncListString.ReadReference(reader, this.HakamUttar);
         }
-        if ((num & 2097152) != 0)
+        if ((dirtyBits & 2097152) != 0)
         {
             this.Kapat = reader.ReadBoolean();
         }
-        if ((num & 4194304) != 0)
+        if ((dirtyBits & 4194304) != 0)
         {
             this.RunningPlayearId = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 8388608) != 0)
+        if ((dirtyBits & 8388608) != 0)
         {
             this.FirstUtterIndex = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 16777216) != 0)
+        if ((dirtyBits & 16777216) != 0)
         {
             SyncListString.ReadReference(reader, this.BackCards);
         }
-        if ((num & 33554432) != 0)
+        if ((dirtyBits & 33554432) != 0)
         {
             this.rollResult = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 67108864) != 0)
+        if ((dirtyBits & 67108864) != 0)
         {
             this.totalPoints = (int)reader.ReadPackedUInt32();
         }
@@ -290,14 +290,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
     /// moves and turns to the table spot. After that, either the trick is resolved or the turn
     /// passes to the next seat.
     /// </summary>
-    IEnumerator HideRunningCard(GameObject obj)
+    IEnumerator HideRunningCard(GameObject card)
 	{
-		RemoveCard (obj);
+		RemoveCard (card);
         SetPositionOfAllCards(LocalPlayerDeck);		
         if (PlayerPrefs.GetInt ("Sound", 1) == 1)
 		{
 			 CardShuffleSound();
-			if (obj.tag == "9")
+			if (card.tag == "9")
 			{
 				MindiSound ();	
             }
@@ -311,13 +311,13 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 			// The Z depth is minus the number of cards already on the table, so each later card
 			// sits in front. With 2 cards down the target is (0, -1.5, -2).
 			Vector3 up = new Vector3(0f, -1.5f, -ExampleGameSession.instance.CardInRunningUtter.Count);
-				obj.transform.position = Vector3.MoveTowards(obj.transform.position, up, 50f * Time.deltaTime);
-				obj.transform.rotation = Quaternion.RotateTowards(obj.transform.rotation, q, 2500f * Time.deltaTime);			
+				card.transform.position = Vector3.MoveTowards(card.transform.position, up, 50f * Time.deltaTime);
+				card.transform.rotation = Quaternion.RotateTowards(card.transform.rotation, q, 2500f * Time.deltaTime);			
 			// MoveTowards lands exactly on the target when the remaining distance is within one
 			// step, so this equality check does end the loop.
-			if(obj.transform.position == up)
+			if(card.transform.position == up)
 			{
-                obj.transform.rotation = Quaternion.Euler(0f, 0f, -180f);
+                card.transform.rotation = Quaternion.Euler(0f, 0f, -180f);
                 break;
 			}
 		}
@@ -435,14 +435,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
 
     /// <summary>
-    /// After a 1.8-second delay, gives the turn to the player at seat obj. This only happens while
+    /// After a 1.8-second delay, gives the turn to the player at seat winnerIndex. This only happens while
     /// the session is still in WaitingForRolls.
     /// </summary>
-    IEnumerator DistributeCardToPlayers(int obj)
+    IEnumerator DistributeCardToPlayers(int winnerIndex)
     {
         yield return new WaitForSeconds(1.8f);
 
-        ExamplePlayerScript player = networkManager.lobbySlots[obj] as ExamplePlayerScript;
+        ExamplePlayerScript player = networkManager.lobbySlots[winnerIndex] as ExamplePlayerScript;
         if (ExampleGameSession.instance.gameState == GameState.WaitingForRolls)
         {
             if (isServer)
@@ -515,7 +515,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 // animation toward another seat.
                 if (st != (sixPlayers ? 6 : 4) - 1)
                 {
-                    ((Animator)backCard.GetComponent<Animator>()).enabled = true;
+                    backCard.GetComponent<Animator>().enabled = true;
 
                     if (!sixPlayers)
                     {
@@ -534,7 +534,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                     // Guards Cards against an index past 12. The hand is taken to hold 13 cards.
                     if (cardIndex >= 13)
                         continue;
-                    ((Animator)GameObject.Find(Cards[cardIndex]).GetComponent<Animator>()).enabled = true;
+                    GameObject.Find(Cards[cardIndex]).GetComponent<Animator>().enabled = true;
                     GameObject.Find(Cards[cardIndex]).GetComponent<Animator>().Play("card" + (cardIndex + 1));
                     yield return new WaitForSeconds(0.17f);
                     cardIndex = cardIndex + 1;
@@ -564,7 +564,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         // overridden by the clips.
         for (j = 0; j < Cards.Count; j++)
         {                
-            ((Animator)GameObject.Find(Cards[j]).GetComponent<Animator>()).enabled = false;           
+            GameObject.Find(Cards[j]).GetComponent<Animator>().enabled = false;           
         }      
     }
 
@@ -612,7 +612,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
                 if (st != (sixPlayers ? 6 : 4)-1)
                 {
-                    ((Animator)backCard.GetComponent<Animator>()).enabled = true;
+                    backCard.GetComponent<Animator>().enabled = true;
 
                     if (!sixPlayers)
                     {
@@ -630,7 +630,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
                 {
                     if (cardIndex >= 13)
                         continue;
-                    ((Animator)GameObject.Find(Cards[cardIndex]).GetComponent<Animator>()).enabled = true;
+                    GameObject.Find(Cards[cardIndex]).GetComponent<Animator>().enabled = true;
                     GameObject.Find(Cards[cardIndex]).GetComponent<Animator>().Play("card" + (cardIndex + 1));
                     yield return new WaitForSeconds(0.17f);
                     cardIndex = cardIndex + 1;
@@ -652,8 +652,8 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         for (j = 0; j < Cards.Count; j++)
         {
-            ((BoxCollider2D)GameObject.Find(Cards[j]).GetComponent<BoxCollider2D>()).enabled = true;
-            ((Animator)GameObject.Find(Cards[j]).GetComponent<Animator>()).enabled = false;
+            GameObject.Find(Cards[j]).GetComponent<BoxCollider2D>().enabled = true;
+            GameObject.Find(Cards[j]).GetComponent<Animator>().enabled = false;
         }
     }
 
