@@ -34,7 +34,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         writer.Write((short)0);
         // The message type tells the receiver to treat the rest as a command meant for one
         // networked object.
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         // The hash identifies which command to run on the server. It must match the value the
         // server registered for CmdSetProfileImg, or the message is routed to the wrong handler or
         // none.
@@ -67,7 +67,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdAddHakamUtter);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // A GameObject is sent by its network identity, not by its contents, so Obj should be a
@@ -96,7 +96,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSetHideHakam);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // Writes the two strings before the position, matching the parameter order of
@@ -126,7 +126,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSendCard);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // Writes the card string first and the object second. The receiving side reads in the same
@@ -152,7 +152,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSetImageForCurrentUtter);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(obj);
@@ -178,7 +178,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdsetResult);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // The int is cast to uint for packing. A negative id would become a large number that
@@ -204,7 +204,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdShowTaj);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(obj);
@@ -230,7 +230,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSetHighest_Index_cmd);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // Small non-negative indexes pack into a single byte. For example, 3 takes one byte, while
@@ -259,7 +259,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdHide_RunningCard_cmd);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(i);
@@ -285,7 +285,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSet_Hakam);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(obj);
@@ -308,7 +308,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdAllowToHakam);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(GO);
@@ -334,7 +334,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSetTotalUtter);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         base.SendCommandInternal(writer, 0, "CmdSetTotalUtter");
@@ -356,7 +356,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdMyTurn_Flag);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         writer.Write(obj);
@@ -383,7 +383,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdHideBackCardFromAllPlayer);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // The char is sent as its numeric code in a packed uint.
@@ -419,7 +419,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Command);
+        writer.Write(UnityEngine.Networking.MsgType.Command);
         writer.WritePackedUInt32((uint)kCmdCmdSetPLayerCoin);
         writer.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
         // Negative counts survive the cast round trip but take five bytes on the wire.
@@ -709,7 +709,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         writer.Write((short)0);
         // The Rpc message type routes this to the InvokeRpc handlers on clients instead of the
         // command handlers.
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         // This hash has to match the one the clients registered for RpcSetPatnerImg, or they
         // cannot dispatch the message.
         writer.WritePackedUInt32((uint)kRpcRpcSetPatnerImg);
@@ -731,7 +731,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcClickOnClose);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         writer.Write(obj);
@@ -749,7 +749,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcTakeBackUp);
         writer.Write(GetComponent<NetworkIdentity>().netId);
 
@@ -769,7 +769,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSetPartnerIndexes);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         // The int-to-uint cast is undone by the int cast in InvokeRpcRpcSetPartnerIndexes.
@@ -788,7 +788,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcClearAllCheckBox);
         writer.Write(GetComponent<NetworkIdentity>().netId);
 
@@ -805,7 +805,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSetProfileImg);
         writer.Write(GetComponent<NetworkIdentity>().netId);
 
@@ -826,7 +826,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSetHideHakam);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         // The object is sent as a network reference, so it must already be spawned on the clients
@@ -852,7 +852,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpccardFromAiplayer);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         writer.Write(obj);
@@ -873,7 +873,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSendCard);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         writer.Write(obj);
@@ -891,7 +891,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSetImageForCurrentUtter);
         writer.Write(GetComponent<NetworkIdentity>().netId);
         writer.Write(obj);
@@ -913,7 +913,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcSetResultForWinningScreen);
         writer.Write(GetComponent<NetworkIdentity>().netId);
 
@@ -934,7 +934,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
 
         UnityEngine.Networking.NetworkWriter writer = new UnityEngine.Networking.NetworkWriter();
         writer.Write((short)0);
-        writer.Write((short)UnityEngine.Networking.MsgType.Rpc);
+        writer.Write(UnityEngine.Networking.MsgType.Rpc);
         writer.WritePackedUInt32((uint)kRpcRpcShowWinningScreen);
         writer.Write(GetComponent<NetworkIdentity>().netId);
 

@@ -751,7 +751,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         // The header shorts and the command hash have to come before the netId, in this order,
         // because the receiving side reads them that way.
         networkWriter.Write((short)0);
-        networkWriter.Write((short)5);
+        networkWriter.Write(MsgType.Command);
         networkWriter.WritePackedUInt32((uint)kCmdCmdSetPatnerImg);
         // The netId tells the server which player object should run the command.
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
@@ -773,7 +773,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         // Same layout as above, with the GameObject argument written after the netId.
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)5);
+        networkWriter.Write(MsgType.Command);
         networkWriter.WritePackedUInt32((uint)kCmdCmdClickOnClose);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.Write(obj);
@@ -793,7 +793,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)5);
+        networkWriter.Write(MsgType.Command);
         networkWriter.WritePackedUInt32((uint)kCmdCmdRollDie);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendCommandInternal(networkWriter, 0, "CmdRollDie");
@@ -812,7 +812,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)5);
+        networkWriter.Write(MsgType.Command);
         networkWriter.WritePackedUInt32((uint)kCmdCmdPlayAgain);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendCommandInternal(networkWriter, 0, "CmdPlayAgain");

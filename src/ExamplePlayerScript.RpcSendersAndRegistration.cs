@@ -46,7 +46,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         // the fields in this order, so they must not be reordered.
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcsetMyTeamResultText);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         // Sent on channel 0. The name string is used for logging and statistics, not for dispatch.
@@ -62,7 +62,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcsetEnmyResultText);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendRPCInternal(networkWriter, 0, "RpcsetEnmyResultText");
@@ -81,7 +81,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcShowTaj);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.Write(obj);
@@ -101,7 +101,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcSetHighest_Index_rpc);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         // Packed encoding keeps small indices short: values below 241 take one byte.
@@ -121,7 +121,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcHide_RunningCard_rpc);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.Write(obj);
@@ -137,7 +137,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcSet_Hakam);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.Write(obj);
@@ -153,7 +153,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcAllowToHakam);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.Write(GO);
@@ -169,7 +169,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcSetTotalUtter);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendRPCInternal(networkWriter, 0, "RpcSetTotalUtter");
@@ -188,7 +188,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcHideBackCardFromAllPlayer);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         // The char is widened to its UTF-16 code and sent packed. For example, 'A' goes as 65 in
@@ -209,7 +209,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcOnStartedGame);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendRPCInternal(networkWriter, 0, "RpcOnStartedGame");
@@ -224,7 +224,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcOnplayAgain);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendRPCInternal(networkWriter, 0, "RpcOnplayAgain");
@@ -239,7 +239,7 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer
         }
         NetworkWriter networkWriter = new NetworkWriter();
         networkWriter.Write((short)0);
-        networkWriter.Write((short)2);
+        networkWriter.Write(MsgType.Rpc);
         networkWriter.WritePackedUInt32((uint)kRpcRpcSetPostionEnterAIplayer);
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         SendRPCInternal(networkWriter, 0, "RpcSetPostionEnterAIplayer");
