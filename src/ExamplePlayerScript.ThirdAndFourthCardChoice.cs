@@ -44,19 +44,19 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 						if (HighestCard.tag == "13") {//mindi chhe => aapdu card bhare chhe, mindi hakam nu chhe
 							print ("Mindi Pick carvani chhe");
-							int index = 0;
+							int AekkaCount = 0;
 							// Counts how many entries in TotalAekka belong to the led suit. The
 							// thresholds differ by branch (<= 1, == 0, >= 2), so the same count
 							// drives different choices here and in the fourth-seat method.
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 								if (AekkaName [0] == c) {
-									index++;
+									AekkaCount++;
 								}
 							}
 							// With at most one such entry the ten is released onto the winning top
 							// card; otherwise high trump is thrown instead.
-							if (index <= 1) {
+							if (AekkaCount <= 1) {
 								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							} else {
 								print ("Hakam nu bhare ma bhare card utarvanu chhe");
@@ -121,14 +121,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							print ("Aapdo koi bheru kapto nathi.");
 							if ((HighestCard.tag == "13")&&(KapatAevaVerHakam == false)) {//enymy kapto nathi
 								print ("mindi nakhavani chhe.. Chhelo Akko chhe . enymy kapto nathi.");
-								int index = 0;
+								int AekkaCount = 0;
 								for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 									var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 									if (AekkaName [0] == c) {
-										index++;
+										AekkaCount++;
 									}
 								}
-								if (index <= 1) {
+								if (AekkaCount <= 1) {
 									SelectCard = PickTheMindiFromTheUttar (c, EPS);
 								} else {
 									SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
@@ -187,17 +187,17 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 
 							print ("highest card akko chhe and e chhelo ekko chhe etle aapde mindi uttarvani chhe");
-							int index = 0;
+							int AekkaCount = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 								if (AekkaName [0] == c) {
-									index++;
+									AekkaCount++;
 								}
 							}
 							// Unlike the branch with a ten on the table, this needs a count of
 							// zero before the ten is played; otherwise the nested check below can
 							// never pass, because tag 13 is not below 10.
-							if (index == 0) {
+							if (AekkaCount == 0) {
 								SelectCard = PickTheMindiFromTheUttar (c, EPS);
 							} else{
 
@@ -291,15 +291,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 					if (ExampleGameSession.instance.HighestIndex == 0) {
 						print ("Aapdu card bhare chhe");
 						if (HighestCard.tag == "13") {//uttar hakamnu chhe applyu card bhare chhe highest akko chhe
-							int index = 0;
+							int AekkaCount = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 								if (AekkaName [0] == c) {
-									index++;
+									AekkaCount++;
 								}
 							}
 
-							if (index==0) {
+							if (AekkaCount==0) {
 								SelectCard = PickMindiForHideUttar(EPS);
 							} 						
 						}
@@ -335,15 +335,15 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							}
 
 						} else if ((KapatAevaVerHakam == false)&&(HighestCard.tag == "13")) {
-							int index = 0;
+							int AekkaCount = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 								if (AekkaName [0] == c) {
-									index++;
+									AekkaCount++;
 								}
 							}
 							print("Enymy kapto nathi ane bhare card chhelo akko chhe");
-							if (index <= 1) {
+							if (AekkaCount <= 1) {
 								SelectCard = PickMindiForHideUttar (EPS);
 							}
 
@@ -399,14 +399,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 				if(c == ExampleGameSession.instance.Hakam[0]){
 					print ("Uttar hakam ni chhe");
 					if (ExampleGameSession.instance.HighestIndex == 0 && HighestCard.tag == "13") {//bhare chhelo akko chhe
-						int index = 0;
+						int AekkaCount = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 							if (AekkaName [0] == c) {
-								index++;
+								AekkaCount++;
 							}
 						}
-						if(index==0){
+						if(AekkaCount==0){
 							SelectCard = PickMindiForHideUttar(EPS);
 						}
 
@@ -428,14 +428,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 							}
 
 						} else if ((HighestCard.tag == "13")&&(KapatAevaVerHakam == false)){
-							int index = 0;
+							int AekkaCount = 0;
 							for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 								var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 								if (AekkaName [0] == c) {
-									index++;
+									AekkaCount++;
 								}
 							}
-							if (index <= 1) {
+							if (AekkaCount <= 1) {
 								SelectCard = PickMindiForHideUttar (EPS);
 							}						
 						}
@@ -535,14 +535,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 				// the partner-is-winning meaning depends on seat.
 				if (ExampleGameSession.instance.HighestIndex == 1) {
 					if (HighestCard.tag == "13") {
-						int index = 0;
+						int AekkaCount = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 							if (AekkaName [0] == c) {
-								index++;
+								AekkaCount++;
 							}
 						}
-						if (index <= 1) {
+						if (AekkaCount <= 1) {
 							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 						}
 
@@ -554,14 +554,14 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 					SelectCard = PickTheHighestCardthanMindi (c, EPS, 13);
 
 					if (SelectCard == null) {
-						int index = 0;
+						int AekkaCount = 0;
 						for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 							var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 							if (AekkaName [0] == c) {
-								index++;
+								AekkaCount++;
 							}
 						}
-						if (index >= 2) {
+						if (AekkaCount >= 2) {
 							SelectCard = PickTheMindiFromTheUttar (c, EPS);
 						} else {
 							SelectCard = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
@@ -572,16 +572,16 @@ public partial class ExamplePlayerScript : CaptainsMessPlayer {
 
 			} else {
 				if (ExampleGameSession.instance.HighestIndex == 1 && HighestCard.tag == "13") {
-					int index = 0;
+					int AekkaCount = 0;
 					for (int i = 0; i < ExampleGameSession.instance.TotalAekka.Count; i++) {
 						var AekkaName = ExampleGameSession.instance.TotalAekka [i];
 						if (AekkaName [0] == c) {
-							index++;
+							AekkaCount++;
 						}
 					}
 					// The ten is given on counts 0 or 2, and a count of 1 tries to overtake
 					// instead; changing these values changes when a ten is thrown.
-					if (index == 0 || index == 2) {
+					if (AekkaCount == 0 || AekkaCount == 2) {
 						SelectCard = PickTheMindiFromTheUttar (c, EPS);
 					} else {
 						SelectCard = PickTheHighestCardthanMindi (c, EPS, int.Parse (HighestCard.tag));
