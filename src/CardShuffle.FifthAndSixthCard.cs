@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 using UnityEngine.Purchasing;
-using Stores;
 using LitJson;
 
 public partial class CardShuffle : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
-using Stores;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
